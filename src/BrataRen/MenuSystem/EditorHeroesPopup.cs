@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using BrataRen.Boosts;
+using BrataRen.Framework;
+using Planetbase;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace BrataRen.MenuSystem
+{
+    /// <summary>
+    /// Hero picker popup; rebuilds its list whenever a unit is put down or the player's unit set
+    /// changes.
+    /// </summary>
+    public class EditorHeroesPopup : Menu, IPutDownListener, IPlayerUnitsListener
+    {
+        public ListController HeroSelectListController;
+
+        [SerializeField]
+        private Button backButton;
+        
+        public ExtendedScrollRect ScrollRect;
+
+        public EditorHeroesPopup()
+        {
+        }
+
+        private void Start()
+        {
+            backButton.onClick.AddListener(OnBackButton);
+            
+            ScrollRect.onDragStart += OnObjectSelected;
+            ScrollRect.RegisterIsDraggable(IsDraggable);
+            
+            // Listener components need an entity to live on, so a fresh entity is created just to
+            // carry each listener.
+            GameEntity gameEntity = Contexts.sharedInstance.game.CreateEntity();
+            gameEntity.AddPutDownListener(this);
+            
+            PlayerEntity playerEntity = Contexts.sharedInstance.player.CreateEntity();
+            playerEntity.AddPlayerUnitsListener(this);
+        }
+
+        private void OnBackButton()
+        {
+            menuManager.Close<EditorHeroesPopup>();
+        }
+
+        /// <summary>
+        /// Only items carrying HeroSelectItem that are not yet placed may be dragged out of the
+        /// scroll list.
+        /// </summary>
+        private bool IsDraggable(GameObject go)
+        {
+            HeroSelectItem heroItem = go.GetComponent<HeroSelectItem>();
+            return heroItem != null && !heroItem.IsPlaced;
+        }
+
+        /// <summary>
+        /// Starting a drag spawns a UnitSelect entity with the hero's unitUid and the drag
+        /// position; non-hero objects are ignored.
+        /// </summary>
+        private void OnObjectSelected(GameObject obj, Vector3 position)
+        {
+            HeroSelectItem heroItem = obj.GetComponent<HeroSelectItem>();
+
+            if (heroItem != null)
+            {
+                string type = obj.GetComponent<HeroSelectItem>().unitUid;
+                Contexts.sharedInstance.game.CreateEntity()
+                    .AddUnitSelect(type, position);
+            }
+        }
+
+        /// <summary>
+        /// Unhooks the drag handler so the scroll rect does not call back into a destroyed popup.
+        /// </summary>
+        private void OnDestroy()
+        {
+            ScrollRect.onDragStart -= OnObjectSelected;
+            backButton.onClick.RemoveAllListeners();
+        }
+
+        protected override void OnBeforeAppear()
+        {
+            base.OnBeforeAppear();
+
+            UpdateList();
+        }
+
+        private List<string> GetAllUnitIds() {
+            List<string> unitIds = new List<string>();
+            ConfigEntity[] units = ConfigManager.GetConfigEntities(ConfigMatcher.Hero);
+
+            foreach (ConfigEntity unit in units) {
+                unitIds.Add(unit.id.value);
+            }
+            
+            return unitIds;
+        }
+        
+        /// <summary>
+        /// Clears the list, then tallies how many units share each hero id; two units with id "a"
+        /// and one with "b" give {a:2, b:1}.
+        /// </summary>
+        private void UpdateList()
+        {
+            HeroSelectListController.ClearList();
+            
+            PlayerContext playerContext = Contexts.sharedInstance.player;
+            GameContext gameContext = Contexts.sharedInstance.game;
+
+            Dictionary<string, int> cardCounts = new Dictionary<string, int>();
+
+            foreach (KeyValuePair<string, HeroData> unit in playerContext.playerDataEntity.playerUnits.units) {
+                if (cardCounts.ContainsKey(unit.Value.id)) {
+                    cardCounts[unit.Value.id] += 1;
+                } else {
+                    cardCounts.Add(unit.Value.id, 1);
+                }
+            }
+        }
+
+        public void OnPutDown(GameEntity entity) {
+            UpdateList();
+        }
+
+        public void OnPlayerUnits(PlayerEntity entity, Dictionary<string, HeroData> units) {
+            UpdateList();
+        }
+    }
+}

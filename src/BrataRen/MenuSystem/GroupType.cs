@@ -1,0 +1,8 @@
+namespace BrataRen.MenuSystem
+{
+    public enum GroupType
+    {
+        One,
+        Group
+    }
+}

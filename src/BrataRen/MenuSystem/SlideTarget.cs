@@ -1,0 +1,10 @@
+namespace BrataRen.MenuSystem
+{
+    public enum SlideTarget
+    {
+        Left,
+        Right,
+        Up,
+        Down
+    }
+}

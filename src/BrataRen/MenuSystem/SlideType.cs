@@ -1,0 +1,9 @@
+namespace BrataRen.MenuSystem
+{
+    public enum SlideType
+    {
+        Out,
+        Position,
+        Transform
+    }
+}

@@ -1,0 +1,9 @@
+namespace BrataRen.MenuSystem
+{
+    public enum SortType
+    {
+        Use,
+        Type,
+        Level
+    }
+}

@@ -1,0 +1,21 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Battle
+{
+    [Game, Unique]
+    public class MoveToAreaComponent : IComponent
+    {
+        /// <summary>
+        /// True when leaving the battle area for camp; false when heading to battle.
+        /// </summary>
+        public bool isFight;
+        public float timer;
+    }
+
+    [Game, Unique]
+    public class MoveToAreaSpeedComponent : IComponent
+    {
+        public float speed;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace BrataRen.RaidNation.Services
+{
+    public interface IVFXView
+    {
+        bool IsLoop();
+        float GetDuration();
+        void Play();
+    }
+}

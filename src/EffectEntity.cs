@@ -1,0 +1,512 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using BrataRen.RaidNation.Effect;
+using BrataRen.RaidNation.Services;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Entity for effect data. Every accessor pair below must use the same fixed slot index, from 0 to
+/// 19.
+/// </summary>
+public sealed class EffectEntity: Entity {
+
+    /// <summary>
+    /// Instances shared by all entities for the marker components, which carry no values. One is
+    /// used only when that slot's pool is empty, so many entities may hold the same object.
+    /// </summary>
+    private static readonly DamageEffectComponent damageEffectComponent = new DamageEffectComponent();
+    private static readonly EffectActivatedComponent effectActivatedComponent = new EffectActivatedComponent();
+    private static readonly EffectDeactivatedComponent effectDeactivatedComponent = new EffectDeactivatedComponent();
+    private static readonly EffectExecutingComponent effectExecutingComponent = new EffectExecutingComponent();
+    private static readonly HealComponent healComponent = new HealComponent();
+    private static readonly SpawnUnitComponent spawnUnitComponent = new SpawnUnitComponent();
+    private static readonly StunEffectComponent stunEffectComponent = new StunEffectComponent();
+    private static readonly SummonDeadComponent summonDeadComponent = new SummonDeadComponent();
+
+    public BrataRen.RaidNation.Effect.AttackSpeedBuffComponent attackSpeedBuff { get { return (BrataRen.RaidNation.Effect.AttackSpeedBuffComponent)GetComponent(0); } }
+    public bool hasAttackSpeedBuff { get { return HasComponent(0); } }
+
+    /// <summary>
+    /// AddComponent fails if the slot is already filled. Use ReplaceAttackSpeedBuff to overwrite an
+    /// existing buff.
+    /// </summary>
+    public void AddAttackSpeedBuff(float newMultiplier, float newAddition) {
+        var index = 0;
+        // CreateComponent may return a pooled instance, so every field is assigned here rather
+        // than relying on defaults.
+        var component = CreateComponent<BrataRen.RaidNation.Effect.AttackSpeedBuffComponent>(index);
+        component.multiplier = newMultiplier;
+        component.addition = newAddition;
+        AddComponent(index, component);
+    }
+
+    /// <summary>
+    /// Adds the component if it is absent, otherwise swaps it in. Systems watching slot 0 see a
+    /// replace event either way.
+    /// </summary>
+    public void ReplaceAttackSpeedBuff(float newMultiplier, float newAddition) {
+        var index = 0;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.AttackSpeedBuffComponent>(index);
+        component.multiplier = newMultiplier;
+        component.addition = newAddition;
+        ReplaceComponent(index, component);
+    }
+
+    /// <summary>
+    /// Fails if the entity has no attack speed buff; check hasAttackSpeedBuff first.
+    /// </summary>
+    public void RemoveAttackSpeedBuff() {
+        RemoveComponent(0);
+    }
+
+    public BrataRen.RaidNation.Effect.BurnComponent burn { get { return (BrataRen.RaidNation.Effect.BurnComponent)GetComponent(1); } }
+    public bool hasBurn { get { return HasComponent(1); } }
+
+    /// <summary>
+    /// Damage is a double while both rates are floats. Callers must pass all three values because a
+    /// pooled instance keeps its old field values.
+    /// </summary>
+    public void AddBurn(float newBaseRate, float newRate, double newDamage) {
+        var index = 1;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.BurnComponent>(index);
+        component.baseRate = newBaseRate;
+        component.rate = newRate;
+        component.damage = newDamage;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceBurn(float newBaseRate, float newRate, double newDamage) {
+        var index = 1;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.BurnComponent>(index);
+        component.baseRate = newBaseRate;
+        component.rate = newRate;
+        component.damage = newDamage;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveBurn() {
+        RemoveComponent(1);
+    }
+
+    public BrataRen.RaidNation.Effect.DamageBuffComponent damageBuff { get { return (BrataRen.RaidNation.Effect.DamageBuffComponent)GetComponent(2); } }
+    public bool hasDamageBuff { get { return HasComponent(2); } }
+
+    public void AddDamageBuff(float newMultiplier, float newAddition) {
+        var index = 2;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.DamageBuffComponent>(index);
+        component.multiplier = newMultiplier;
+        component.addition = newAddition;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceDamageBuff(float newMultiplier, float newAddition) {
+        var index = 2;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.DamageBuffComponent>(index);
+        component.multiplier = newMultiplier;
+        component.addition = newAddition;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveDamageBuff() {
+        RemoveComponent(2);
+    }
+
+    /// <summary>
+    /// Marker flag. The setter returns early when the value is unchanged, so setting true twice
+    /// does not throw and setting false when the flag is absent does not call RemoveComponent.
+    /// </summary>
+    public bool isDamageEffect {
+        get { return HasComponent(3); }
+        set {
+            if (value != isDamageEffect) {
+                var index = 3;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    // Reuses a pooled instance when one exists; otherwise it falls back to the
+                    // shared static instance.
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : damageEffectComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public bool isEffectActivated {
+        get { return HasComponent(4); }
+        set {
+            if (value != isEffectActivated) {
+                var index = 4;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : effectActivatedComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public BrataRen.RaidNation.Effect.EffectComponent effect { get { return (BrataRen.RaidNation.Effect.EffectComponent)GetComponent(5); } }
+    public bool hasEffect { get { return HasComponent(5); } }
+
+    /// <summary>
+    /// effectData is stored by reference, not copied. Changes the caller makes to the dictionary
+    /// afterward are visible through this component.
+    /// </summary>
+    public void AddEffect(GameEntity newEffectorEntity, GameEntity newEffectedEntity, System.Collections.Generic.Dictionary<string,string> newEffectData, bool newWillBeRemoved, string newAffectorVfx, string newAffectedVfx) {
+        var index = 5;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.EffectComponent>(index);
+        component.effectorEntity = newEffectorEntity;
+        component.effectedEntity = newEffectedEntity;
+        component.effectData = newEffectData;
+        component.willBeRemoved = newWillBeRemoved;
+        component.affectorVfx = newAffectorVfx;
+        component.affectedVfx = newAffectedVfx;
+        AddComponent(index, component);
+    }
+
+    /// <summary>
+    /// Replaces all six fields together. To change only willBeRemoved, pass the other current
+    /// values back in.
+    /// </summary>
+    public void ReplaceEffect(GameEntity newEffectorEntity, GameEntity newEffectedEntity, System.Collections.Generic.Dictionary<string,string> newEffectData, bool newWillBeRemoved, string newAffectorVfx, string newAffectedVfx) {
+        var index = 5;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.EffectComponent>(index);
+        component.effectorEntity = newEffectorEntity;
+        component.effectedEntity = newEffectedEntity;
+        component.effectData = newEffectData;
+        component.willBeRemoved = newWillBeRemoved;
+        component.affectorVfx = newAffectorVfx;
+        component.affectedVfx = newAffectedVfx;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveEffect() {
+        RemoveComponent(5);
+    }
+
+    public bool isEffectDeactivated {
+        get { return HasComponent(6); }
+        set {
+            if (value != isEffectDeactivated) {
+                var index = 6;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : effectDeactivatedComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public bool isEffectExecuting {
+        get { return HasComponent(7); }
+        set {
+            if (value != isEffectExecuting) {
+                var index = 7;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : effectExecutingComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public BrataRen.RaidNation.Effect.EffectTimerComponent effectTimer { get { return (BrataRen.RaidNation.Effect.EffectTimerComponent)GetComponent(8); } }
+    public bool hasEffectTimer { get { return HasComponent(8); } }
+
+    /// <summary>
+    /// Both duration and current are stored exactly as passed; nothing here clamps current to
+    /// duration.
+    /// </summary>
+    public void AddEffectTimer(float newDuration, float newCurrent) {
+        var index = 8;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.EffectTimerComponent>(index);
+        component.duration = newDuration;
+        component.current = newCurrent;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceEffectTimer(float newDuration, float newCurrent) {
+        var index = 8;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.EffectTimerComponent>(index);
+        component.duration = newDuration;
+        component.current = newCurrent;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveEffectTimer() {
+        RemoveComponent(8);
+    }
+
+    public bool isHeal {
+        get { return HasComponent(9); }
+        set {
+            if (value != isHeal) {
+                var index = 9;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : healComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public BrataRen.RaidNation.Effect.HealthResistanceEffectComponent healthResistanceEffect { get { return (BrataRen.RaidNation.Effect.HealthResistanceEffectComponent)GetComponent(10); } }
+    public bool hasHealthResistanceEffect { get { return HasComponent(10); } }
+
+    public void AddHealthResistanceEffect(float newResistance) {
+        var index = 10;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.HealthResistanceEffectComponent>(index);
+        component.resistance = newResistance;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceHealthResistanceEffect(float newResistance) {
+        var index = 10;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.HealthResistanceEffectComponent>(index);
+        component.resistance = newResistance;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveHealthResistanceEffect() {
+        RemoveComponent(10);
+    }
+
+    public BrataRen.RaidNation.Effect.KnockbackComponent knockback { get { return (BrataRen.RaidNation.Effect.KnockbackComponent)GetComponent(11); } }
+    public bool hasKnockback { get { return HasComponent(11); } }
+
+    /// <summary>
+    /// baseDirection is stored as given; no normalization happens here.
+    /// </summary>
+    public void AddKnockback(float newForce, UnityEngine.Vector2 newBaseDirection) {
+        var index = 11;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.KnockbackComponent>(index);
+        component.force = newForce;
+        component.baseDirection = newBaseDirection;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceKnockback(float newForce, UnityEngine.Vector2 newBaseDirection) {
+        var index = 11;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.KnockbackComponent>(index);
+        component.force = newForce;
+        component.baseDirection = newBaseDirection;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveKnockback() {
+        RemoveComponent(11);
+    }
+
+    public BrataRen.RaidNation.Effect.MoveEffectComponent moveEffect { get { return (BrataRen.RaidNation.Effect.MoveEffectComponent)GetComponent(12); } }
+    public bool hasMoveEffect { get { return HasComponent(12); } }
+
+    /// <summary>
+    /// Only the from and to points are stored, with no interpolation state.
+    /// </summary>
+    public void AddMoveEffect(UnityEngine.Vector2 newFrom, UnityEngine.Vector2 newTo) {
+        var index = 12;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.MoveEffectComponent>(index);
+        component.from = newFrom;
+        component.to = newTo;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceMoveEffect(UnityEngine.Vector2 newFrom, UnityEngine.Vector2 newTo) {
+        var index = 12;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.MoveEffectComponent>(index);
+        component.from = newFrom;
+        component.to = newTo;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveMoveEffect() {
+        RemoveComponent(12);
+    }
+
+    public BrataRen.RaidNation.Effect.PoisonComponent poison { get { return (BrataRen.RaidNation.Effect.PoisonComponent)GetComponent(13); } }
+    public bool hasPoison { get { return HasComponent(13); } }
+
+    /// <summary>
+    /// Unlike AddBurn, poison carries no damage value, only the two rates.
+    /// </summary>
+    public void AddPoison(float newBaseRate, float newRate) {
+        var index = 13;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.PoisonComponent>(index);
+        component.baseRate = newBaseRate;
+        component.rate = newRate;
+        AddComponent(index, component);
+    }
+
+    public void ReplacePoison(float newBaseRate, float newRate) {
+        var index = 13;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.PoisonComponent>(index);
+        component.baseRate = newBaseRate;
+        component.rate = newRate;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemovePoison() {
+        RemoveComponent(13);
+    }
+
+    public bool isSpawnUnit {
+        get { return HasComponent(14); }
+        set {
+            if (value != isSpawnUnit) {
+                var index = 14;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : spawnUnitComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public BrataRen.RaidNation.Effect.SpeedBuffComponent speedBuff { get { return (BrataRen.RaidNation.Effect.SpeedBuffComponent)GetComponent(15); } }
+    public bool hasSpeedBuff { get { return HasComponent(15); } }
+
+    public void AddSpeedBuff(float newMultiplier, float newAddition) {
+        var index = 15;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.SpeedBuffComponent>(index);
+        component.multiplier = newMultiplier;
+        component.addition = newAddition;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceSpeedBuff(float newMultiplier, float newAddition) {
+        var index = 15;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.SpeedBuffComponent>(index);
+        component.multiplier = newMultiplier;
+        component.addition = newAddition;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveSpeedBuff() {
+        RemoveComponent(15);
+    }
+
+    public bool isStunEffect {
+        get { return HasComponent(16); }
+        set {
+            if (value != isStunEffect) {
+                var index = 16;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : stunEffectComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public bool isSummonDead {
+        get { return HasComponent(17); }
+        set {
+            if (value != isSummonDead) {
+                var index = 17;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : summonDeadComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public BrataRen.RaidNation.Effect.TeleportComponent teleport { get { return (BrataRen.RaidNation.Effect.TeleportComponent)GetComponent(18); } }
+    public bool hasTeleport { get { return HasComponent(18); } }
+
+    /// <summary>
+    /// isTeleported is a field of the component, so changing it needs ReplaceTeleport, not a marker
+    /// toggle.
+    /// </summary>
+    public void AddTeleport(bool newIsTeleported) {
+        var index = 18;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.TeleportComponent>(index);
+        component.isTeleported = newIsTeleported;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceTeleport(bool newIsTeleported) {
+        var index = 18;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.TeleportComponent>(index);
+        component.isTeleported = newIsTeleported;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveTeleport() {
+        RemoveComponent(18);
+    }
+
+    public BrataRen.RaidNation.Effect.TempStatModifyComponent tempStatModify { get { return (BrataRen.RaidNation.Effect.TempStatModifyComponent)GetComponent(19); } }
+    public bool hasTempStatModify { get { return HasComponent(19); } }
+
+    /// <summary>
+    /// Holds one stat type per entity. A second modifier on the same entity must replace this one,
+    /// or it needs its own entity.
+    /// </summary>
+    public void AddTempStatModify(BrataRen.RaidNation.Services.StatAttribute newType, BrataRen.RaidNation.Services.StatModifierData newData) {
+        var index = 19;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.TempStatModifyComponent>(index);
+        component.type = newType;
+        component.data = newData;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceTempStatModify(BrataRen.RaidNation.Services.StatAttribute newType, BrataRen.RaidNation.Services.StatModifierData newData) {
+        var index = 19;
+        var component = CreateComponent<BrataRen.RaidNation.Effect.TempStatModifyComponent>(index);
+        component.type = newType;
+        component.data = newData;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveTempStatModify() {
+        RemoveComponent(19);
+    }
+}

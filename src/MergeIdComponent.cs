@@ -1,0 +1,10 @@
+using Entitas;
+
+/// <summary>
+/// Chests merge only with others sharing this exact value.
+/// </summary>
+[Game]
+public class MergeIdComponent : IComponent
+{
+    public string value;
+}

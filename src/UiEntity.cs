@@ -1,0 +1,855 @@
+using System.Collections.Generic;
+using Game.Features.UI.Components;
+
+/// <summary>
+/// Every component on this entity is addressed by a fixed integer index. The getter, has-check,
+/// Add, Replace and Remove of one component must all use the same index, because a mismatch makes
+/// the cast in the getter fail at run time.
+/// </summary>
+public sealed class UiEntity : Entitas.Entity {
+
+    public Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent autoSelectedToUpgradeUi { get { return (Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent)GetComponent(8); } }
+    public bool hasAutoSelectedToUpgradeUi { get { return HasComponent(8); } }
+
+    public void AddAutoSelectedToUpgradeUi(string[] newItemKeys) {
+        var index = 8;
+        // CreateComponent may hand back a pooled instance that still holds values from an earlier
+        // use. For that reason every field is assigned before the component is attached.
+        var component = CreateComponent<Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent>(index);
+        // The array is stored by reference. Changing its elements later changes what listeners
+        // read, and no replace event is raised for that change.
+        component.itemKeys = newItemKeys;
+        // AddComponent throws if index 8 is already present. Use ReplaceAutoSelectedToUpgradeUi
+        // when the component may already exist.
+        AddComponent(index, component);
+    }
+
+    public void ReplaceAutoSelectedToUpgradeUi(string[] newItemKeys) {
+        var index = 8;
+        var component = CreateComponent<Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent>(index);
+        component.itemKeys = newItemKeys;
+        // ReplaceComponent also adds the component when it is absent, so this is the call to use
+        // for repeated updates.
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveAutoSelectedToUpgradeUi() {
+        RemoveComponent(8);
+    }
+
+    public AutoSelectedToUpgradeUiListenerComponent autoSelectedToUpgradeUiListener { get { return (AutoSelectedToUpgradeUiListenerComponent)GetComponent(0); } }
+    public bool hasAutoSelectedToUpgradeUiListener { get { return HasComponent(0); } }
+
+    public void AddAutoSelectedToUpgradeUiListener(System.Collections.Generic.List<IAutoSelectedToUpgradeUiListener> newValue) {
+        var index = 0;
+        var component = CreateComponent<AutoSelectedToUpgradeUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceAutoSelectedToUpgradeUiListener(System.Collections.Generic.List<IAutoSelectedToUpgradeUiListener> newValue) {
+        var index = 0;
+        var component = CreateComponent<AutoSelectedToUpgradeUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveAutoSelectedToUpgradeUiListener() {
+        RemoveComponent(0);
+    }
+
+    /// <summary>
+    /// The existing list is changed in place and then set again through Replace, so that the change
+    /// raises a replace event. Adding to the list alone notifies no one. List.Add does not check
+    /// for duplicates, so a listener added twice is held twice and needs two removals.
+    /// </summary>
+    public void AddAutoSelectedToUpgradeUiListener(IAutoSelectedToUpgradeUiListener value) {
+        var list = hasAutoSelectedToUpgradeUiListener
+            ? autoSelectedToUpgradeUiListener.value
+            : new System.Collections.Generic.List<IAutoSelectedToUpgradeUiListener>();
+        list.Add(value);
+        ReplaceAutoSelectedToUpgradeUiListener(list);
+    }
+
+    /// <summary>
+    /// Precondition: the listener component must be present. Otherwise the getter returns no
+    /// component and reading value throws. List.Remove drops only the first match and does nothing
+    /// for an unknown listener, yet the component is still replaced.
+    /// </summary>
+    public void RemoveAutoSelectedToUpgradeUiListener(IAutoSelectedToUpgradeUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = autoSelectedToUpgradeUiListener.value;
+        list.Remove(value);
+        // For example, with one listener registered, removing it leaves Count at 0 and the
+        // component is removed, so hasAutoSelectedToUpgradeUiListener turns false. Passing false
+        // for removeComponentWhenEmpty keeps an empty list attached, and the has-check stays true.
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveAutoSelectedToUpgradeUiListener();
+        } else {
+            ReplaceAutoSelectedToUpgradeUiListener(list);
+        }
+    }
+
+    public BattleCompletedUiComponent battleCompletedUi { get { return (BattleCompletedUiComponent)GetComponent(1); } }
+    public bool hasBattleCompletedUi { get { return HasComponent(1); } }
+
+    /// <summary>
+    /// isWin and rewards always travel together. Add throws if a battle result is already present
+    /// on index 1.
+    /// </summary>
+    public void AddBattleCompletedUi(bool newIsWin, RewardsData newRewards) {
+        var index = 1;
+        var component = CreateComponent<BattleCompletedUiComponent>(index);
+        component.isWin = newIsWin;
+        component.rewards = newRewards;
+        AddComponent(index, component);
+    }
+
+    /// <summary>
+    /// A replace sets both values at once. To change only the rewards, pass the current isWin
+    /// again.
+    /// </summary>
+    public void ReplaceBattleCompletedUi(bool newIsWin, RewardsData newRewards) {
+        var index = 1;
+        var component = CreateComponent<BattleCompletedUiComponent>(index);
+        component.isWin = newIsWin;
+        component.rewards = newRewards;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveBattleCompletedUi() {
+        RemoveComponent(1);
+    }
+
+    public BattleCompletedUiListenerComponent battleCompletedUiListener { get { return (BattleCompletedUiListenerComponent)GetComponent(2); } }
+    public bool hasBattleCompletedUiListener { get { return HasComponent(2); } }
+
+    public void AddBattleCompletedUiListener(System.Collections.Generic.List<IBattleCompletedUiListener> newValue) {
+        var index = 2;
+        var component = CreateComponent<BattleCompletedUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceBattleCompletedUiListener(System.Collections.Generic.List<IBattleCompletedUiListener> newValue) {
+        var index = 2;
+        var component = CreateComponent<BattleCompletedUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveBattleCompletedUiListener() {
+        RemoveComponent(2);
+    }
+
+    /// <summary>
+    /// Same rules as the other listener adders: the list is changed in place and re-set through
+    /// Replace, and duplicates are kept.
+    /// </summary>
+    public void AddBattleCompletedUiListener(IBattleCompletedUiListener value) {
+        var list = hasBattleCompletedUiListener
+            ? battleCompletedUiListener.value
+            : new System.Collections.Generic.List<IBattleCompletedUiListener>();
+        list.Add(value);
+        ReplaceBattleCompletedUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasBattleCompletedUiListener is true. With the default flag, removing the
+    /// last listener also removes the component.
+    /// </summary>
+    public void RemoveBattleCompletedUiListener(IBattleCompletedUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = battleCompletedUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveBattleCompletedUiListener();
+        } else {
+            ReplaceBattleCompletedUiListener(list);
+        }
+    }
+
+    /// <summary>
+    /// This shared instance is used only when the pool for index 3 is empty. The flag component has
+    /// no fields, so one instance can stand for the flag on any number of entities.
+    /// </summary>
+    static readonly DropHereUiComponent dropHereUiComponent = new DropHereUiComponent();
+
+    public bool isDropHereUi {
+        get { return HasComponent(3); }
+        set {
+            // The guard makes setting the flag to its current value do nothing. Without it, a
+            // second true would call AddComponent on a component already present, which Entitas
+            // rejects with an exception. A second false would try to remove a component that is
+            // absent.
+            if (value != isDropHereUi) {
+                var index = 3;
+                if (value) {
+                    // A pooled instance is preferred over the shared one. Because the component
+                    // carries no state, either choice gives the same result.
+                    var componentPool = GetComponentPool(index);
+                    var component = (componentPool.Count > 0)
+                            ? componentPool.Pop()
+                            : dropHereUiComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    // Removing the component clears the flag, so the getter reads false again.
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public DropHereUiListenerComponent dropHereUiListener { get { return (DropHereUiListenerComponent)GetComponent(4); } }
+    public bool hasDropHereUiListener { get { return HasComponent(4); } }
+
+    public void AddDropHereUiListener(System.Collections.Generic.List<IDropHereUiListener> newValue) {
+        var index = 4;
+        var component = CreateComponent<DropHereUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceDropHereUiListener(System.Collections.Generic.List<IDropHereUiListener> newValue) {
+        var index = 4;
+        var component = CreateComponent<DropHereUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveDropHereUiListener() {
+        RemoveComponent(4);
+    }
+
+    /// <summary>
+    /// Listeners on index 4 are kept separate from the removed-listeners on index 5. Registering on
+    /// one does not register on the other.
+    /// </summary>
+    public void AddDropHereUiListener(IDropHereUiListener value) {
+        var list = hasDropHereUiListener
+            ? dropHereUiListener.value
+            : new System.Collections.Generic.List<IDropHereUiListener>();
+        list.Add(value);
+        ReplaceDropHereUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasDropHereUiListener is true.
+    /// </summary>
+    public void RemoveDropHereUiListener(IDropHereUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = dropHereUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveDropHereUiListener();
+        } else {
+            ReplaceDropHereUiListener(list);
+        }
+    }
+
+    public DropHereUiRemovedListenerComponent dropHereUiRemovedListener { get { return (DropHereUiRemovedListenerComponent)GetComponent(5); } }
+    public bool hasDropHereUiRemovedListener { get { return HasComponent(5); } }
+
+    public void AddDropHereUiRemovedListener(System.Collections.Generic.List<IDropHereUiRemovedListener> newValue) {
+        var index = 5;
+        var component = CreateComponent<DropHereUiRemovedListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceDropHereUiRemovedListener(System.Collections.Generic.List<IDropHereUiRemovedListener> newValue) {
+        var index = 5;
+        var component = CreateComponent<DropHereUiRemovedListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveDropHereUiRemovedListener() {
+        RemoveComponent(5);
+    }
+
+    public void AddDropHereUiRemovedListener(IDropHereUiRemovedListener value) {
+        var list = hasDropHereUiRemovedListener
+            ? dropHereUiRemovedListener.value
+            : new System.Collections.Generic.List<IDropHereUiRemovedListener>();
+        list.Add(value);
+        ReplaceDropHereUiRemovedListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasDropHereUiRemovedListener is true. Removing a listener that is not in
+    /// the list still triggers a replace.
+    /// </summary>
+    public void RemoveDropHereUiRemovedListener(IDropHereUiRemovedListener value, bool removeComponentWhenEmpty = true) {
+        var list = dropHereUiRemovedListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveDropHereUiRemovedListener();
+        } else {
+            ReplaceDropHereUiRemovedListener(list);
+        }
+    }
+
+    /// <summary>
+    /// The component sits at index 20 while its listeners sit at index 6. Data and listener
+    /// components are paired by name, not by adjacent indices.
+    /// </summary>
+    public System.Linq.EquipmentSelectUiComponent equipmentSelectUi { get { return (System.Linq.EquipmentSelectUiComponent)GetComponent(20); } }
+    public bool hasEquipmentSelectUi { get { return HasComponent(20); } }
+
+    public void AddEquipmentSelectUi(string newItemKey, int newItemElement) {
+        var index = 20;
+        var component = CreateComponent<System.Linq.EquipmentSelectUiComponent>(index);
+        component.itemKey = newItemKey;
+        component.itemElement = newItemElement;
+        AddComponent(index, component);
+    }
+
+    /// <summary>
+    /// Both itemKey and itemElement are overwritten on every replace.
+    /// </summary>
+    public void ReplaceEquipmentSelectUi(string newItemKey, int newItemElement) {
+        var index = 20;
+        var component = CreateComponent<System.Linq.EquipmentSelectUiComponent>(index);
+        component.itemKey = newItemKey;
+        component.itemElement = newItemElement;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveEquipmentSelectUi() {
+        RemoveComponent(20);
+    }
+
+    public EquipmentSelectUiListenerComponent equipmentSelectUiListener { get { return (EquipmentSelectUiListenerComponent)GetComponent(6); } }
+    public bool hasEquipmentSelectUiListener { get { return HasComponent(6); } }
+
+    public void AddEquipmentSelectUiListener(System.Collections.Generic.List<IEquipmentSelectUiListener> newValue) {
+        var index = 6;
+        var component = CreateComponent<EquipmentSelectUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceEquipmentSelectUiListener(System.Collections.Generic.List<IEquipmentSelectUiListener> newValue) {
+        var index = 6;
+        var component = CreateComponent<EquipmentSelectUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveEquipmentSelectUiListener() {
+        RemoveComponent(6);
+    }
+
+    public void AddEquipmentSelectUiListener(IEquipmentSelectUiListener value) {
+        var list = hasEquipmentSelectUiListener
+            ? equipmentSelectUiListener.value
+            : new System.Collections.Generic.List<IEquipmentSelectUiListener>();
+        list.Add(value);
+        ReplaceEquipmentSelectUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasEquipmentSelectUiListener is true.
+    /// </summary>
+    public void RemoveEquipmentSelectUiListener(IEquipmentSelectUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = equipmentSelectUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveEquipmentSelectUiListener();
+        } else {
+            ReplaceEquipmentSelectUiListener(list);
+        }
+    }
+
+    public EquipmentSelectUiRemovedListenerComponent equipmentSelectUiRemovedListener { get { return (EquipmentSelectUiRemovedListenerComponent)GetComponent(7); } }
+    public bool hasEquipmentSelectUiRemovedListener { get { return HasComponent(7); } }
+
+    public void AddEquipmentSelectUiRemovedListener(System.Collections.Generic.List<IEquipmentSelectUiRemovedListener> newValue) {
+        var index = 7;
+        var component = CreateComponent<EquipmentSelectUiRemovedListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceEquipmentSelectUiRemovedListener(System.Collections.Generic.List<IEquipmentSelectUiRemovedListener> newValue) {
+        var index = 7;
+        var component = CreateComponent<EquipmentSelectUiRemovedListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveEquipmentSelectUiRemovedListener() {
+        RemoveComponent(7);
+    }
+
+    public void AddEquipmentSelectUiRemovedListener(IEquipmentSelectUiRemovedListener value) {
+        var list = hasEquipmentSelectUiRemovedListener
+            ? equipmentSelectUiRemovedListener.value
+            : new System.Collections.Generic.List<IEquipmentSelectUiRemovedListener>();
+        list.Add(value);
+        ReplaceEquipmentSelectUiRemovedListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasEquipmentSelectUiRemovedListener is true.
+    /// </summary>
+    public void RemoveEquipmentSelectUiRemovedListener(IEquipmentSelectUiRemovedListener value, bool removeComponentWhenEmpty = true) {
+        var list = equipmentSelectUiRemovedListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveEquipmentSelectUiRemovedListener();
+        } else {
+            ReplaceEquipmentSelectUiRemovedListener(list);
+        }
+    }
+
+    public GenericPopupComponent genericPopup { get { return (GenericPopupComponent)GetComponent(11); } }
+    public bool hasGenericPopup { get { return HasComponent(11); } }
+
+    /// <summary>
+    /// All four values are set together. onClose is stored as given, and the entity never invokes
+    /// it here.
+    /// </summary>
+    public void AddGenericPopup(string newTitle, string newDescription, string newButtonText, System.Action newOnClose) {
+        var index = 11;
+        var component = CreateComponent<GenericPopupComponent>(index);
+        component.title = newTitle;
+        component.description = newDescription;
+        component.buttonText = newButtonText;
+        component.onClose = newOnClose;
+        AddComponent(index, component);
+    }
+
+    /// <summary>
+    /// A replace swaps all four values, including onClose. A caller updating only the text must
+    /// pass the current onClose again, or the earlier callback is dropped.
+    /// </summary>
+    public void ReplaceGenericPopup(string newTitle, string newDescription, string newButtonText, System.Action newOnClose) {
+        var index = 11;
+        var component = CreateComponent<GenericPopupComponent>(index);
+        component.title = newTitle;
+        component.description = newDescription;
+        component.buttonText = newButtonText;
+        component.onClose = newOnClose;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveGenericPopup() {
+        RemoveComponent(11);
+    }
+
+    /// <summary>
+    /// Same pattern as isDropHereUi at index 12: the shared fieldless instance is used only when
+    /// the pool is empty.
+    /// </summary>
+    static readonly HeroPopupUiComponent heroPopupUiComponent = new HeroPopupUiComponent();
+
+    public bool isHeroPopupUi {
+        get { return HasComponent(12); }
+        set {
+            // Setting isHeroPopupUi to the value it already has is a no-op. This keeps
+            // AddComponent from being called twice on index 12.
+            if (value != isHeroPopupUi) {
+                var index = 12;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = (componentPool.Count > 0)
+                            ? componentPool.Pop()
+                            : heroPopupUiComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public HeroPopupUiListenerComponent heroPopupUiListener { get { return (HeroPopupUiListenerComponent)GetComponent(13); } }
+    public bool hasHeroPopupUiListener { get { return HasComponent(13); } }
+
+    public void AddHeroPopupUiListener(System.Collections.Generic.List<IHeroPopupUiListener> newValue) {
+        var index = 13;
+        var component = CreateComponent<HeroPopupUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceHeroPopupUiListener(System.Collections.Generic.List<IHeroPopupUiListener> newValue) {
+        var index = 13;
+        var component = CreateComponent<HeroPopupUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveHeroPopupUiListener() {
+        RemoveComponent(13);
+    }
+
+    public void AddHeroPopupUiListener(IHeroPopupUiListener value) {
+        var list = hasHeroPopupUiListener
+            ? heroPopupUiListener.value
+            : new System.Collections.Generic.List<IHeroPopupUiListener>();
+        list.Add(value);
+        ReplaceHeroPopupUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasHeroPopupUiListener is true.
+    /// </summary>
+    public void RemoveHeroPopupUiListener(IHeroPopupUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = heroPopupUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveHeroPopupUiListener();
+        } else {
+            ReplaceHeroPopupUiListener(list);
+        }
+    }
+
+    public LevelUpUiComponent levelUpUi { get { return (LevelUpUiComponent)GetComponent(14); } }
+    public bool hasLevelUpUi { get { return HasComponent(14); } }
+
+    /// <summary>
+    /// gold is a long while meat and token are int. An int gold amount widens implicitly; meat and
+    /// token do not accept long values.
+    /// </summary>
+    public void AddLevelUpUi(long newGold, int newMeat, int newToken) {
+        var index = 14;
+        var component = CreateComponent<LevelUpUiComponent>(index);
+        component.gold = newGold;
+        component.meat = newMeat;
+        component.token = newToken;
+        AddComponent(index, component);
+    }
+
+    /// <summary>
+    /// All three amounts are replaced at once. To change one of them, pass the current values of
+    /// the other two. For example, raising gold from 100 to 150 with meat 5 and token 2 means
+    /// ReplaceLevelUpUi(150, 5, 2).
+    /// </summary>
+    public void ReplaceLevelUpUi(long newGold, int newMeat, int newToken) {
+        var index = 14;
+        var component = CreateComponent<LevelUpUiComponent>(index);
+        component.gold = newGold;
+        component.meat = newMeat;
+        component.token = newToken;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveLevelUpUi() {
+        RemoveComponent(14);
+    }
+
+    public LevelUpUiListenerComponent levelUpUiListener { get { return (LevelUpUiListenerComponent)GetComponent(15); } }
+    public bool hasLevelUpUiListener { get { return HasComponent(15); } }
+
+    public void AddLevelUpUiListener(System.Collections.Generic.List<ILevelUpUiListener> newValue) {
+        var index = 15;
+        var component = CreateComponent<LevelUpUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceLevelUpUiListener(System.Collections.Generic.List<ILevelUpUiListener> newValue) {
+        var index = 15;
+        var component = CreateComponent<LevelUpUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveLevelUpUiListener() {
+        RemoveComponent(15);
+    }
+
+    public void AddLevelUpUiListener(ILevelUpUiListener value) {
+        var list = hasLevelUpUiListener
+            ? levelUpUiListener.value
+            : new System.Collections.Generic.List<ILevelUpUiListener>();
+        list.Add(value);
+        ReplaceLevelUpUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasLevelUpUiListener is true.
+    /// </summary>
+    public void RemoveLevelUpUiListener(ILevelUpUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = levelUpUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveLevelUpUiListener();
+        } else {
+            ReplaceLevelUpUiListener(list);
+        }
+    }
+
+    public NewArenaUiComponent newArenaUi { get { return (NewArenaUiComponent)GetComponent(16); } }
+    public bool hasNewArenaUi { get { return HasComponent(16); } }
+
+    /// <summary>
+    /// The arena notice carries only the heart value, stored as passed.
+    /// </summary>
+    public void AddNewArenaUi(int newHeart) {
+        var index = 16;
+        var component = CreateComponent<NewArenaUiComponent>(index);
+        component.heart = newHeart;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceNewArenaUi(int newHeart) {
+        var index = 16;
+        var component = CreateComponent<NewArenaUiComponent>(index);
+        component.heart = newHeart;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveNewArenaUi() {
+        RemoveComponent(16);
+    }
+
+    public NewArenaUiListenerComponent newArenaUiListener { get { return (NewArenaUiListenerComponent)GetComponent(17); } }
+    public bool hasNewArenaUiListener { get { return HasComponent(17); } }
+
+    public void AddNewArenaUiListener(System.Collections.Generic.List<INewArenaUiListener> newValue) {
+        var index = 17;
+        var component = CreateComponent<NewArenaUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceNewArenaUiListener(System.Collections.Generic.List<INewArenaUiListener> newValue) {
+        var index = 17;
+        var component = CreateComponent<NewArenaUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveNewArenaUiListener() {
+        RemoveComponent(17);
+    }
+
+    public void AddNewArenaUiListener(INewArenaUiListener value) {
+        var list = hasNewArenaUiListener
+            ? newArenaUiListener.value
+            : new System.Collections.Generic.List<INewArenaUiListener>();
+        list.Add(value);
+        ReplaceNewArenaUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasNewArenaUiListener is true.
+    /// </summary>
+    public void RemoveNewArenaUiListener(INewArenaUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = newArenaUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveNewArenaUiListener();
+        } else {
+            ReplaceNewArenaUiListener(list);
+        }
+    }
+
+    /// <summary>
+    /// This data component is at index 9 and its listeners are at index 18.
+    /// </summary>
+    public Game.Features.UI.Components.SelectItemToUpgradeUiComponent selectItemToUpgradeUi { get { return (Game.Features.UI.Components.SelectItemToUpgradeUiComponent)GetComponent(9); } }
+    public bool hasSelectItemToUpgradeUi { get { return HasComponent(9); } }
+
+    public void AddSelectItemToUpgradeUi(string newItemKey, bool newIsSelected) {
+        var index = 9;
+        var component = CreateComponent<Game.Features.UI.Components.SelectItemToUpgradeUiComponent>(index);
+        component.itemKey = newItemKey;
+        component.isSelected = newIsSelected;
+        AddComponent(index, component);
+    }
+
+    /// <summary>
+    /// itemKey and isSelected are replaced together. Toggling selection needs the same itemKey
+    /// passed again.
+    /// </summary>
+    public void ReplaceSelectItemToUpgradeUi(string newItemKey, bool newIsSelected) {
+        var index = 9;
+        var component = CreateComponent<Game.Features.UI.Components.SelectItemToUpgradeUiComponent>(index);
+        component.itemKey = newItemKey;
+        component.isSelected = newIsSelected;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveSelectItemToUpgradeUi() {
+        RemoveComponent(9);
+    }
+
+    public SelectItemToUpgradeUiListenerComponent selectItemToUpgradeUiListener { get { return (SelectItemToUpgradeUiListenerComponent)GetComponent(18); } }
+    public bool hasSelectItemToUpgradeUiListener { get { return HasComponent(18); } }
+
+    public void AddSelectItemToUpgradeUiListener(System.Collections.Generic.List<ISelectItemToUpgradeUiListener> newValue) {
+        var index = 18;
+        var component = CreateComponent<SelectItemToUpgradeUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceSelectItemToUpgradeUiListener(System.Collections.Generic.List<ISelectItemToUpgradeUiListener> newValue) {
+        var index = 18;
+        var component = CreateComponent<SelectItemToUpgradeUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveSelectItemToUpgradeUiListener() {
+        RemoveComponent(18);
+    }
+
+    public void AddSelectItemToUpgradeUiListener(ISelectItemToUpgradeUiListener value) {
+        var list = hasSelectItemToUpgradeUiListener
+            ? selectItemToUpgradeUiListener.value
+            : new System.Collections.Generic.List<ISelectItemToUpgradeUiListener>();
+        list.Add(value);
+        ReplaceSelectItemToUpgradeUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasSelectItemToUpgradeUiListener is true.
+    /// </summary>
+    public void RemoveSelectItemToUpgradeUiListener(ISelectItemToUpgradeUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = selectItemToUpgradeUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveSelectItemToUpgradeUiListener();
+        } else {
+            ReplaceSelectItemToUpgradeUiListener(list);
+        }
+    }
+
+    /// <summary>
+    /// The component is at index 21 and its listeners are at index 19.
+    /// </summary>
+    public System.Linq.SelectItemUiComponent selectItemUi { get { return (System.Linq.SelectItemUiComponent)GetComponent(21); } }
+    public bool hasSelectItemUi { get { return HasComponent(21); } }
+
+    public void AddSelectItemUi(string newItemKey) {
+        var index = 21;
+        var component = CreateComponent<System.Linq.SelectItemUiComponent>(index);
+        component.itemKey = newItemKey;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceSelectItemUi(string newItemKey) {
+        var index = 21;
+        var component = CreateComponent<System.Linq.SelectItemUiComponent>(index);
+        component.itemKey = newItemKey;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveSelectItemUi() {
+        RemoveComponent(21);
+    }
+
+    public SelectItemUiListenerComponent selectItemUiListener { get { return (SelectItemUiListenerComponent)GetComponent(19); } }
+    public bool hasSelectItemUiListener { get { return HasComponent(19); } }
+
+    public void AddSelectItemUiListener(System.Collections.Generic.List<ISelectItemUiListener> newValue) {
+        var index = 19;
+        var component = CreateComponent<SelectItemUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceSelectItemUiListener(System.Collections.Generic.List<ISelectItemUiListener> newValue) {
+        var index = 19;
+        var component = CreateComponent<SelectItemUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveSelectItemUiListener() {
+        RemoveComponent(19);
+    }
+
+    public void AddSelectItemUiListener(ISelectItemUiListener value) {
+        var list = hasSelectItemUiListener
+            ? selectItemUiListener.value
+            : new System.Collections.Generic.List<ISelectItemUiListener>();
+        list.Add(value);
+        ReplaceSelectItemUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasSelectItemUiListener is true.
+    /// </summary>
+    public void RemoveSelectItemUiListener(ISelectItemUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = selectItemUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveSelectItemUiListener();
+        } else {
+            ReplaceSelectItemUiListener(list);
+        }
+    }
+
+    /// <summary>
+    /// The component is at index 10 and its listeners are at index 22.
+    /// </summary>
+    public Game.Features.UI.Components.UpgradePopupUiComponent upgradePopupUi { get { return (Game.Features.UI.Components.UpgradePopupUiComponent)GetComponent(10); } }
+    public bool hasUpgradePopupUi { get { return HasComponent(10); } }
+
+    public void AddUpgradePopupUi(string newUnitType) {
+        var index = 10;
+        var component = CreateComponent<Game.Features.UI.Components.UpgradePopupUiComponent>(index);
+        component.unitType = newUnitType;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceUpgradePopupUi(string newUnitType) {
+        var index = 10;
+        var component = CreateComponent<Game.Features.UI.Components.UpgradePopupUiComponent>(index);
+        component.unitType = newUnitType;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveUpgradePopupUi() {
+        RemoveComponent(10);
+    }
+
+    public UpgradePopupUiListenerComponent upgradePopupUiListener { get { return (UpgradePopupUiListenerComponent)GetComponent(22); } }
+    public bool hasUpgradePopupUiListener { get { return HasComponent(22); } }
+
+    public void AddUpgradePopupUiListener(System.Collections.Generic.List<IUpgradePopupUiListener> newValue) {
+        var index = 22;
+        var component = CreateComponent<UpgradePopupUiListenerComponent>(index);
+        component.value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceUpgradePopupUiListener(System.Collections.Generic.List<IUpgradePopupUiListener> newValue) {
+        var index = 22;
+        var component = CreateComponent<UpgradePopupUiListenerComponent>(index);
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
+    public void RemoveUpgradePopupUiListener() {
+        RemoveComponent(22);
+    }
+
+    public void AddUpgradePopupUiListener(IUpgradePopupUiListener value) {
+        var list = hasUpgradePopupUiListener
+            ? upgradePopupUiListener.value
+            : new System.Collections.Generic.List<IUpgradePopupUiListener>();
+        list.Add(value);
+        ReplaceUpgradePopupUiListener(list);
+    }
+
+    /// <summary>
+    /// Only valid while hasUpgradePopupUiListener is true. With removeComponentWhenEmpty false, an
+    /// empty list stays attached after the last removal.
+    /// </summary>
+    public void RemoveUpgradePopupUiListener(IUpgradePopupUiListener value, bool removeComponentWhenEmpty = true) {
+        var list = upgradePopupUiListener.value;
+        list.Remove(value);
+        if (removeComponentWhenEmpty && list.Count == 0) {
+            RemoveUpgradePopupUiListener();
+        } else {
+            ReplaceUpgradePopupUiListener(list);
+        }
+    }
+}
