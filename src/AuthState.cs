@@ -1,6 +1,5 @@
 using System;
 using BrataRen.Framework.Logger;
-using BrataRen.Framework.StateMachine;
 using BrataRen.RaidNation.Services;
 using BrataRen.RaidNation.Startup;
 

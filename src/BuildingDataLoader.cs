@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Constants;
+using static Constants;
 using BrataRen.Prototype;
 using BrataRen.RaidNation;
 using BrataRen.RaidNation.Services;

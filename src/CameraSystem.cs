@@ -1,5 +1,4 @@
 using System;
-using Constants;
 using Entitas;
 using UnityEngine;
 

@@ -14,7 +14,7 @@ public class ChestDataLoader : IDataLoader
 
     public void Execute(RemoteData data)
     {
-        if (data?.item != null)
+        if (data?.playerData?.chests != null)
         {
             Load(data);
         }

@@ -3,7 +3,6 @@ using Entitas;
 using BrataRen.MenuSystem;
 using BrataRen.RaidNation.Player;
 using BrataRen.RaidNation.Services;
-using BrataRen.RaidNation.Share;
 using UnityEngine;
 
 /// <summary>

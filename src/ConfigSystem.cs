@@ -1,5 +1,6 @@
 using System.Linq;
 using Entitas;
+using Entitas.CodeGeneration.Attributes;
 using UnityEngine;
 using System.Collections.Generic;
 using Game.Data.Export;

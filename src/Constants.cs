@@ -308,6 +308,15 @@ public static class Constants
         public const int SERVER_PORT = 443;
         public const string SERVER_KEY = "SERVER_KEY_PLACEHOLDER";
         public const bool SERVER_SECURE = true;
+
+        /// <summary>
+        /// RPC ids of the game's server.
+        /// </summary>
+        public const string RPC_GET_PLAYER_DATA = "get_player_data";
+        public const string RPC_INIT_PLAYER_DATA = "init_player_data";
+        public const string RPC_SYNC = "sync";
+        public const string RPC_FIND_MATCH = "find_match";
+        public const string RPC_GET_LEADERBOARD = "get_leaderboard";
     }
 
     public static class Chest

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Entitas;
 using BrataRen.MenuSystem;
-using BrataRen.Framework.Services.Backend;
 using BrataRen.RaidNation.Services.Backend;
 using TMPro;
 using UnityEngine;

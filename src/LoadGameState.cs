@@ -1,9 +1,7 @@
 using BrataRen.Framework.Logger;
-using BrataRen.Framework.StateMachine;
 using BrataRen.RaidNation;
 using BrataRen.RaidNation.Services;
-using SimpleGameFramework.GameServices.Ad;
-using SimpleGameFramework.GameServices.Analytics;
+using BrataRen.RaidNation.Services.Backend;
 
 public class LoadGameState : State
 {
@@ -42,7 +40,7 @@ public class LoadGameState : State
             AppServices.TutorialService.IsGroupCompleted("upgrade_1") &&
             AppServices.TutorialService.IsGroupCompleted("new_unit"))
         {
-            var lastVersion = AppServices.DB.GetString("last_version");
+            var lastVersion = AppServices.DB.GetString("last_version", null);
             bool hasSaveData = AppServices.DB.HasKey("savedata");
             if ((lastVersion == null && hasSaveData) || (lastVersion != null && !lastVersion.Equals(UnityEngine.Application.version)))
             {

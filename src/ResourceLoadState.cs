@@ -1,4 +1,3 @@
-using BrataRen.Framework.StateMachine;
 using UnityEngine;
 
 public class ResourceLoadState : State

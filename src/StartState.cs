@@ -1,4 +1,3 @@
-using BrataRen.Framework.StateMachine;
 
 public class StartState : State
 {

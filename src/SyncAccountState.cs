@@ -1,5 +1,4 @@
 using BrataRen.Framework.Logger;
-using BrataRen.Framework.StateMachine;
 using BrataRen.RaidNation.Services;
 using Nakama;
 using System;

@@ -4,7 +4,7 @@ using BrataRen.Prototype;
 using BrataRen.RaidNation;
 using BrataRen.RaidNation.Player;
 using BrataRen.RaidNation.Services.Backend;
-using BrataRen.RaidNation.Services.GameServices;
+using static BrataRen.RaidNation.Services.GameServices;
 using Nakama;
 using Newtonsoft.Json;
 using System;
@@ -35,7 +35,7 @@ namespace Game
 
         private const string PERSISTENCY__AUTH_TOKEN = "nakama.session";
 
-        private readonly IClient _client = new Client("<SERVER_KEY>", "game-server.example", 443, true);
+        private readonly IClient _client = new Client(BackendService.ServerUri(true, "game-server.example", 443), "<SERVER_KEY>");
 
         private ISession _session;
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using BrataRen.Boosts;
 using BrataRen.Framework;
-using Planetbase;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using BrataRen.Boosts;
 using BrataRen.Framework;
-using Planetbase;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -79,7 +79,7 @@ namespace BrataRen.MenuSystem
         private void Awake()
         {
             mainCamera = Camera.main;
-            playerEntity = Contexts.sharedInstance.player.playerDataEntity;
+            this.playerEntity = Contexts.sharedInstance.player.playerDataEntity;
             _uiContext = Contexts.sharedInstance.ui;
             _questContext = Contexts.sharedInstance.quest;
 

@@ -210,7 +210,7 @@ namespace BrataRen.MenuSystem {
             this._playerContext = Contexts.sharedInstance.player;
             this._gameContext = Contexts.sharedInstance.game;
             // Defaults to whatever GroupType value 0 is when nothing has been stored yet.
-            this.groupType = (GroupType) AppServices.DB.GetInt("stats_group");
+            this.groupType = (GroupType) AppServices.DB.GetInt("stats_group", 0);
             this.groupTypeText.text = string.Format("By {0}", this.groupType.ToString());
             // The selection entity must exist when the popup appears; it is consumed here and
             // destroyed at the end of this method.

@@ -5,7 +5,6 @@ using BrataRen.Prototype;
 using UnityEngine;
 
 using Random = UnityEngine.Random;
-using SimpleGameFramework.GameServices.Purchase;
 
 namespace BrataRen.Prototype
 {
@@ -45,8 +44,8 @@ namespace BrataRen.Prototype
             Vector2 viewportPosition = RectTransformUtility.WorldToScreenPoint(Camera.main, position);
             RectTransformUtility.ScreenPointToLocalPointInRectangle(mainCanvasRect, viewportPosition, Camera.main, out viewportPosition);
         
-            FloatingText.Instance.Create(text, viewportPosition, size:0.6f, yPlus:2, 
-                color:value >= 0 ? clr : new Color(1, 0.403f, 0));
+            FloatingText.Instance.Create(text, viewportPosition, scaleFactor:0.6f, translation:2, 
+                fontColor:value >= 0 ? clr : new Color(1, 0.403f, 0));
         }
 
         /// <summary>

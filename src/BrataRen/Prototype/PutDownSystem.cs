@@ -104,8 +104,8 @@ namespace BrataRen.Prototype
             var size = entity.draggable.size;
             var offset = entity.draggable.offset;
 
-            Vector2 min = area.position.value - area.area.size / 2f;
-            Vector2 max = area.position.value + area.area.size / 2f;
+            Vector2 min = (Vector2)area.position.value - area.area.size / 2f;
+            Vector2 max = (Vector2)area.position.value + area.area.size / 2f;
 
             if (position.x < min.x + size.x / 2 - offset.x)
             {

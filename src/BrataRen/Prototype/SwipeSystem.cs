@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UI.Menus;
-using UI.HUD;
 using Game.Data.Export;
 using BrataRen.RaidNation.Services;
 using BrataRen.RaidNation.Services.Backend;

@@ -2,11 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using BrataRen.RaidNation.Services;
 using UI.Menus;
-using CommonMark.Formatters;
 using BrataRen.MenuSystem;
-using CommonMark;
-using Item = Game.Data.Export.Item;
-using UnitGroup = Game.Data.Export.UnitGroup;
 using Game.Data.Export;
 using Entitas;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using BrataRen.Framework.Core.EventSystem;
 using UnityEngine.UI;
-using BrataRen.Framework.Core.Audio;
 using BrataRen.Prototype;
 using TMPro;
 using BrataRen.RaidNation.Services;

@@ -63,13 +63,13 @@ namespace BrataRen.RaidNation
         private void Awake()
         {
             upgradeButton.onClick.AddListener(OnClickedUpgradeButton);
-            EventSystem.EventDispatcher.AddEventListener("step_changed", TutorialTriggered);
+            BrataRen.Framework.Core.EventSystem.EventDispatcher.AddEventListener("step_changed", TutorialTriggered);
         }
 
         private void OnDestroy()
         {
             upgradeButton.onClick.RemoveListener(OnClickedUpgradeButton);
-            EventSystem.EventDispatcher.RemoveEventListener("step_changed", TutorialTriggered);
+            BrataRen.Framework.Core.EventSystem.EventDispatcher.RemoveEventListener("step_changed", TutorialTriggered);
         }
 
         /// <summary>

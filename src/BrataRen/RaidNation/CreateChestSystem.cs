@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
+using BrataRen.RaidNation.Services;
 using BrataRen.RaidNation.Services.Backend;
 using UnityEngine;
 

@@ -49,8 +49,8 @@ namespace BrataRen.RaidNation
             var size = entity.draggable.size;
             var offset = entity.draggable.offset;
 
-            Vector2 min = area.position.value - area.area.size / 2f;
-            Vector2 max = area.position.value + area.area.size / 2f;
+            Vector2 min = (Vector2)area.position.value - area.area.size / 2f;
+            Vector2 max = (Vector2)area.position.value + area.area.size / 2f;
 
             // Unit groups skip the left clamp so they can be dragged past x = 0, where
             // PutDownSystem deletes them.

@@ -92,7 +92,7 @@ namespace BrataRen.RaidNation
                             GameUtils.CreateFloatingText(entity.position.value, Color.red, null, collected);
                             GameUtils.CreateMovableParticle("Prefabs/Meat", entity.position.value,
                                                             new Vector2(entity.position.value.x,
-                                                                        entity.position.value.y + 0.5f));
+                                                                        entity.position.value.y + 0.5f), 1f);
                         }
                     }
                 }

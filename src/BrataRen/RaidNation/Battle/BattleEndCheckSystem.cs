@@ -4,7 +4,6 @@ using Entitas;
 using BrataRen.MenuSystem;
 using BrataRen.RaidNation.Services;
 using BrataRen.RaidNation.Services.Backend;
-using BrataRen.RaidNation.Share;
 using Newtonsoft.Json;
 using UnityEngine;
 using Random = UnityEngine.Random;
@@ -151,7 +150,7 @@ namespace BrataRen.RaidNation.Battle
                 IGroup<GameEntity> unitGroup = isWin ? allyGroup : enemyGroup;
                 foreach (GameEntity entity in unitGroup.GetEntities())
                 {
-                    cardData.Add(new SaveUnitData(unitId: entity.id.value, unitLevel: entity.level.value, position: entity.position.value));
+                    cardData.Add(new SaveUnitData(unitUid: null, id: entity.id.value, level: entity.level.value, position: entity.position.value, equipment: null));
                 }
                 string army = JsonConvert.SerializeObject(cardData);
                 int unitsOnCampCount = Contexts.sharedInstance.player.playerDataEntity.camp.units.Count;

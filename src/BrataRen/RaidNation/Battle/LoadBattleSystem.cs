@@ -101,7 +101,7 @@ namespace BrataRen.RaidNation.Battle
                     }
                 }
 
-                GameEntity unitGroup = GameServices.Entity.CreateUnitGroup(Guid.NewGuid().ToString(), unit.id, unit.level, items, new Vector2(posX, unit.position.y));
+                GameEntity unitGroup = GameServices.Entity.CreateUnitGroup(Guid.NewGuid().ToString(), unit.id, unit.level, items, new Vector2(posX, unit.position.y), false, false);
                 unitGroup.isEnemy = true;
                 List<GameEntity> units = unitGroup.unitGroup.units;
 

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using BrataRen.Framework.Core;
-using BrataRen.Framework.Core.HttpService;
 using BrataRen.Framework.Services.User;
 using BrataRen.Framework.Services.IDService;
 

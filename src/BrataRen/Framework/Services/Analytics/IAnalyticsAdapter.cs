@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using BrataRen.Framework.Core;
 using BrataRen.Framework.Logger;
 using BrataRen.Framework.GGAnalytics.SDK;
-using BrataRen.Framework.GGAnalytics.SDK.Adapter;
 using BrataRen.MenuSystem;
-using BrataRen.Framework.Services.Startup;
 using BrataRen.Framework.Services.IDService;
 using BrataRen.Framework.Services.User;
 

@@ -7,16 +7,7 @@ using BrataRen.Framework.Services.Analytics;
 using BrataRen.Framework.Services.IDService;
 using BrataRen.Framework.Services.User;
 
-using BrataRen.Framework.Services.Daemon;
-using BrataRen.Framework.Services.Lock;
-using BrataRen.Framework.Services.EventBus;
-using BrataRen.Framework.Services.ApiRequest;
-using BrataRen.Framework.Services.ApiRequest.EventAdapter.Native;
-using BrataRen.Framework.Services.ApiRequest.LogAdapter.Native;
-using BrataRen.Framework.Services.ApiRequest.ProtocolAdapter.Native;
-using BrataRen.Framework.Services.ApiRequest.SerializationAdapter.UnityJSON;
 using BrataRen.Framework.Logger;
-using BrataRen.Framework.Services.Time;
 using BrataRen.MenuSystem;
 using BrataRen.Framework.Factory;
 using BrataRen.Framework.Logger.Plugin;

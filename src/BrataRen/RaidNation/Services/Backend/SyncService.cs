@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using CommonMark.Syntax;
 using Entitas;
 using BrataRen.Framework.Core;
 using BrataRen.Framework.Logger;

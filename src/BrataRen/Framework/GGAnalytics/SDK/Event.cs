@@ -1,0 +1,9 @@
+namespace BrataRen.Framework.GGAnalytics.SDK
+{
+    /// <summary>
+    /// One analytics event queued in an IBuffer.
+    /// </summary>
+    internal class Event
+    {
+    }
+}

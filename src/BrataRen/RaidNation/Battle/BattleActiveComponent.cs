@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Battle
+{
+    [Game, Unique]
+    public class BattleActiveComponent : IComponent
+    {
+    }
+}

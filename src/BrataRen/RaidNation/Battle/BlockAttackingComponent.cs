@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Battle
+{
+    [Game]
+    public class BlockAttackingComponent : IComponent
+    {
+        public int count;
+    }
+}

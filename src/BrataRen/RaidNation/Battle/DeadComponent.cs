@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Battle
+{
+    [Game, Event(EventTarget.Self)]
+    public class DeadComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Battle
+{
+    [Game, Event(EventTarget.Self)]
+    public class HealthComponent : IComponent
+    {
+        public double maxValue;
+        public double value;
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace BrataRen.RaidNation
+{
+    [Player]
+    public class CollectTreasureComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Effect
+{
+    [Game, Event(EventTarget.Self), Event(EventTarget.Self, EventType.Removed)]
+    public class FlyingComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace BrataRen.RaidNation.Effect
+{
+    [Effect]
+    public class HealComponent : IComponent
+    {
+    }
+}

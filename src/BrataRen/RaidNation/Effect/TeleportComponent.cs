@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace BrataRen.RaidNation.Effect
+{
+    [Effect]
+    public class TeleportComponent : IComponent
+    {
+        public bool isTeleported;
+    }
+}

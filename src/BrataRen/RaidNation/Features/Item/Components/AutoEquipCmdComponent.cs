@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Features.Item.Components
+{
+    [Game]
+    public class AutoEquipCmdComponent : IComponent
+    {
+        public string unitUid;
+    }
+}

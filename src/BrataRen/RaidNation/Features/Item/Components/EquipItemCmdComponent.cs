@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace BrataRen.RaidNation.Features.Item.Components
+{
+    [Game]
+    public class EquipItemCmdComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Event(EventTarget.Self)]
+public class BuildingComponent : IComponent
+{
+    public int position;
+}

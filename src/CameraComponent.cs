@@ -1,0 +1,9 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using UnityEngine;
+
+[Game, Unique]
+public class CameraComponent : IComponent
+{
+    public Camera comp;
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+[Input]
+public class FingerDownComponent : IComponent
+{
+    public Lean.Touch.LeanFinger finger;
+}

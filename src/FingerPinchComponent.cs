@@ -1,0 +1,7 @@
+using Entitas;
+
+[Input]
+public class FingerPinchComponent : IComponent
+{
+    public float diff;
+}

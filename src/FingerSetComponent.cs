@@ -1,0 +1,7 @@
+using Entitas;
+
+[Input]
+public class FingerSetComponent : IComponent
+{
+    public Lean.Touch.LeanFinger finger;
+}

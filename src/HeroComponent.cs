@@ -1,0 +1,7 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game, Config]
+public class HeroComponent : IComponent
+{
+}

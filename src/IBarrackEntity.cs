@@ -1,0 +1,8 @@
+/* Generated code. Do not modify! */
+
+using Entitas.CodeGeneration.Attributes;
+
+public interface IBarrackEntity
+{
+    bool isBarrack { get; set; }
+}

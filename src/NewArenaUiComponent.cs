@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Ui, Unique, Event(false)]
+public class NewArenaUiComponent : IComponent
+{
+    public int heart;
+}

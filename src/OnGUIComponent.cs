@@ -1,0 +1,6 @@
+using Entitas;
+
+[Input]
+public class OnGUIComponent : IComponent
+{
+}

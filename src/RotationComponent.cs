@@ -1,0 +1,9 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using UnityEngine;
+
+[Game, Event(EventTarget.Self)]
+public class RotationComponent : IComponent
+{
+    public Quaternion rotation;
+}

@@ -1,0 +1,6 @@
+using Entitas;
+
+[Player]
+public class SummonCmd : IComponent
+{
+}

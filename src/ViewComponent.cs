@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Game]
+public class ViewComponent : IComponent
+{
+    public IViewController controller;
+}

@@ -1,0 +1,198 @@
+// Stand-in for the Unity player (not a Unity type): the start program. `Player SCENE` creates the start object of
+// the scene (Main: a GameObject with Main; Editor: one with Game.Editor, in the scene "BotEditor"), runs one
+// frame on the UnityEngine stand-in's frame loop, then reads typed commands from standard input, one a line:
+//   down X Y | move X Y | up X Y   press, move, release the finger at world point (X, Y) (the mouse, via Camera.main)
+//   click NAME                     invoke the Button of the active object NAME (or path A/B)
+//   call NAME METHOD [ARGS]        call a public method of a component of the active object NAME
+//   call TYPE.METHOD [ARGS]        call a public method of the first active component of type TYPE
+//   frames N                       run N frames, paced at the target frame rate (so the server can answer)
+//   pause | resume                 OnApplicationPause(true / false)
+//   tree                           the active objects with their components
+//   entities CONTEXT               the entities of a context (Game, Player, Ui, ...) with their components
+//   quit                           end (so does the end of the input)
+// Each command other than frames, tree and entities is followed by one frame.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Entitas;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace StartProgram
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string scene = args.Length > 0 ? args[0] : "";
+            Engine.EnsureContext();
+            if (scene == "Main")
+            {
+                SceneManager.activeSceneName = "Main";
+                new GameObject("Main").AddComponent<global::Main>();
+            }
+            else if (scene == "Editor")
+            {
+                SceneManager.activeSceneName = "BotEditor";
+                new GameObject("Editor").AddComponent<Game.Editor>();
+            }
+            else
+            {
+                Console.Error.WriteLine("usage: Player Main|Editor");
+                return 2;
+            }
+            Engine.RunFrame();
+
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0) continue;
+                if (words[0] == "quit") break;
+                try
+                {
+                    if (Run(words)) Engine.RunFrame();
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).Message);
+                }
+            }
+            return 0;
+        }
+
+        // Runs one command; true when a frame should follow.
+        static bool Run(string[] w)
+        {
+            switch (w[0])
+            {
+                case "down":
+                case "move":
+                case "up":
+                    Vector3 world = new Vector3(Number(w[1]), Number(w[2]), 0f);
+                    Input.SetMouse(Camera.main.WorldToScreenPoint(world), w[0] != "up");
+                    return true;
+                case "click":
+                    Click(w[1]);
+                    return true;
+                case "call":
+                    Call(w);
+                    return true;
+                case "pause":
+                case "resume":
+                    Engine.Pause(w[0] == "pause");
+                    return true;
+                case "frames":
+                    Frames(int.Parse(w[1], CultureInfo.InvariantCulture));
+                    return false;
+                case "tree":
+                    foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                        if (go.transform.parent == null) Print(go.transform, 0);
+                    return false;
+                case "entities":
+                    Entities(w[1]);
+                    return false;
+                default:
+                    Console.WriteLine("unknown command: " + w[0]);
+                    return false;
+            }
+        }
+
+        static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        static void Frames(int n)
+        {
+            float step = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
+            Stopwatch clock = Stopwatch.StartNew();
+            for (int i = 1; i <= n; i++)
+            {
+                Engine.RunFrame();
+                int wait = (int)(i * step * 1000f - clock.ElapsedMilliseconds);
+                if (wait > 0) Thread.Sleep(wait);
+            }
+        }
+
+        static GameObject Find(string name)
+        {
+            GameObject go = GameObject.Find(name);
+            if (go == null) throw new ArgumentException("no active object " + name);
+            return go;
+        }
+
+        static void Click(string name)
+        {
+            Button[] buttons = Find(name).GetComponents<Button>();
+            if (buttons.Length == 0) throw new ArgumentException("no Button on " + name);
+            if (!buttons[0].interactable) Console.WriteLine(name + " is not interactable");
+            else buttons[0].onClick.Invoke();
+        }
+
+        static void Call(string[] w)
+        {
+            var targets = new List<Component>();
+            string method;
+            int first;
+            int dot = w[1].LastIndexOf('.');
+            if (dot > 0)
+            {
+                string type = w[1].Substring(0, dot);
+                method = w[1].Substring(dot + 1);
+                first = 2;
+                foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
+                    if (c.GetType().Name == type || c.GetType().FullName == type) targets.Add(c);
+            }
+            else
+            {
+                method = w[2];
+                first = 3;
+                targets.AddRange(Find(w[1]).GetComponents<Component>());
+            }
+            var args = new List<string>();
+            for (int i = first; i < w.Length; i++) args.Add(w[i]);
+
+            foreach (Component target in targets)
+                foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (m.Name != method || m.ContainsGenericParameters || ps.Length != args.Count) continue;
+                    var values = new object[ps.Length];
+                    for (int i = 0; i < ps.Length; i++)
+                        values[i] = ps[i].ParameterType.IsEnum ? Enum.Parse(ps[i].ParameterType, args[i], true)
+                            : Convert.ChangeType(args[i], ps[i].ParameterType, CultureInfo.InvariantCulture);
+                    object result = m.Invoke(target, values);
+                    if (result != null && !(result is Task)) Console.WriteLine(result);
+                    return;
+                }
+            throw new ArgumentException("no active component with a public method " + method + " taking " + args.Count + " argument(s)");
+        }
+
+        static void Print(Transform t, int depth)
+        {
+            var names = new List<string>();
+            foreach (Component c in t.GetComponents<Component>())
+                if (!(c is Transform)) names.Add(c.GetType().Name);
+            Console.WriteLine(new string(' ', depth * 2) + t.name + (names.Count > 0 ? " [" + string.Join(", ", names) + "]" : ""));
+            foreach (Transform child in t)
+                if (child.gameObject.activeSelf) Print(child, depth + 1);
+        }
+
+        static void Entities(string context)
+        {
+            foreach (IContext c in Contexts.sharedInstance.allContexts)
+            {
+                if (!string.Equals(c.contextInfo.name, context, StringComparison.OrdinalIgnoreCase)) continue;
+                var entities = new List<IEntity>();
+                foreach (object e in (Array)c.GetType().GetMethod("GetEntities", Type.EmptyTypes).Invoke(c, null)) entities.Add((IEntity)e);
+                entities.Sort((a, b) => a.creationIndex.CompareTo(b.creationIndex));
+                foreach (IEntity e in entities) Console.WriteLine(e);
+                return;
+            }
+            Console.WriteLine("unknown context: " + context);
+        }
+    }
+}
