@@ -100,7 +100,7 @@ public class LevelSystem : ReactiveSystem<PlayerEntity>
         var playerLevel = playerData.playerLevel.level;
         var playerLevelClamp = Mathf.Min(25, playerLevel);
         var maxMeatReward = configData.levelDataConfig.maxMeatsRewarded[playerLevelClamp - 1];
-        var minMeatReward = configData.levelDataConfig.maxMeatsRewarded[playerLevelClamp - 1];
+        var minMeatReward = configData.levelDataConfig.minMeatsRewarded[playerLevelClamp - 1];
         // Random.Range with ints excludes the max, hence +1 to make it inclusive.
         var meatRewarded = Random.Range(minMeatReward, maxMeatReward + 1);
         return meatRewarded;

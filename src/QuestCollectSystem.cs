@@ -79,7 +79,9 @@ public class QuestCollectSystem : ReactiveSystem<QuestEntity>
 
                     // The next quest starts with this quest's progress. For example, 10 battles
                     // played carry over toward a goal of 25.
-                    CreateNextQuestFromChain(questConfig.chain, data.current);
+                    string nextQuestId = CreateNextQuestFromChain(questConfig.chain, data.current);
+                    if (nextQuestId != null)
+                        syncQuests.Add(nextQuestId);
 
                     // The id is queued for sync before the entity is destroyed, so the server
                     // still learns it was collected.
@@ -94,9 +96,9 @@ public class QuestCollectSystem : ReactiveSystem<QuestEntity>
     }
 
     /// <summary>
-    /// Does nothing when the chain has no next element.
+    /// Does nothing when the chain has no next element. Returns the new quest's id, or null.
     /// </summary>
-    private void CreateNextQuestFromChain(string chainType, int count)
+    private string CreateNextQuestFromChain(string chainType, int count)
     {
         string nextQuestId = QuestHelper.GetNextElementFromChain(chainType);
 
@@ -118,5 +120,7 @@ public class QuestCollectSystem : ReactiveSystem<QuestEntity>
             nextQuest.AddId(nextQuestId);
             nextQuest.AddQuest(configData);
         }
+
+        return nextQuestId;
     }
 }

@@ -45,6 +45,8 @@ public class UnEquipItemSystem : ReactiveSystem<GameEntity>
             if (hero.equipment.ContainsKey(itemKey))
             {
                 hero.equipment.Remove(itemKey);
+                // The hero's own equipment changed, placed in the camp or not, so it is synced.
+                if (!changedUnits.Contains(unitUid)) changedUnits.Add(unitUid);
                 Dictionary<string, ItemData> items = playerContext.playerDataEntity.items.dict;
                 if (items.ContainsKey(itemKey))
                 {
@@ -68,7 +70,6 @@ public class UnEquipItemSystem : ReactiveSystem<GameEntity>
                     {
                         equipments.Remove(itemKey);
                         unitEntity.ReplaceEquipment(equipments);
-                        changedUnits.Add(unitUid);
                     }
                 }
             }

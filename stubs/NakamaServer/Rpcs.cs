@@ -56,6 +56,8 @@ namespace NakamaServer
             if (created)
             {
                 user.storage = new Dictionary<string, JToken>();
+                // A new player gets the first profile image, index "0".
+                if (string.IsNullOrEmpty(user.avatar_url)) user.avatar_url = "0";
                 store.Save();
             }
             return Reply(0, new JObject { ["created"] = created });

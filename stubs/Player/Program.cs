@@ -159,11 +159,18 @@ namespace StartProgram
                 foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
                 {
                     ParameterInfo[] ps = m.GetParameters();
-                    if (m.Name != method || m.ContainsGenericParameters || ps.Length != args.Count) continue;
+                    List<string> a = args;
+                    // Extra words go to a last string parameter: `call nameField set_text Sir Aldric`.
+                    if (ps.Length > 0 && ps.Length < args.Count && ps[ps.Length - 1].ParameterType == typeof(string))
+                    {
+                        a = args.GetRange(0, ps.Length - 1);
+                        a.Add(string.Join(" ", args.GetRange(ps.Length - 1, args.Count - ps.Length + 1)));
+                    }
+                    if (m.Name != method || m.ContainsGenericParameters || ps.Length != a.Count) continue;
                     var values = new object[ps.Length];
                     for (int i = 0; i < ps.Length; i++)
-                        values[i] = ps[i].ParameterType.IsEnum ? Enum.Parse(ps[i].ParameterType, args[i], true)
-                            : Convert.ChangeType(args[i], ps[i].ParameterType, CultureInfo.InvariantCulture);
+                        values[i] = ps[i].ParameterType.IsEnum ? Enum.Parse(ps[i].ParameterType, a[i], true)
+                            : Convert.ChangeType(a[i], ps[i].ParameterType, CultureInfo.InvariantCulture);
                     object result = m.Invoke(target, values);
                     if (result != null && !(result is Task)) Console.WriteLine(result);
                     return;

@@ -3,7 +3,6 @@ namespace BrataRen.MenuSystem {
     using BrataRen.Prototype;
     using BrataRen.RaidNation;
     using BrataRen.RaidNation.Services;
-    using BrataRen.RaidNation.UI.Menus;
     using System.Collections.Generic;
     using System.Linq;
     using UnityEngine;

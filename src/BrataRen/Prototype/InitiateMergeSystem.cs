@@ -48,6 +48,8 @@ namespace BrataRen.Prototype
                     entities.Add(otherEntity);
                 }
             }
+            // The held entity's own collider is still off (physics comes back with the PickUp-removed event later this frame).
+            if (putDownEntity.isMergeable && !entities.Contains(putDownEntity)) entities.Insert(0, putDownEntity);
 
             return entities;
         }

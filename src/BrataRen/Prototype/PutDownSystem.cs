@@ -95,6 +95,9 @@ namespace BrataRen.Prototype
 
                     GameEvents.OnDragComplete.Dispatch(parameters);
                 }
+
+                // The camp changed (a unit group placed, moved or taken out), so the army is saved.
+                if (entity.hasUnitGroup) GameServices.Sync.Add(new ArmySync());
             }
         }
         

@@ -204,6 +204,7 @@ namespace BrataRen.RaidNation.Battle
                 // Delayed two frames before showing the menu again.
                 Util.CallFrameDelayed(2, () =>
                 {
+                    Main.Instance.menuManager.Close<FightLoadingPopup>();
                     Main.Instance.menuManager.Present<InGameMenu>();
                 });                
 
