@@ -1,5 +1,6 @@
 // Stand-in for the Unity player (not a Unity type): the start program. `Player SCENE` creates the start object of
-// the scene (Main: a GameObject with Main; Editor: one with Game.Editor, in the scene "BotEditor"), runs one
+// the scene (Main: from its placeholder Resources/Scenes/Main.prefab; Editor: a GameObject with Game.Editor, in
+// the scene "BotEditor"), runs one
 // frame on the UnityEngine stand-in's frame loop, then reads typed commands from standard input, one a line:
 //   down X Y | move X Y | up X Y   press, move, release the finger at world point (X, Y) (the mouse, via Camera.main)
 //   click NAME                     invoke the Button of the active object NAME (or path A/B)
@@ -34,7 +35,7 @@ namespace StartProgram
             if (scene == "Main")
             {
                 SceneManager.activeSceneName = "Main";
-                new GameObject("Main").AddComponent<global::Main>();
+                Object.Instantiate(Resources.Load<GameObject>("Scenes/Main")).name = "Main";
             }
             else if (scene == "Editor")
             {

@@ -1,7 +1,8 @@
 // Stand-in for Unity's UnityEngine.GameObject: component list (Transform first), AddComponent with
 // [RequireComponent] and the component lifecycle, GetComponent family, active state driving
 // OnEnable/OnDisable, Find/FindGameObjectWithTag, tag/layer. Also the serialized-field placeholders:
-// when a component is added, each null inspector field of a UnityEngine.Object type is filled with a
+// when a component is added, each null inspector field of a UnityEngine.Object type is wired to a component of
+// that type on the same object (not a transform) where it carries one, else filled with a
 // blank placeholder named after the field (null serialized strings, arrays and lists become empty), and a blank placeholder GameObject answers GetComponent<T>
 // of a concrete component type by adding T.
 using System;
@@ -250,6 +251,9 @@ namespace UnityEngine
                         continue;
                     }
                     if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || filling.Contains(ft) || !IsNull((Object)f.GetValue(owner))) continue;
+                    // A component the object itself carries is the one a designer would have wired (transforms aside).
+                    Component own = host != null && typeof(Component).IsAssignableFrom(ft) && !typeof(Transform).IsAssignableFrom(ft) ? host.GetComponentRaw(ft) : null;
+                    if (own != null) { f.SetValue(owner, own); continue; }
                     Object blank = MakeBlank(ft, f.Name, host);
                     if (blank != null) f.SetValue(owner, blank);
                 }

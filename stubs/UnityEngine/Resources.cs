@@ -2,7 +2,7 @@
 // Resources are files in a `Resources` folder beside the running assemblies (AppContext.BaseDirectory)
 // and in every `Resources` folder under Application.dataPath. A text file (any extension but .prefab)
 // loads as a TextAsset; `<path>.prefab` is a prefab placeholder listing one component type name a line
-// (blank lines and lines starting with # are skipped) and loads as an inactive template GameObject with
+// (blank lines and lines starting with # are skipped; tag and field-value lines: see PrefabFields) and loads as an inactive template GameObject with
 // those components; with no file, a GameObject, Sprite, AudioClip, Font, Material etc. loads as a blank
 // placeholder named after the path, a ScriptableObject type as a default instance. Loaded templates and
 // assets are cached per path and type (TextAssets are read afresh).
@@ -101,6 +101,7 @@ namespace UnityEngine
                 {
                     string n = line.Trim();
                     if (n.Length == 0 || n.StartsWith("#")) continue;
+                    if (n.StartsWith("tag ") || n.Contains("=")) { PrefabFields.Apply(go, n, prefab); continue; }
                     Type ct = FindType(n);
                     if (ct == null) throw new InvalidOperationException("Prefab placeholder " + prefab + ": unknown component type " + n);
                     if (go.GetComponentRaw(ct) == null || ct == typeof(RectTransform)) go.AddComponent(ct);

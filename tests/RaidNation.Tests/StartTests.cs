@@ -52,7 +52,7 @@ public class StartTests : WithServer
         int port = server.Port;
         server.Stop();
         World.Fresh();
-        new GameObject("Main").AddComponent<Main>();
+        StartScene();
         Assert.True(World.RunUntil(() => Main.Instance.menuManager.IsPresentingPopup<GenericPopup>()));
         Assert.False(InCamp());
 

@@ -65,6 +65,12 @@ public abstract class WithServer : IDisposable
         Environment.SetEnvironmentVariable("RAIDNATION_BACKEND", null);
     }
 
+    /// <summary>Creates the Main scene's start object, as the start program does.</summary>
+    protected static void StartScene()
+    {
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Main"));
+    }
+
     protected static bool InCamp()
     {
         return Main.Instance != null && Main.Instance.menuManager.IsPresentingMenu<BrataRen.MenuSystem.InGameMenu>();
@@ -73,7 +79,7 @@ public abstract class WithServer : IDisposable
     protected static string StartGame(string dir = null)
     {
         dir = World.Fresh(dir);
-        new GameObject("Main").AddComponent<Main>();
+        StartScene();
         Xunit.Assert.True(World.RunUntil(InCamp), "the camp was not reached");
         // Left until what the start queued has reached the server, as a player who stays a moment.
         Xunit.Assert.True(World.RunUntil(() => AppServices.DB.GetString("sync_queue", "[]") == "[]"));

@@ -21,10 +21,24 @@ namespace BrataRen.RaidNation.Effect
             return unit.position.value;
         }
 
+        /// <summary>
+        /// Places a unit that has a view by its view, as MoveSystem moves it: the transform is set
+        /// in world space (a unit may still hang under its group in the frame the battle starts)
+        /// and the body is asked to stay there, so the step MoveSystem asked for from the old
+        /// place this frame does not put it back.
+        /// </summary>
         public static void SetPosition(GameEntity unit, Vector2 position)
         {
-            // The view follows the Position component.
-            unit.ReplacePosition(position);
+            if (unit.hasView)
+            {
+                Transform transform = unit.view.controller.gameObject.transform;
+                transform.position = new Vector3(position.x, position.y, transform.position.z);
+                unit.view.controller.MoveTo(0f, 0f);
+            }
+            else
+            {
+                unit.ReplacePosition(position);
+            }
         }
 
         /// <summary>

@@ -97,9 +97,9 @@ namespace BrataRen.RaidNation.Services.Backend {
                 // List.Contains makes this a linear scan per quest entity.
                 if (changedQuests.Contains(quest.id.value)) {
                     changes.Add(quest.id.value, quest.quest.data);
-                    // Removing here leaves only ids with no matching entity for the removal pass
-                    // below.
-                    changedQuests.Remove(quest.id.value);
+                    // Removing here (every copy, as a tracker may list a quest twice) leaves only
+                    // ids with no matching entity for the removal pass below.
+                    changedQuests.RemoveAll(id => id == quest.id.value);
                 }
             }
 
@@ -132,8 +132,8 @@ namespace BrataRen.RaidNation.Services.Backend {
             serverType = "patch";
 
             GameContext context = Contexts.sharedInstance.game;
-            // Chests that have an UnlockChest component are left out of the list.
-            IGroup<GameEntity> chestGroup = context.GetGroup(GameMatcher.AllOf(GameMatcher.Chest).NoneOf(GameMatcher.UnlockChest));
+            // Chests being unlocked, or destroyed by a merge this frame, are left out of the list.
+            IGroup<GameEntity> chestGroup = context.GetGroup(GameMatcher.AllOf(GameMatcher.Chest).NoneOf(GameMatcher.UnlockChest, GameMatcher.Destroyed));
 
             List<ChestSyncData> chestDataList = new List<ChestSyncData>();
             foreach (GameEntity chestEntity in chestGroup) {
