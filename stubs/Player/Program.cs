@@ -9,7 +9,8 @@
 //   frames N                       run N frames, paced at the target frame rate (so the server can answer)
 //   pause | resume                 OnApplicationPause(true / false)
 //   tree                           the active objects with their components
-//   entities CONTEXT               the entities of a context (Game, Player, Ui, ...) with their components
+//   entities CONTEXT [COMPONENT]   the entities of a context (Game, Player, Ui, ...) with their components, or
+//                                  those that have COMPONENT with its values
 //   quit                           end (so does the end of the input)
 // Each command other than frames, tree and entities is followed by one frame.
 using System;
@@ -35,7 +36,7 @@ namespace StartProgram
             if (scene == "Main")
             {
                 SceneManager.activeSceneName = "Main";
-                Object.Instantiate(Resources.Load<GameObject>("Scenes/Main")).name = "Main";
+                UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Main")).name = "Main";
             }
             else if (scene == "Editor")
             {
@@ -96,7 +97,7 @@ namespace StartProgram
                         if (go.transform.parent == null) Print(go.transform, 0);
                     return false;
                 case "entities":
-                    Entities(w[1]);
+                    Entities(w[1], w.Length > 2 ? w[2] : null);
                     return false;
                 default:
                     Console.WriteLine("unknown command: " + w[0]);
@@ -189,7 +190,9 @@ namespace StartProgram
                 if (child.gameObject.activeSelf) Print(child, depth + 1);
         }
 
-        static void Entities(string context)
+        // Every entity of the context with its component names; with a component name, the entities that have it
+        // with that component's values.
+        static void Entities(string context, string component)
         {
             foreach (IContext c in Contexts.sharedInstance.allContexts)
             {
@@ -197,10 +200,30 @@ namespace StartProgram
                 var entities = new List<IEntity>();
                 foreach (object e in (Array)c.GetType().GetMethod("GetEntities", Type.EmptyTypes).Invoke(c, null)) entities.Add((IEntity)e);
                 entities.Sort((a, b) => a.creationIndex.CompareTo(b.creationIndex));
-                foreach (IEntity e in entities) Console.WriteLine(e);
+                int index = component == null ? -1 : Array.IndexOf(c.contextInfo.componentNames, component);
+                foreach (IEntity e in entities)
+                {
+                    if (index < 0) { Console.WriteLine(e); continue; }
+                    if (!((Entity)e).HasComponent(index)) continue;
+                    IComponent value = ((Entity)e).GetComponent(index);
+                    var fields = new List<string>();
+                    foreach (FieldInfo f in value.GetType().GetFields()) fields.Add(f.Name + "=" + Show(f.GetValue(value)));
+                    Console.WriteLine(e.ToString().Split('(')[0] + " " + component + " " + string.Join(" ", fields));
+                }
                 return;
             }
             Console.WriteLine("unknown context: " + context);
+        }
+
+        static string Show(object v)
+        {
+            if (v is System.Collections.IDictionary d)
+            {
+                var parts = new List<string>();
+                foreach (System.Collections.DictionaryEntry p in d) parts.Add(p.Key + ":" + p.Value);
+                return "{" + string.Join(", ", parts) + "}";
+            }
+            return v == null ? "null" : v.ToString();
         }
     }
 }
