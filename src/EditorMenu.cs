@@ -81,8 +81,8 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
         xpField.text = null;
         profileImage.sprite = null;
 
-        // Marks every unit group and its member units destroyed, then replaces the camp with its
-        // current units so camp listeners fire again.
+        // Marks every unit group and its member units destroyed, then empties the camp so camp
+        // listeners fire again.
         IGroup<GameEntity> group = Contexts.sharedInstance.game.GetGroup(GameMatcher.UnitGroup);
         PlayerContext playerContext = Contexts.sharedInstance.player;
         foreach (GameEntity gameEntity in group)
@@ -92,6 +92,7 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
             {
                 unit.isDestroyed = true;
             }
+            playerContext.playerDataEntity.camp.units.Clear();
             playerContext.playerDataEntity.ReplaceCamp(playerContext.playerDataEntity.camp.units);
         }
     }
@@ -134,12 +135,15 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
             profileImage.sprite = sprite;
             
             // The army comes back as a JSON string that is deserialized into CampData; its units
-            // are only logged here.
+            // are placed in the camp.
             CampData campData = Newtonsoft.Json.JsonConvert.DeserializeObject<CampData>(userData.userArmy);
             foreach (SaveUnitData unit in campData.units)
             {
               Debug.Log(unit);
+              GameEntity unitGroup = BrataRen.RaidNation.Services.GameServices.Entity.CreateUnitGroup(unit.unitUid, unit.id, unit.level, unit.equipment, unit.position, true, true);
+              playerEntity.camp.units.Add(unit.unitUid, new BrataRen.RaidNation.Player.CampUnitData(unit.id, unit.level, unit.position, unit.equipment, unitGroup));
             }
+            playerEntity.ReplaceCamp(playerEntity.camp.units);
         }
     }
 
@@ -174,7 +178,7 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
             Contexts.sharedInstance.player.playerDataEntity.camp.units;
         foreach (KeyValuePair<string, BrataRen.RaidNation.Player.CampUnitData> unit in units)
         {
-
+            unitDataList.Add(new SaveUnitData(unit.Key, unit.Value.id, unit.Value.level, unit.Value.position, unit.Value.equipment));
         }
 
         CampData campData = new CampData();
@@ -278,6 +282,7 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
         Debug.Log("Added bot json to path : " + path);
         try
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (StreamWriter writer = new StreamWriter(path))
             {
                 writer.Write(data);

@@ -117,6 +117,11 @@ namespace BrataRen.MenuSystem
                     cardCounts.Add(unit.Value.id, 1);
                 }
             }
+
+            // One card per hero; those already in the camp are greyed out and can't be dragged.
+            List<KeyValuePair<string, HeroData>> heroes = new List<KeyValuePair<string, HeroData>>(playerContext.playerDataEntity.playerUnits.units);
+            HeroSelectListController.CreateList(heroes.Count, (i, go) => go.GetComponent<HeroSelectItem>().Set(heroes[i].Key, heroes[i].Value.id,
+                heroes[i].Value.level, new List<string>(heroes[i].Value.equipment.Keys).ToArray(), playerContext.playerDataEntity.camp.units.ContainsKey(heroes[i].Key)));
         }
 
         public void OnPutDown(GameEntity entity) {

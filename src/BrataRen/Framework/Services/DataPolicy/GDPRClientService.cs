@@ -1,7 +1,11 @@
 // Plain stand-in of the outside GDPR client service: no consent dialog is shown and no server is
-// asked; consent counts as given when the "GDPRClientService" context skips the approval.
+// asked; consent counts as given when the "GDPRClientService" context skips the approval. The privacy
+// settings only offer deleting the player's data from the device.
 using BrataRen.Framework.Context;
+using BrataRen.Framework.Core.App;
 using BrataRen.Framework.Core.Pattern;
+using UnityEngine;
+using UnityEngine.UI;
 
 namespace BrataRen.Framework.Services.DataPolicy
 {
@@ -17,10 +21,25 @@ namespace BrataRen.Framework.Services.DataPolicy
 
         public void Destroy() { }
 
+        /// <summary>
+        /// Shows the "privacySettings" object: its "deleteDataButton" runs the app's
+        /// onDeleteDataFromDevice and its "closeButton" closes it.
+        /// </summary>
         public bool ShowPrivacyPolicySettings()
         {
-            logger.Info("Privacy policy settings requested; no dialog exists here");
-            return false;
+            GameObject settings = new GameObject("privacySettings");
+            Button delete = new GameObject("deleteDataButton", typeof(Button)).GetComponent<Button>();
+            Button close = new GameObject("closeButton", typeof(Button)).GetComponent<Button>();
+            delete.transform.SetParent(settings.transform);
+            close.transform.SetParent(settings.transform);
+            delete.onClick.AddListener(() =>
+            {
+                logger.Info("Deleting the player's data from the device");
+                GGApp.Config.onDeleteDataFromDevice();
+                Object.Destroy(settings);
+            });
+            close.onClick.AddListener(() => Object.Destroy(settings));
+            return true;
         }
 
         public ConsentStatus GetConsentStatus()

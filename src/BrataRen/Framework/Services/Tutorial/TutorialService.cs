@@ -13,7 +13,8 @@ namespace BrataRen.Framework.Services.Tutorial
     /// Triggering a group makes its root step current; each next step completes the current one,
     /// and passing the last step ends the group (the current step becomes null, the group id
     /// stays). Every change of the current step raises "step_changed" with "step_id". Completed
-    /// steps and the group in progress are saved as one string under the tutorial key.
+    /// steps and the group in progress are saved as one string under the tutorial key. The current
+    /// step's display (Resources/Tutorial/TutorialSteps/&lt;step id&gt;) is shown on the tutorial canvas.
     /// </summary>
     public class TutorialService : AbstractService, ITutorialService
     {
@@ -30,6 +31,7 @@ namespace BrataRen.Framework.Services.Tutorial
         private TutorialData data;
         private string currentGroupId;
         private string currentStepId;
+        private GameObject stepDisplay;
 
         public TutorialService() : base(null)
         {
@@ -199,10 +201,36 @@ namespace BrataRen.Framework.Services.Tutorial
             persistencyService.SetString(TutorialServiceConsts.PERSISTENCY__TUTORIAL_KEY, GetTutorialData(), true);
         }
 
+        /// <summary>
+        /// Replaces the shown step with the display of the given step, if it has one, placed under
+        /// the canvas tagged TUTORIAL_CANVAS (made when the scene has none) and named after the step.
+        /// </summary>
+        private void ShowStep(string i_stepId)
+        {
+            if (stepDisplay != null)
+            {
+                Object.Destroy(stepDisplay);
+            }
+            GameObject prefab = i_stepId == null ? null : Resources.Load<GameObject>(TutorialServiceConsts.TUTORIAL_STEPS_RESOURCE_PATH + i_stepId);
+            if (prefab == null)
+            {
+                return;
+            }
+            GameObject canvas = GameObject.FindWithTag(TutorialServiceConsts.TAG__TUTORIAL_CANVAS);
+            if (canvas == null)
+            {
+                canvas = new GameObject("TutorialCanvas", typeof(Canvas));
+                canvas.tag = TutorialServiceConsts.TAG__TUTORIAL_CANVAS;
+            }
+            stepDisplay = Object.Instantiate(prefab, canvas.transform);
+            stepDisplay.name = i_stepId;
+        }
+
         private void ChangeStep(string i_stepId)
         {
             currentStepId = i_stepId;
             logger.Info("Tutorial step: " + (i_stepId ?? "none"));
+            ShowStep(i_stepId);
             EventDispatcher.DispatchEvent(TutorialServiceConsts.EVENT__STEP_CHANGED,
                 new Dictionary<string, object> { { TutorialServiceConsts.EVENT_KEY__STEP_ID, i_stepId } });
         }

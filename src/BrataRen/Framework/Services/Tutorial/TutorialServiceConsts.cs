@@ -29,6 +29,10 @@ namespace BrataRen.Framework.Services.Tutorial
         /// Resource path without the Resources folder and extension, as resource loading expects.
         /// </summary>
         internal const string TUTORIAL_GRAPH_RESOURCE_PATH = "Tutorial/TutorialGraph";
+        /// <summary>
+        /// Resource folder of the step displays, each named after its step ID.
+        /// </summary>
+        internal const string TUTORIAL_STEPS_RESOURCE_PATH = "Tutorial/TutorialSteps/";
 
 
         internal const string EDIT_CANVAS_RESOURCE = "TutorialEditCanvas";

@@ -53,8 +53,9 @@ namespace BrataRen.RaidNation.Services.Backend
         }
 
         /// <summary>
-        /// Restores the saved session while it has not expired; otherwise authenticates this device,
-        /// creating its account with a guest name on first use, and saves the new token.
+        /// Restores the saved session while it has not expired; otherwise authenticates this device by
+        /// the user service's device id, which goes with the player's deleted data, creating its account
+        /// with a guest name on first use, and saves the new token.
         /// </summary>
         public async Task<bool> Authenticate()
         {
@@ -70,7 +71,7 @@ namespace BrataRen.RaidNation.Services.Backend
             }
 
             string username = string.Format("Guest{0}", UnityEngine.Random.Range(0, 10000000));
-            session = await client.AuthenticateDeviceAsync(SystemInfo.deviceUniqueIdentifier, username);
+            session = await client.AuthenticateDeviceAsync(AppServices.User.GetDeviceID(), username);
             PlayerPrefs.SetString(PERSISTENCY__AUTH_TOKEN, session.AuthToken);
             return true;
         }

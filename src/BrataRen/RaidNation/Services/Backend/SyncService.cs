@@ -277,6 +277,13 @@ namespace BrataRen.RaidNation.Services.Backend {
                 // A pending Sync is already being sent and is kept, so it may be followed by a
                 // newer one of the same type.
                 if (previousQueuedSync.isPending == false && previousQueuedSync.GetType() == sync.GetType()) {
+                    // A patch carries only what changed, so the changes of the one it replaces are
+                    // kept where it has none of its own.
+                    if (sync.serverType == "patch" && previousQueuedSync.changes != null && sync.changes != null) {
+                        foreach (var change in previousQueuedSync.changes) {
+                            if (!sync.changes.ContainsKey(change.Key)) sync.changes.Add(change.Key, change.Value);
+                        }
+                    }
                     syncQueue.RemoveAt(i);
                 }
             }
