@@ -85,6 +85,7 @@ public class GameController : MonoBehaviour
         } else {
             if (!GameServices.Backend.isAuthenticated) GameServices.Backend.Authenticate();
             SaveData data = AppServices.Data.LoadData();
+            if (data == null) return;
             // Offline seconds are the current epoch time minus the timestamp in the save made when
             // the app was paused, e.g. 1000 minus 940 gives 60.
             long t = BrataRen.Framework.Core.TimeUtils.GetEpochTimestamp() - data.timeStamp;

@@ -126,12 +126,17 @@ namespace StartProgram
             return go;
         }
 
+        // Of several active buttons of that name (buildings repeat theirs), the first one that can be pressed.
         static void Click(string name)
         {
-            Button[] buttons = Find(name).GetComponents<Button>();
-            if (buttons.Length == 0) throw new ArgumentException("no Button on " + name);
-            if (!buttons[0].interactable) Console.WriteLine(name + " is not interactable");
-            else buttons[0].onClick.Invoke();
+            var buttons = new List<Button>(Find(name).GetComponents<Button>());
+            if (!name.Contains("/"))
+                foreach (Button b in UnityEngine.Object.FindObjectsOfType<Button>())
+                    if (b.gameObject.name == name && b.gameObject.activeInHierarchy && !buttons.Contains(b)) buttons.Add(b);
+            if (buttons.Count == 0) throw new ArgumentException("no Button on " + name);
+            Button button = buttons.Find(b => b.interactable);
+            if (button == null) Console.WriteLine(name + " is not interactable");
+            else button.onClick.Invoke();
         }
 
         static void Call(string[] w)
