@@ -12,7 +12,8 @@ namespace BrataRen.RaidNation.Player
     /// (sizeByLevel); once full it is TreasureReady. Collecting it (CollectTreasure on the player,
     /// or a SubmitTreasureCmd entity) pays goldReward gold, empties it and rests it for cooldown
     /// seconds, during which battles add nothing. The amount is held as the "treasure" currency,
-    /// so it is synced and restored with the wallet; Treasure.timer is the rest time left.
+    /// so it is synced and restored with the wallet; Treasure.timer is the rest time left (its end is
+    /// kept in the DB, so a restart does not cut it short).
     /// </summary>
     public class TreasureSystems : Feature
     {
@@ -54,7 +55,7 @@ namespace BrataRen.RaidNation.Player
         {
             PlayerEntity player = playerContext.playerDataEntity;
             double amount = GameServices.Wallet.GetCurrency(Constants.Currencies.TREASURE);
-            player.ReplaceTreasure(amount, player.hasTreasure ? player.treasure.timer : 0f);
+            player.ReplaceTreasure(amount, Mathf.Max(0f, AppServices.DB.GetLong("treasure_rest_end", 0) - BrataRen.Framework.Core.TimeUtils.GetEpochTimestamp()));
             player.isTreasureReady = amount >= TreasureSystems.GetSize(player);
         }
 
@@ -177,6 +178,7 @@ namespace BrataRen.RaidNation.Player
                 GameServices.Wallet.SetCurrency(Constants.Currencies.TREASURE, 0);
                 player.isTreasureReady = false;
                 player.ReplaceTreasure(0, config.cooldown);
+                AppServices.DB.SetLong("treasure_rest_end", BrataRen.Framework.Core.TimeUtils.GetEpochTimestamp() + config.cooldown, true);
                 AppServices.Audio.PlayEffect("collect_gold");
             }
         }
