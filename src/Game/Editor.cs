@@ -339,6 +339,7 @@ namespace Game
             // The test player starts with 10 auto battle tokens and 30 meat; every other currency
             // starts at zero.
             player.AddCurrency(new Dictionary<string, double> { { "gold", 0 }, { "trophy", 0 }, {"hero_currency", 0 }, {"auto_battle_token", 10 }, {"treasure", 0 }, {"meat", 30 } });
+            player.AddItems(new Dictionary<string, ItemData>());
 
             Dictionary<string, HeroData> units = new Dictionary<string, HeroData>();
             ConfigEntity[] configs = ConfigManager.GetConfigEntities(ConfigMatcher.MoveConfig);

@@ -98,8 +98,8 @@ namespace BrataRen.MenuSystem
         }
         
         /// <summary>
-        /// Clears the list, then tallies how many units share each hero id; two units with id "a"
-        /// and one with "b" give {a:2, b:1}.
+        /// Clears the list, tallies how many units share each hero id (two units with id "a" and one
+        /// with "b" give {a:2, b:1}), then lists every hero.
         /// </summary>
         private void UpdateList()
         {

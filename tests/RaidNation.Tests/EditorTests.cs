@@ -1,0 +1,179 @@
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using BrataRen.MenuSystem;
+using BrataRen.RaidNation.Services;
+using BrataRen.RaidNation.Services.Backend;
+using Newtonsoft.Json;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class EditorTests : WithServer
+{
+    static PlayerEntity Player { get { return Contexts.sharedInstance.player.playerDataEntity; } }
+
+    static MenuManager Menus { get { return Game.Editor.Instance.menuManager; } }
+
+    static string dataPath;
+
+    /// <summary>Starts the bot editor scene as the start program does, with the project's Assets in a folder of its own.</summary>
+    static void StartEditor()
+    {
+        Application.dataPath = dataPath = Path.Combine(World.Fresh(), "Assets");
+        SceneManager.activeSceneName = "BotEditor";
+        new GameObject("Editor").AddComponent<Game.Editor>();
+        Assert.True(World.RunUntil(() => Game.Editor.Instance.GetAccount() != null && Player != null && Menus.IsPresentingMenu<EditorMenu>()));
+    }
+
+    static string BotFile(string name)
+    {
+        return Path.Combine(dataPath, "BotEditorAssets", "Resources", "BotData", name + ".json");
+    }
+
+    static T Field<T>(string name) where T : Component
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+
+    static void Click(string button)
+    {
+        Field<Button>(button).onClick.Invoke();
+        Engine.RunFrame();
+    }
+
+    static void Form(string name, string trophy, string image, string level, string xp)
+    {
+        Field<InputField>("userNameField").text = name;
+        Field<InputField>("trophyField").text = trophy;
+        Field<InputField>("imageField").text = image;
+        Field<InputField>("levelField").text = level;
+        Field<InputField>("xpField").text = xp;
+    }
+
+    static UserData Stored(string name)
+    {
+        return JsonConvert.DeserializeObject<UserData>(File.ReadAllText(BotFile(name)));
+    }
+
+    /// <summary>The event system's part: a card of the heroes popup dragged sideways out of the list into the camp.</summary>
+    static HeroSelectItem PlaceHero(int index)
+    {
+        EditorHeroesPopup popup = Object.FindObjectsOfType<EditorHeroesPopup>().Single(p => p.gameObject.activeInHierarchy);
+        HeroSelectItem card = popup.GetComponentsInChildren<HeroSelectItem>()[index];
+        Vector2 from = Camera.main.WorldToScreenPoint(new Vector3(5 + index, 0, 0));
+        var drag = new PointerEventData(null) { selectedObject = card.gameObject, position = from };
+        popup.ScrollRect.OnBeginDrag(drag);
+        drag.position = from + new Vector2(50, 0);
+        popup.ScrollRect.OnDrag(drag);
+        Input.SetMouse(drag.position, true);
+        Engine.RunFrames(2);
+        Input.SetMouse(drag.position, false);
+        popup.ScrollRect.OnEndDrag(drag);
+        Engine.RunFrames(3);
+        return card;
+    }
+
+    [Fact]
+    public void HeroesPlacedInTheCampAreABotsArmyWhenUpdatedAndGettingItBackFillsTheFormAndCamp()
+    {
+        StartEditor();
+        // The test player has every hero at every level, and the popup lists them all.
+        int heroes = ConfigManager.GetConfigEntities(ConfigMatcher.MoveConfig).Sum(c => GameServices.Stat.GetMaxLevel(c.id.value));
+        Assert.Equal(heroes, Player.playerUnits.units.Count);
+        Click("HeroesButton");
+        Assert.True(Menus.IsPresentingPopup<EditorHeroesPopup>());
+        Assert.Equal(heroes, Object.FindObjectsOfType<HeroSelectItem>().Count(c => c.gameObject.activeInHierarchy));
+        HeroSelectItem first = PlaceHero(0), second = PlaceHero(3);
+        Assert.True(first.IsPlaced && second.IsPlaced);
+        Click("backButton");
+
+        Form("Bandit King", "40", "2", "", "");
+        Click("UpdateButton");
+        Assert.True(World.RunUntil(() => File.Exists(BotFile("Bandit King"))));
+        UserData saved = Stored("Bandit King");
+        Assert.Equal((40, "2", 1, 0), (saved.userTrophy, saved.userAvatar, saved.userLevel, saved.userXP));
+        var army = JsonConvert.DeserializeObject<CampData>(saved.userArmy).units;
+        Assert.Equal(new[] { first.unitUid, second.unitUid }.OrderBy(u => u), army.Select(u => u.unitUid).OrderBy(u => u));
+        Assert.Equal(Player.playerUnits.units[first.unitUid].level, army.Single(u => u.unitUid == first.unitUid).level);
+
+        // Updating the existing bot rewrites it and its file; reset empties the form and the camp.
+        Field<InputField>("trophyField").text = "45";
+        Click("UpdateButton");
+        Assert.True(World.RunUntil(() => Stored("Bandit King").userTrophy == 45));
+        Click("ResetButton");
+        Engine.RunFrames(2);
+        Assert.Empty(Player.camp.units);
+        Assert.Empty(Contexts.sharedInstance.game.GetEntities(GameMatcher.UnitGroup));
+        Assert.Null(Field<Image>("profileImage").sprite);
+
+        Field<InputField>("userNameField").text = "Bandit King";
+        Click("GetUserButton");
+        Assert.True(World.RunUntil(() => Player.camp.units.Count == 2));
+        Assert.Equal(new[] { "45", "2", "1", "0" }, new[] { "trophyField", "imageField", "levelField", "xpField" }.Select(f => Field<InputField>(f).text));
+        Assert.NotNull(Field<Image>("profileImage").sprite);
+        // Ending an edit of the image field previews that profile image.
+        Field<InputField>("imageField").onEndEdit.Invoke("1");
+        Assert.Equal(ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[1], Field<Image>("profileImage").sprite.name);
+        Assert.Equal(army.Single(u => u.unitUid == second.unitUid).position.x, Player.camp.units[second.unitUid].entity.position.value.x, 3);
+        Assert.Equal(2, Contexts.sharedInstance.game.GetEntities(GameMatcher.UnitGroup).Count(g => !g.isDestroyed));
+    }
+
+    [Fact]
+    public void DeleteRemovesTheBotAndItsFileAndUploadSendsEverySavedFileForTheGameToBeMatchedAgainst()
+    {
+        StartEditor();
+        Click("HeroesButton");
+        HeroSelectItem hero = PlaceHero(2);
+        Click("backButton");
+        Form("Doomed", "7", "0", "2", "3");
+        Click("UpdateButton");
+        Assert.True(World.RunUntil(() => File.Exists(BotFile("Doomed"))));
+        Form("Keeper", "9", "1", "2", "0");
+        Click("UpdateButton");
+        Assert.True(World.RunUntil(() => File.Exists(BotFile("Keeper"))));
+
+        Field<InputField>("userNameField").text = "Doomed";
+        Click("DeleteButton");
+        Assert.True(World.RunUntil(() => !File.Exists(BotFile("Doomed"))));
+        Assert.Null(Await(Game.Editor.Instance.GetUserData("Doomed")));
+        // Deleting it again is refused; the other bot's file stays.
+        Assert.Equal(-1, Await(Game.Editor.Instance.DeleteUserData("Doomed")));
+        Assert.True(File.Exists(BotFile("Keeper")));
+
+        // A bot the server lost comes back from its saved file.
+        Assert.Equal(0, Await(Game.Editor.Instance.DeleteUserData("Keeper")));
+        Click("UploadFilesButton");
+        Assert.True(World.RunUntil(() => Await(Game.Editor.Instance.GetUserData("Keeper")) != null));
+        Assert.Equal(Stored("Keeper").userArmy, Await(Game.Editor.Instance.GetUserData("Keeper")).userArmy);
+        SaveUnitData placed = JsonConvert.DeserializeObject<CampData>(Stored("Keeper").userArmy).units.Single();
+
+        // A game started afterwards is matched against it (the only opponent with an army), its army read as battle units.
+        StartGame();
+        MatchData match = Await(GameServices.Backend.FindMatch(""));
+        Assert.Equal(("Keeper", 9, 2, "1"), (match.opponentName, match.opponentTrophy, match.opponentLevel, match.opponentAvatar));
+        BattleResponseUnitData unit = JsonConvert.DeserializeObject<BattleResponseUnitData[]>(match.opponentArmy).Single();
+        Assert.Equal((placed.id, placed.level, placed.position.x, placed.position.y), (unit.id, unit.level, unit.position.x, unit.position.y));
+        Assert.Equal(hero.unitUid, placed.unitUid);
+    }
+
+    [Fact]
+    public void AnUpgradePopupUiRequestOpensTheUpgradePopupForThatUnitType()
+    {
+        StartEditor();
+        Contexts.sharedInstance.ui.SetUpgradePopupUi("archer_group");
+        Engine.RunFrames(2);
+        Assert.True(Menus.IsPresentingPopup<EditorUpgradePopup>());
+        Assert.Equal("archer_group", Field<TMPro.TextMeshProUGUI>("titleText").text);
+        // The request is used up: another one can follow.
+        Assert.False(Contexts.sharedInstance.ui.hasUpgradePopupUi);
+    }
+
+    static T Await<T>(Task<T> task)
+    {
+        Assert.True(World.RunUntil(() => task.IsCompleted));
+        return task.Result;
+    }
+}
