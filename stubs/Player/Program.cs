@@ -1,9 +1,10 @@
 // Stand-in for the Unity player (not a Unity type): the start program. `Player SCENE` creates the start object of
-// the scene (Main: from its placeholder Resources/Scenes/Main.prefab; Editor: a GameObject with Game.Editor, in
-// the scene "BotEditor"), runs one
+// the scene from its placeholder Resources/Scenes/SCENE.prefab (Main: Main; Editor: Game.Editor, in the scene
+// "BotEditor"), runs one
 // frame on the UnityEngine stand-in's frame loop, then reads typed commands from standard input, one a line:
 //   down X Y | move X Y | up X Y   press, move, release the finger at world point (X, Y) (the mouse, via Camera.main)
 //   click NAME                     invoke the Button of the active object NAME (or path A/B)
+//   drag NAME X Y                  drag the list item NAME out of its scroll list and let go at world point (X, Y)
 //   call NAME METHOD [ARGS]        call a public method of a component of the active object NAME
 //   call TYPE.METHOD [ARGS]        call a public method of the first active component of type TYPE
 //   frames N                       run N frames, paced at the target frame rate (so the server can answer)
@@ -33,21 +34,13 @@ namespace StartProgram
         {
             string scene = args.Length > 0 ? args[0] : "";
             Engine.EnsureContext();
-            if (scene == "Main")
-            {
-                SceneManager.activeSceneName = "Main";
-                UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Main")).name = "Main";
-            }
-            else if (scene == "Editor")
-            {
-                SceneManager.activeSceneName = "BotEditor";
-                new GameObject("Editor").AddComponent<Game.Editor>();
-            }
-            else
+            if (scene != "Main" && scene != "Editor")
             {
                 Console.Error.WriteLine("usage: Player Main|Editor");
                 return 2;
             }
+            SceneManager.activeSceneName = scene == "Editor" ? "BotEditor" : "Main";
+            UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/" + scene)).name = scene;
             Engine.RunFrame();
 
             string line;
@@ -81,6 +74,9 @@ namespace StartProgram
                     return true;
                 case "click":
                     Click(w[1]);
+                    return true;
+                case "drag":
+                    Drag(w[1], new Vector3(Number(w[2]), Number(w[3]), 0f));
                     return true;
                 case "call":
                     Call(w);
@@ -124,6 +120,26 @@ namespace StartProgram
             GameObject go = GameObject.Find(name);
             if (go == null) throw new ArgumentException("no active object " + name);
             return go;
+        }
+
+        // The event system's part for a list item: the object is pressed, dragged sideways out of the scroll list of its menu and
+        // let go over the world point (the mouse follows, so the game sees the finger there).
+        static void Drag(string name, Vector3 world)
+        {
+            GameObject item = Find(name);
+            ScrollRect list = null;
+            for (Transform t = item.transform; t != null && list == null; t = t.parent)
+                foreach (ScrollRect r in t.GetComponentsInChildren<ScrollRect>()) { list = r; break; }
+            if (list == null) throw new ArgumentException(name + " is not in a scroll list");
+            Vector2 to = Camera.main.WorldToScreenPoint(world);
+            var drag = new UnityEngine.EventSystems.PointerEventData(null) { selectedObject = item, position = to - new Vector2(50, 0) };
+            list.OnBeginDrag(drag);
+            drag.position = to;
+            list.OnDrag(drag);
+            Input.SetMouse(to, true);
+            Engine.RunFrames(2);
+            Input.SetMouse(to, false);
+            list.OnEndDrag(drag);
         }
 
         // Of several active buttons of that name (buildings repeat theirs), the first one that can be pressed.

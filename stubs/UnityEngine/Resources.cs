@@ -115,6 +115,9 @@ namespace UnityEngine
         internal static Type FindType(string name)
         {
             if (typeCache.TryGetValue(name, out Type t)) return t;
+            // As Unity loads every script assembly at start, the program's references are loaded before the search.
+            var entry = System.Reflection.Assembly.GetEntryAssembly();
+            if (entry != null) foreach (var r in entry.GetReferencedAssemblies()) try { System.Reflection.Assembly.Load(r); } catch (Exception) { }
             foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;

@@ -24,7 +24,7 @@ public class EditorTests : WithServer
     {
         Application.dataPath = dataPath = Path.Combine(World.Fresh(), "Assets");
         SceneManager.activeSceneName = "BotEditor";
-        new GameObject("Editor").AddComponent<Game.Editor>();
+        Object.Instantiate(Resources.Load<GameObject>("Scenes/Editor"));
         Assert.True(World.RunUntil(() => Game.Editor.Instance.GetAccount() != null && Player != null && Menus.IsPresentingMenu<EditorMenu>()));
     }
 
