@@ -152,6 +152,7 @@ namespace BrataRen.MenuSystem
             }
 
             leaderboardButton.gameObject.SetActive(GameServices.TutorialManager.CanShowLeaderboard());
+            UpdateQuestBadge();
 
             finger.ResetTimer();
         }

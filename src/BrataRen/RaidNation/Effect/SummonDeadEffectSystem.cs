@@ -22,7 +22,8 @@ namespace BrataRen.RaidNation.Effect
         /// <summary>
         /// Brings back up to "count" (default 1) fallen units of the effector's side, nearest to the
         /// affected unit first: each comes back as a new unit of its id and level where it fell,
-        /// and its body is removed so it is summoned only once. The effect then ends.
+        /// and its body leaves the battle, kept for the units still aiming at it, so it is
+        /// summoned only once. The effect then ends.
         /// </summary>
         protected override void OnAdded(EffectEntity effectEntity)
         {
@@ -50,7 +51,7 @@ namespace BrataRen.RaidNation.Effect
 
                 EffectUnitHelper.CreateBattleUnit(gameContext, nearest.id.value, nearest.level.value,
                     EffectUnitHelper.GetPosition(nearest), effectorEntity);
-                nearest.isDestroyed = true;
+                nearest.isInBattle = false;
             }
 
             effectEntity.isEffectDeactivated = true;
