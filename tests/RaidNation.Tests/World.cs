@@ -83,6 +83,8 @@ public abstract class WithServer : IDisposable
         Xunit.Assert.True(World.RunUntil(InCamp), "the camp was not reached");
         // Left until what the start queued has reached the server, as a player who stays a moment.
         Xunit.Assert.True(World.RunUntil(() => AppServices.DB.GetString("sync_queue", "[]") == "[]"));
+        // And one frame more, so that what the camp's menus start in their Start is running.
+        Engine.RunFrame();
         return dir;
     }
 }
