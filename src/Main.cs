@@ -49,11 +49,12 @@ public class Main : MonoBehaviour
         gameNode.AddComponent<GameController>();
 
         // GameController builds the camp and the player's entities in its Start, before the next
-        // frame's updates; the HUD reads them, so it is presented then.
+        // frame's updates; the HUD reads them, so it is presented then. The tutorial group left
+        // unfinished resumes first, so the HUD's camp checks do not start another in its place.
         Util.CallFrameDelayed(1, () =>
         {
-            menuManager.Present<InGameMenu>();
             GameEvents.OnGameStarted.Dispatch();
+            menuManager.Present<InGameMenu>();
         });
     }
 }

@@ -125,6 +125,7 @@ namespace BrataRen.MenuSystem
             HeroSelectListController.CreateList(list.Count, (i, go) =>
             {
                 HeroData hero = list[i].Value;
+                go.name = hero.id;
                 string[] equipment = hero.equipment.Keys.ToArray();
                 go.GetComponent<HeroSelectItem>().Set(list[i].Key, hero.id, hero.level, equipment, camp.ContainsKey(list[i].Key));
             });
