@@ -29,10 +29,6 @@ namespace Entitas {
         /// <summary>The context's component names, used only by ToString.</summary>
         public string[] componentNames { get; set; }
 
-        public int[] allOfIndices { get { return _allOfIndices; } }
-        public int[] anyOfIndices { get { return _anyOfIndices; } }
-        public int[] noneOfIndices { get { return _noneOfIndices; } }
-
         Matcher() { }
 
         /// <summary>Every index the matcher looks at (all, any and none).</summary>

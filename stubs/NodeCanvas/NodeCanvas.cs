@@ -1,5 +1,5 @@
 // Stand-in for NodeCanvas (NodeCanvas.Framework) and ParadoxNotion(.Design): only what the tree's four
-// condition tasks (src/NodeCanvas/Tasks/Conditions) use, plus the graph's side of a condition: Enable/Disable,
+// condition tasks (src/NodeCanvas/Tasks/Conditions) use, plus the graph's side of a condition: Enable,
 // Check (OnCheck, or a value given by YieldReturn, which holds for the frame it was given in and the next
 // check in the following frame) and SendEvent, which calls the methods a task names in [EventReceiver].
 using System;
@@ -59,7 +59,6 @@ namespace NodeCanvas.Framework
         protected void YieldReturn(bool value) { yieldValue = value; yieldFrame = Time.frameCount; }
 
         public void Enable() { if (isActive) return; isActive = true; OnEnable(); }
-        public void Disable() { if (!isActive) return; isActive = false; yieldFrame = -2; }
         public bool Check()
         {
             if (Time.frameCount - yieldFrame <= 1) { yieldFrame = -2; return yieldValue; }

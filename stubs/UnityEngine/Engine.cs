@@ -28,8 +28,6 @@ namespace UnityEngine
         public static Exception LastException { get; set; }
         public static bool IsPaused { get; private set; }
 
-        public static SynchronizationContext Context { get { return context; } }
-
         // Makes the calling thread the main thread: async continuations then run inside the frame loop.
         public static void EnsureContext()
         {

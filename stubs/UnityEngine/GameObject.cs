@@ -52,9 +52,6 @@ namespace UnityEngine
                 return true;
             }
         }
-        public bool isStatic { get; set; }
-        public Scene scene { get { return SceneManager.GetActiveScene(); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -161,19 +158,7 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components) if (!IsNull(c) && c.GetType().Name == type) return c;
-            return null;
-        }
-        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
         public T[] GetComponents<T>() { return GetComponentsList<T>(false, true).ToArray(); }
-        public Component[] GetComponents(Type type)
-        {
-            var r = new List<Component>();
-            foreach (Component c in components) if (!IsNull(c) && type.IsInstanceOfType(c)) r.Add(c);
-            return r.ToArray();
-        }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
@@ -226,10 +211,6 @@ namespace UnityEngine
             return null;
         }
         public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Array.FindAll(All(), g => g.activeInHierarchy && g.tag == tag);
-        }
 
         // ---- serialized-field placeholders ----
         [ThreadStatic] static List<Type> filling;

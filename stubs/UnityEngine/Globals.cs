@@ -1,5 +1,5 @@
 // Stand-in for Unity's Time, Application, Screen, Input, Debug, SystemInfo and Camera. Time is the frame
-// loop's clock (advanced by Engine.RunFrame); Screen defaults to 1080x1920 (SetResolution changes it);
+// loop's clock (advanced by Engine.RunFrame); Screen defaults to 1080x1920;
 // Input's mouse state is fed by SetMouseButton/mousePosition and turned into Down/Up edges each frame;
 // Debug writes to standard output; Camera does orthographic screen/viewport/world conversions (camera
 // rotation ignored), and Camera.main makes a "Main Camera" (orthographic size 5 at z = -10) when the
@@ -19,8 +19,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        // Frame-loop clock, not the wall clock, so runs are repeatable.
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
 
         internal static void Advance(float dt)
         {
@@ -55,9 +53,6 @@ namespace UnityEngine
             set { _persistentDataPath = value; }
         }
         public static string version { get; set; } = "1.0";
-        public static bool isQuitRequested { get; private set; }
-        public static event Action quitting;
-        public static void Quit() { isQuitRequested = true; quitting?.Invoke(); }
         static string Dir(string p) { Directory.CreateDirectory(p); return p; }
     }
 
@@ -65,8 +60,6 @@ namespace UnityEngine
     {
         public static int width { get; private set; } = 1080;
         public static int height { get; private set; } = 1920;
-        public static bool fullScreen { get; set; } = true;
-        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; fullScreen = fullscreen; }
     }
 
     public static class Input
@@ -75,10 +68,7 @@ namespace UnityEngine
         // The pointer position in screen pixels (origin bottom-left); set by the host that feeds input.
         public static Vector3 mousePosition { get; set; }
         public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount { get { return 0; } }
         public static bool GetMouseButton(int button) { return held[button]; }
-        public static bool GetMouseButtonDown(int button) { return down[button]; }
-        public static bool GetMouseButtonUp(int button) { return up[button]; }
         // Host side: the button state from the next frame on (Down/Up are true for the frame the state changes in).
         public static void SetMouseButton(int button, bool pressed) { pending[button] = pressed; }
         public static void SetMouse(Vector2 screenPosition, bool pressed) { mousePosition = screenPosition; SetMouseButton(0, pressed); }
@@ -96,17 +86,10 @@ namespace UnityEngine
     public static class Debug
     {
         static readonly object gate = new object();
-        public static bool isDebugBuild { get { return true; } }
         public static void Log(object message) { Write("", message); }
-        public static void Log(object message, Object context) { Write("", message); }
         public static void LogWarning(object message) { Write("Warning: ", message); }
-        public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
-        public static void LogError(object message, Object context) { Write("Error: ", message); }
         public static void LogException(Exception exception) { Write("Exception: ", exception); }
-        public static void LogException(Exception exception, Object context) { Write("Exception: ", exception); }
-        public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
-        public static void LogWarningFormat(string format, params object[] args) { Write("Warning: ", string.Format(format, args)); }
         public static void LogErrorFormat(string format, params object[] args) { Write("Error: ", string.Format(format, args)); }
         static void Write(string prefix, object message)
         {
@@ -133,10 +116,8 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         float? _aspect;
-        public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 5f;
         public float aspect { get { return _aspect ?? (float)Screen.width / Screen.height; } set { _aspect = value; } }
-        public void ResetAspect() { _aspect = null; }
         public int pixelWidth { get { return Screen.width; } }
         public int pixelHeight { get { return Screen.height; } }
 

@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.Object and ScriptableObject: names, Instantiate (clones a GameObject
 // hierarchy with its components' serialized fields, re-pointing references inside the clone), Destroy
-// (deferred to the end of the frame, as in Unity), DestroyImmediate, DontDestroyOnLoad, and Unity's null
+// (deferred to the end of the frame, as in Unity), and Unity's null
 // semantics (a destroyed object compares equal to null and converts to false).
 using System;
 using System.Collections;
@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         string _name;
         internal bool destroyed;
-        internal bool dontDestroyOnLoad;
 
         public string name
         {
@@ -39,14 +38,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, false); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, false); }
         public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object { return (T)Clone(original, parent, instantiateInWorldSpace); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return Instantiate(original, position, rotation, null); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T c = (T)Clone(original, parent, true);
-            Transform t = c is GameObject g ? g.transform : (c as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return c;
-        }
 
         static Object Clone(Object original, Transform parent, bool worldStays)
         {
@@ -172,7 +163,6 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             Engine.ScheduleDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { DestroyNow(obj); }
 
         internal static void DestroyNow(Object obj)
         {
@@ -181,12 +171,6 @@ namespace UnityEngine
             else if (obj is Transform tr) throw new InvalidOperationException("Destroying the transform component is not permitted. Destroy the GameObject instead.");
             else if (obj is Component c) c.gameObject.RemoveComponent(c);
             else obj.destroyed = true;
-        }
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-            if (target is Component c) target = c.gameObject;
-            if (target is GameObject g) g.transform.root.gameObject.dontDestroyOnLoad = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object
@@ -211,7 +195,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);

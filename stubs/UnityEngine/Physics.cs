@@ -21,7 +21,6 @@ namespace UnityEngine
         internal Vector2 Scale { get { Vector3 s = transform.lossyScale; return new Vector2(Math.Abs(s.x), Math.Abs(s.y)); } }
         // Distance from p to the shape (0 or less when inside).
         internal abstract float Distance(Vector2 p);
-        public bool OverlapPoint(Vector2 point) { return Distance(point) <= 0f; }
 
         internal static float SegmentDistance(Vector2 p, Vector2 a, Vector2 b)
         {
@@ -67,7 +66,6 @@ namespace UnityEngine
     {
         public Vector2[] points { get; set; } = { new Vector2(-0.5f, 0f), new Vector2(0.5f, 0f) };
         public float edgeRadius { get; set; }
-        public int pointCount { get { return points.Length; } }
         internal override float Distance(Vector2 p)
         {
             float best = float.MaxValue;
@@ -82,8 +80,6 @@ namespace UnityEngine
         Vector2? target;
         public Vector2 velocity { get; set; }
         public float drag { get; set; }
-        public float mass { get; set; } = 1f;
-        public float gravityScale { get; set; } = 1f;
         public bool simulated { get; set; } = true;
         public RigidbodyType2D bodyType { get; set; }
         public bool isKinematic { get { return bodyType == RigidbodyType2D.Kinematic; } set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; } }
@@ -110,7 +106,6 @@ namespace UnityEngine
     public static class Physics2D
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = -1;
         public static bool queriesHitTriggers { get; set; } = true;
 
         static List<Collider2D> Query(Func<Collider2D, bool> hit, int layerMask)
@@ -135,11 +130,6 @@ namespace UnityEngine
         {
             return Query(c => c.Distance(point) <= radius, layerMask).ToArray();
         }
-        public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask = DefaultRaycastLayers)
-        {
-            var r = Query(c => c.Distance(point) <= radius, layerMask);
-            return r.Count > 0 ? r[0] : null;
-        }
         public static int OverlapCircleNonAlloc(Vector2 point, float radius, Collider2D[] results, int layerMask = DefaultRaycastLayers)
         {
             var r = Query(c => c.Distance(point) <= radius, layerMask);
@@ -147,7 +137,5 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) results[i] = r[i];
             return n;
         }
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask = DefaultRaycastLayers) { return OverlapCircle(point, 0f, layerMask); }
-        public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask = DefaultRaycastLayers) { return OverlapCircleAll(point, 0f, layerMask); }
     }
 }

@@ -37,31 +37,15 @@ namespace UnityEngine
         readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
         readonly HashSet<int> triggers = new HashSet<int>();
         public RuntimeAnimatorController runtimeAnimatorController { get; set; } = new RuntimeAnimatorController { name = "Blank" };
-        public float speed { get; set; } = 1f;
         public bool isInitialized { get { return isActiveAndEnabled && runtimeAnimatorController != null; } }
         public bool isPlaying { get; private set; } = true;
         public string currentState { get; private set; }
 
         public static int StringToHash(string name) { return NameHash.Of(name); }
-        public void SetBool(string name, bool value) { SetBool(StringToHash(name), value); }
         public void SetBool(int id, bool value) { parameters[id] = value; }
-        public bool GetBool(string name) { return GetBool(StringToHash(name)); }
-        public bool GetBool(int id) { return parameters.TryGetValue(id, out object v) && v is bool b && b; }
-        public void SetFloat(string name, float value) { SetFloat(StringToHash(name), value); }
         public void SetFloat(int id, float value) { parameters[id] = value; }
-        public float GetFloat(string name) { return GetFloat(StringToHash(name)); }
-        public float GetFloat(int id) { return parameters.TryGetValue(id, out object v) && v is float f ? f : 0f; }
-        public void SetInteger(string name, int value) { SetInteger(StringToHash(name), value); }
-        public void SetInteger(int id, int value) { parameters[id] = value; }
-        public int GetInteger(string name) { return GetInteger(StringToHash(name)); }
-        public int GetInteger(int id) { return parameters.TryGetValue(id, out object v) && v is int i ? i : 0; }
         public void SetTrigger(string name) { SetTrigger(StringToHash(name)); }
         public void SetTrigger(int id) { triggers.Add(id); }
-        public void ResetTrigger(string name) { ResetTrigger(StringToHash(name)); }
-        public void ResetTrigger(int id) { triggers.Remove(id); }
-        public bool IsTriggerSet(int id) { return triggers.Contains(id); }
-        public void Play(string stateName) { Play(stateName, -1, 0f); }
-        public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
         public void Play(string stateName, int layer, float normalizedTime) { currentState = stateName; isPlaying = true; }
         public void StartPlayback() { isPlaying = true; }
         public void StopPlayback() { isPlaying = false; }
@@ -69,7 +53,6 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Rect rect { get; set; }
     }
 
     public class Font : Object { }
@@ -77,46 +60,27 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static int PropertyToID(string name) { return NameHash.Of(name); }
-        public static Shader Find(string name) { return new Shader { name = name }; }
     }
 
     public class Material : Object
     {
         readonly Dictionary<int, object> props = new Dictionary<int, object>();
         public Material() { }
-        public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { shader = source.shader; color = source.color; name = source.name; foreach (var kv in source.props) props[kv.Key] = kv.Value; }
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
-        public void SetFloat(string name, float value) { props[Shader.PropertyToID(name)] = value; }
-        public void SetFloat(int id, float value) { props[id] = value; }
-        public float GetFloat(string name) { return GetFloat(Shader.PropertyToID(name)); }
-        public float GetFloat(int id) { return props.TryGetValue(id, out object v) && v is float f ? f : 0f; }
-        public void SetColor(string name, Color value) { props[Shader.PropertyToID(name)] = value; }
     }
 
     public sealed class MaterialPropertyBlock
     {
         internal readonly Dictionary<int, object> props = new Dictionary<int, object>();
-        public bool isEmpty { get { return props.Count == 0; } }
-        public void SetFloat(string name, float value) { props[Shader.PropertyToID(name)] = value; }
         public void SetFloat(int id, float value) { props[id] = value; }
-        public float GetFloat(string name) { return GetFloat(Shader.PropertyToID(name)); }
-        public float GetFloat(int id) { return props.TryGetValue(id, out object v) && v is float f ? f : 0f; }
-        public void SetColor(int id, Color value) { props[id] = value; }
-        public void SetColor(string name, Color value) { props[Shader.PropertyToID(name)] = value; }
-        public void Clear() { props.Clear(); }
     }
 
     public class Renderer : Component
     {
         Material _shared;
         readonly Dictionary<int, object> block = new Dictionary<int, object>();
-        public bool enabled { get; set; } = true;
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
         public Material sharedMaterial { get { return _shared; } set { _shared = value; } }
         // Reading material gives this renderer its own copy, as in Unity.
         public Material material
@@ -132,12 +96,10 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
     }
 
     public class AudioClip : Object
     {
-        public float length { get; set; }
     }
 
     public class AudioSource : Behaviour
@@ -147,7 +109,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public float time { get; set; }
         // The clips PlayOneShot was asked to play, in order.
@@ -156,7 +117,6 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
         public void UnPause() { isPlaying = true; }
-        public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
         public void PlayOneShot(AudioClip clip, float volumeScale) { oneShots.Add(clip); }
     }
 
@@ -164,13 +124,7 @@ namespace UnityEngine
     {
         bool _loop = true;
         float _duration = 5f;
-        public bool isPlaying { get; private set; }
-        public bool isStopped { get { return !isPlaying; } }
         public MainModule main { get { return new MainModule(this); } }
-        public void Play() { isPlaying = true; }
-        public void Play(bool withChildren) { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Stop(bool withChildren) { isPlaying = false; }
 
         public struct MainModule
         {
@@ -181,28 +135,15 @@ namespace UnityEngine
         }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
-
     public sealed class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
         public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
         public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool isRootCanvas { get { Transform p = transform.parent; return p == null || p.GetComponentInParent<Canvas>() == null; } }
     }
 
     public sealed class CanvasRenderer : Component
     {
-    }
-
-    public sealed class CanvasGroup : Behaviour
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 
     public struct SortingLayer

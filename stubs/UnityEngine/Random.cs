@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Random: Range(int, int) excludes max, Range(float, float) includes it,
-// value in [0, 1], insideUnitCircle/insideUnitSphere/onUnitSphere; InitState seeds it for repeatable runs.
+// value in [0, 1], insideUnitCircle; InitState seeds it for repeatable runs.
 using System;
 
 namespace UnityEngine
@@ -27,14 +27,6 @@ namespace UnityEngine
         public static Vector2 insideUnitCircle
         {
             get { while (true) { var v = new Vector2(Range(-1f, 1f), Range(-1f, 1f)); if (v.sqrMagnitude <= 1f) return v; } }
-        }
-        public static Vector3 insideUnitSphere
-        {
-            get { while (true) { var v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)); if (v.sqrMagnitude <= 1f) return v; } }
-        }
-        public static Vector3 onUnitSphere
-        {
-            get { while (true) { Vector3 v = insideUnitSphere; if (v.sqrMagnitude > 1e-6f) return v.normalized; } }
         }
     }
 }

@@ -1,5 +1,5 @@
-using System;
 using BrataRen.RaidNation;
+using BrataRen.RaidNation.Player;
 using BrataRen.RaidNation.Services;
 using TMPro;
 using UnityEngine;
@@ -34,8 +34,7 @@ namespace BrataRen.MenuSystem
             double trophies = GameServices.Wallet.GetCurrency("trophy");
             trophyText.text = trophies.ToString();
 
-            ConfigEntity[] arenas = ConfigManager.GetConfigEntities(ConfigMatcher.ArenaConfig);
-            Array.Sort(arenas, (a, b) => a.arenaConfig.level.CompareTo(b.arenaConfig.level));
+            ConfigEntity[] arenas = ArenaSystem.GetArenas();
             arenaListController.CreateList(arenas.Length, (i, o) =>
             {
                 ArenaConfigComponent arena = arenas[i].arenaConfig;

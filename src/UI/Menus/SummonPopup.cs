@@ -47,7 +47,7 @@ namespace UI.Menus
             UpdateCost();
 
             // One row per academy level; each row lists that level's heroes.
-            int levels = ConfigManager.GetConfigEntity("AcademyLevelData").academyLevelDataConfig.unitTypes.Length;
+            int levels = ConfigManager.GetConfigEntity(Constants.ConfigKey.ACADEMY_LEVEL_DATA).academyLevelDataConfig.unitTypes.Length;
             academyListController.CreateList(levels, (i, go) => go.GetComponent<AcademyLevelListItem>().Set(i));
             heroImage.gameObject.SetActive(false);
             heroNameText.text = string.Empty;

@@ -83,7 +83,7 @@ namespace BrataRen.RaidNation.Player
         /// <summary>
         /// The arena configs in ascending level order.
         /// </summary>
-        private static ConfigEntity[] GetArenas()
+        internal static ConfigEntity[] GetArenas()
         {
             return ConfigManager.GetConfigEntities(ConfigMatcher.ArenaConfig).OrderBy(a => a.arenaConfig.level).ToArray();
         }
