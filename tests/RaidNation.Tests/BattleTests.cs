@@ -94,6 +94,10 @@ public class BattleTests : WithServer
         Assert.Empty(Units(GameMatcher.Enemy));
         Assert.Empty(Units(GameMatcher.Ally));
         Assert.Equal(Player.camp.units.Count, Game.GetEntities(GameMatcher.UnitGroup).Length);
+        // The pan back to camp, which drops the chest won.
+        Assert.True(World.RunUntil(() => !Game.hasMoveToArea, 5));
+        Assert.Equal(new Vector3(0, 0, -10), Game.cameraEntity.position.value);
+        Assert.True(Game.GetEntities(GameMatcher.Chest)[0].chest.isDropped);
     }
 
     [Fact]

@@ -9,7 +9,7 @@ namespace BrataRen.MenuSystem
 {
     /// <summary>
     /// The battle result with one UIRewardItem row per reward earned. Continue removes
-    /// BattleCompleted, so CompleteBattleSystem rebuilds the camp, and brings back the camp HUD.
+    /// BattleCompleted, so CompleteBattleSystem rebuilds the camp, pans back to camp and brings back the camp HUD.
     /// </summary>
     public class BattleCompletedPopup : Menu
     {
@@ -107,6 +107,8 @@ namespace BrataRen.MenuSystem
             {
                 gameContext.RemoveBattleCompleted();
             }
+            // The pan back to camp, which drops the chests won.
+            gameContext.SetMoveToArea(false, 0f);
 
             menuManager.Present<InGameMenu>();
         }
