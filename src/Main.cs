@@ -55,6 +55,19 @@ public class Main : MonoBehaviour
         {
             GameEvents.OnGameStarted.Dispatch();
             menuManager.Present<InGameMenu>();
+
+            // The HUD fills its texts from its listeners, which came after the values were set, so
+            // it is handed them once.
+            InGameMenu hud = FindObjectOfType<InGameMenu>();
+            PlayerContext player = Contexts.sharedInstance.player;
+            PlayerEntity data = player.playerDataEntity;
+            hud.OnCurrency(data, data.currency.dict);
+            hud.OnPlayerLevel(data, data.playerLevel.level);
+            hud.OnXP(data, data.xP.value);
+            hud.OnCamp(data, data.camp.units);
+            hud.OnBattleKeyTime(player.battleKeyTimeEntity, player.battleKeyTime.time);
+            GameContext game = Contexts.sharedInstance.game;
+            hud.OnArena(game.arenaEntity, game.arena.currentId, game.arena.currentLevel, game.arena.requiredTrophyForNextLevel);
         });
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using BrataRen.MenuSystem;
 using BrataRen.RaidNation;
+using BrataRen.RaidNation.Battle;
 using BrataRen.RaidNation.Services;
 using UnityEngine;
 using Xunit;
@@ -20,6 +21,26 @@ public class StartTests : WithServer
         Assert.NotEmpty(contexts.game.GetEntities(GameMatcher.Building));
         Assert.NotEmpty(contexts.game.GetEntities(GameMatcher.UnitGroup));
         Assert.True(Main.Instance.menuManager.IsPresentingPopup<DisplayNamePopup>());
+        HudShowsThePlayer();
+    }
+
+    /// <summary>The HUD's texts hold the player's values as soon as it shows, not only after a change.</summary>
+    static void HudShowsThePlayer()
+    {
+        var wallet = GameServices.Wallet;
+        var player = Contexts.sharedInstance.player;
+        Func<string, string> text = name => GameObject.Find(name).GetComponent<TMPro.TextMeshProUGUI>().text;
+        Assert.Equal(UIUtils.FormatNumber(wallet.GetCurrency("gold")), text("goldText"));
+        Assert.Equal(UIUtils.FormatNumber(wallet.GetCurrency("meat")), text("meatText"));
+        Assert.Equal(wallet.GetCurrency("trophy").ToString(), text("trophyText"));
+        Assert.Equal(wallet.GetCurrency("auto_battle_token") + "/30", text("battleKeyText"));
+        Assert.Equal(player.playerDataEntity.playerLevel.level.ToString(), text("levelText"));
+        Assert.Equal(Contexts.sharedInstance.game.arena.currentLevel.ToString(), text("arenaText"));
+        Assert.Equal(BattleUtils.GetPlayerArmyPower().ToString(), text("armyPower"));
+        Assert.Equal(player.playerInfo.displayName, text("nameText"));
+        Assert.StartsWith("IN ", text("battleKeyTimerText"));
+        int toPass = ConfigManager.GetConfigEntity("leveling_data").levelDataConfig.xpToPass[player.playerDataEntity.playerLevel.level - 1];
+        Assert.Equal((float)player.playerDataEntity.xP.value / toPass, GameObject.Find("xpBar").GetComponent<UnityEngine.UI.Image>().fillAmount);
     }
 
     [Fact]
@@ -30,6 +51,7 @@ public class StartTests : WithServer
 
         StartGame(dir);
         Assert.Equal(first, GameServices.Backend.GetAccount().User.Id);
+        HudShowsThePlayer();
 
         // A server that lost its state answers the saved session with 404: the game makes a new account.
         server.Stop();
