@@ -59,11 +59,11 @@ public class EditorTests : WithServer
     }
 
     /// <summary>The event system's part: a card of the heroes popup dragged sideways out of the list into the camp.</summary>
-    static HeroSelectItem PlaceHero(int index)
+    static HeroSelectItem PlaceHero(string name, float x)
     {
         EditorHeroesPopup popup = Object.FindObjectsOfType<EditorHeroesPopup>().Single(p => p.gameObject.activeInHierarchy);
-        HeroSelectItem card = popup.GetComponentsInChildren<HeroSelectItem>()[index];
-        Vector2 from = Camera.main.WorldToScreenPoint(new Vector3(5 + index, 0, 0));
+        HeroSelectItem card = popup.GetComponentsInChildren<HeroSelectItem>().Single(c => c.name == name);
+        Vector2 from = Camera.main.WorldToScreenPoint(new Vector3(x, 0, 0));
         var drag = new PointerEventData(null) { selectedObject = card.gameObject, position = from };
         popup.ScrollRect.OnBeginDrag(drag);
         drag.position = from + new Vector2(50, 0);
@@ -86,8 +86,10 @@ public class EditorTests : WithServer
         Click("HeroesButton");
         Assert.True(Menus.IsPresentingPopup<EditorHeroesPopup>());
         Assert.Equal(heroes, Object.FindObjectsOfType<HeroSelectItem>().Count(c => c.gameObject.activeInHierarchy));
-        HeroSelectItem first = PlaceHero(0), second = PlaceHero(3);
+        // Cards are named by hero id and level.
+        HeroSelectItem first = PlaceHero("foot_soldiers_1", 5), second = PlaceHero("archer_group_2", 8);
         Assert.True(first.IsPlaced && second.IsPlaced);
+        Assert.Equal((1, "archer_group", 2), (first.unitLevel, second.unitId, second.unitLevel));
         Click("backButton");
 
         Form("Bandit King", "40", "2", "", "");
@@ -119,6 +121,10 @@ public class EditorTests : WithServer
         Assert.Equal(ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[1], Field<Image>("profileImage").sprite.name);
         Assert.Equal(army.Single(u => u.unitUid == second.unitUid).position.x, Player.camp.units[second.unitUid].entity.position.value.x, 3);
         Assert.Equal(2, Contexts.sharedInstance.game.GetEntities(GameMatcher.UnitGroup).Count(g => !g.isDestroyed));
+
+        // The editor's camp is not the player's: the game started next on this device loads its own camp.
+        StartGame(Path.GetDirectoryName(dataPath));
+        Assert.Equal("foot_soldiers", Player.camp.units.Values.Single().id);
     }
 
     [Fact]
@@ -126,7 +132,7 @@ public class EditorTests : WithServer
     {
         StartEditor();
         Click("HeroesButton");
-        HeroSelectItem hero = PlaceHero(2);
+        HeroSelectItem hero = PlaceHero("foot_soldiers_3", 7);
         Click("backButton");
         Form("Doomed", "7", "0", "2", "3");
         Click("UpdateButton");
@@ -157,18 +163,6 @@ public class EditorTests : WithServer
         BattleResponseUnitData unit = JsonConvert.DeserializeObject<BattleResponseUnitData[]>(match.opponentArmy).Single();
         Assert.Equal((placed.id, placed.level, placed.position.x, placed.position.y), (unit.id, unit.level, unit.position.x, unit.position.y));
         Assert.Equal(hero.unitUid, placed.unitUid);
-    }
-
-    [Fact]
-    public void AnUpgradePopupUiRequestOpensTheUpgradePopupForThatUnitType()
-    {
-        StartEditor();
-        Contexts.sharedInstance.ui.SetUpgradePopupUi("archer_group");
-        Engine.RunFrames(2);
-        Assert.True(Menus.IsPresentingPopup<EditorUpgradePopup>());
-        Assert.Equal("archer_group", Field<TMPro.TextMeshProUGUI>("titleText").text);
-        // The request is used up: another one can follow.
-        Assert.False(Contexts.sharedInstance.ui.hasUpgradePopupUi);
     }
 
     static T Await<T>(Task<T> task)

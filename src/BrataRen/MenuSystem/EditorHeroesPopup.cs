@@ -118,10 +118,15 @@ namespace BrataRen.MenuSystem
                 }
             }
 
-            // One card per hero; those already in the camp are greyed out and can't be dragged.
+            // One card per hero, named by its hero id and level; those already in the camp are greyed
+            // out and can't be dragged.
             List<KeyValuePair<string, HeroData>> heroes = new List<KeyValuePair<string, HeroData>>(playerContext.playerDataEntity.playerUnits.units);
-            HeroSelectListController.CreateList(heroes.Count, (i, go) => go.GetComponent<HeroSelectItem>().Set(heroes[i].Key, heroes[i].Value.id,
-                heroes[i].Value.level, new List<string>(heroes[i].Value.equipment.Keys).ToArray(), playerContext.playerDataEntity.camp.units.ContainsKey(heroes[i].Key)));
+            HeroSelectListController.CreateList(heroes.Count, (i, go) =>
+            {
+                go.name = heroes[i].Value.id + "_" + heroes[i].Value.level;
+                go.GetComponent<HeroSelectItem>().Set(heroes[i].Key, heroes[i].Value.id, heroes[i].Value.level,
+                    new List<string>(heroes[i].Value.equipment.Keys).ToArray(), playerContext.playerDataEntity.camp.units.ContainsKey(heroes[i].Key));
+            });
         }
 
         public void OnPutDown(GameEntity entity) {

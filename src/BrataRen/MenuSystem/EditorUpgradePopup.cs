@@ -62,15 +62,6 @@ namespace BrataRen.MenuSystem
 
             if (heroItem != null)
             {
-                // The item names a hero id and level; the player's hero of that id and level is deployed.
-                foreach (KeyValuePair<string, HeroData> unit in Contexts.sharedInstance.player.playerDataEntity.playerUnits.units)
-                {
-                    if (unit.Value.id == heroItem.unitType && unit.Value.level == heroItem.unitLevel)
-                    {
-                        Contexts.sharedInstance.game.CreateEntity().AddUnitSelect(unit.Key, position);
-                        break;
-                    }
-                }
             }
         }
 

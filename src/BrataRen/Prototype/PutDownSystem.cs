@@ -5,6 +5,7 @@ using BrataRen.RaidNation;
 using BrataRen.RaidNation.Services;
 using BrataRen.RaidNation.Services.Backend;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace BrataRen.Prototype
 {
@@ -96,8 +97,9 @@ namespace BrataRen.Prototype
                     GameEvents.OnDragComplete.Dispatch(parameters);
                 }
 
-                // The camp changed (a unit group placed, moved or taken out), so the army is saved.
-                if (entity.hasUnitGroup) GameServices.Sync.Add(new ArmySync());
+                // The camp changed (a unit group placed, moved or taken out), so the army is saved;
+                // the bot editor's camp is not the player's.
+                if (entity.hasUnitGroup && SceneManager.GetActiveScene().name != "BotEditor") GameServices.Sync.Add(new ArmySync());
             }
         }
         
