@@ -68,6 +68,33 @@ public class ScreensAndTutorialTests : WithServer
         Click("musicButton");
         Assert.False(AppServices.Audio.IsMusicMuted());
         Assert.Null(GameObject.Find("SettingsPopup/musicMutedMark"));
+
+        // The tutorial pages from the settings: next and previous turn them, close goes back.
+        Click("tutorialButton");
+        Assert.True(Menus.IsPresentingPopup<TutorialMenu>());
+        Image page = GameObject.Find("TutorialMenu/tutorialImage").GetComponent<Image>();
+        Assert.Equal("tutorials0", page.sprite.name);
+        Click("TutorialMenu/next");
+        Assert.Equal("tutorials1", page.sprite.name);
+        Click("TutorialMenu/previous");
+        Assert.Equal("tutorials0", page.sprite.name);
+        Click("TutorialMenu/close");
+        Assert.False(Menus.IsPresentingPopup<TutorialMenu>());
+        Assert.True(Menus.IsPresentingPopup<SettingsPopup>());
+    }
+
+    [Fact]
+    public void AStartAfterAnUpdateShowsTheNotesOfTheNewVersion()
+    {
+        string dir = StartGame();
+        AppServices.TutorialService.SetCompletedAllSteps();
+        Assert.False(Menus.IsPresentingPopup<ChangeLogPopup>());
+        AppServices.DB.SetString("last_version", "0.9", true);
+
+        StartGame(dir);
+        Assert.True(Menus.IsPresentingPopup<ChangeLogPopup>());
+        Assert.Equal("What's new in 1.0", GameObject.Find("ChangeLogPopup/titleText").GetComponent<TextMeshProUGUI>().text);
+        Assert.StartsWith("- Build your camp", GameObject.Find("ChangeLogPopup/notesText").GetComponent<TextMeshProUGUI>().text);
     }
 
     [Fact]

@@ -5,13 +5,14 @@ namespace BrataRen.MenuSystem
 {
     /// <summary>
     /// Music and effects switches, kept by the audio service, and the privacy settings of the GDPR
-    /// service, where the player can have their data deleted.
+    /// service, where the player can have their data deleted; it also opens the tutorial pages.
     /// </summary>
     public class SettingsPopup : Menu
     {
         [SerializeField] private Button musicButton;
         [SerializeField] private Button effectsButton;
         [SerializeField] private Button privacyButton;
+        [SerializeField] private Button tutorialButton;
         [SerializeField] private Button closeButton;
 
         // Shown while the sound is muted.
@@ -23,6 +24,7 @@ namespace BrataRen.MenuSystem
             musicButton.onClick.AddListener(OnMusicButton);
             effectsButton.onClick.AddListener(OnEffectsButton);
             privacyButton.onClick.AddListener(OnPrivacyButton);
+            tutorialButton.onClick.AddListener(OnTutorialButton);
             closeButton.onClick.AddListener(OnCloseButton);
         }
 
@@ -31,6 +33,7 @@ namespace BrataRen.MenuSystem
             musicButton.onClick.RemoveAllListeners();
             effectsButton.onClick.RemoveAllListeners();
             privacyButton.onClick.RemoveAllListeners();
+            tutorialButton.onClick.RemoveAllListeners();
             closeButton.onClick.RemoveAllListeners();
         }
 
@@ -58,6 +61,12 @@ namespace BrataRen.MenuSystem
         {
             AppServices.Audio.PlayEffect("tap", 1, 1f);
             AppServices.GDPR.ShowPrivacyPolicySettings();
+        }
+
+        private void OnTutorialButton()
+        {
+            AppServices.Audio.PlayEffect("tap", 1, 1f);
+            menuManager.Present<TutorialMenu>();
         }
 
         private void OnCloseButton()
