@@ -161,7 +161,7 @@ namespace NakamaServer
             string armyJson = (string)bot["user_army"];
             JToken army = string.IsNullOrEmpty(armyJson) ? null : JToken.Parse(armyJson);
             var battleUnits = army as JArray ?? new JArray();
-            foreach (JToken unit in army?["units"] as JArray ?? new JArray())
+            foreach (JToken unit in (army as JObject)?["units"] as JArray ?? new JArray())
             {
                 var unitItems = new JArray((unit["equipment"] as JObject)?.Properties().Select(p => new JObject { ["id"] = p.Value["id"], ["level"] = p.Value["level"] }) ?? Enumerable.Empty<JObject>());
                 battleUnits.Add(new JObject { ["id"] = unit["id"], ["level"] = unit["level"], ["position"] = unit["position"], ["items"] = unitItems });

@@ -155,14 +155,18 @@ public class EditorTests : WithServer
         Assert.True(World.RunUntil(() => Await(Game.Editor.Instance.GetUserData("Keeper")) != null));
         Assert.Equal(Stored("Keeper").userArmy, Await(Game.Editor.Instance.GetUserData("Keeper")).userArmy);
         SaveUnitData placed = JsonConvert.DeserializeObject<CampData>(Stored("Keeper").userArmy).units.Single();
+        // A bot whose army is stored already as battle units, with trophies far from a new player's.
+        string raiderArmy = "[{\"id\":\"" + placed.id + "\",\"level\":1,\"position\":{\"x\":2,\"y\":1},\"items\":[]}]";
+        Assert.Equal(1, Await(Game.Editor.Instance.UpdateUserData(new UserData { userName = "Raider", userTrophy = 500, userArmy = raiderArmy })));
 
-        // A game started afterwards is matched against it (the only opponent with an army), its army read as battle units.
+        // A game started afterwards is matched against the nearest by trophies, its army read as battle units.
         StartGame();
         MatchData match = Await(GameServices.Backend.FindMatch(""));
         Assert.Equal(("Keeper", 9, 2, "1"), (match.opponentName, match.opponentTrophy, match.opponentLevel, match.opponentAvatar));
         BattleResponseUnitData unit = JsonConvert.DeserializeObject<BattleResponseUnitData[]>(match.opponentArmy).Single();
         Assert.Equal((placed.id, placed.level, placed.position.x, placed.position.y), (unit.id, unit.level, unit.position.x, unit.position.y));
         Assert.Equal(hero.unitUid, placed.unitUid);
+        Assert.Equal(raiderArmy, Await(GameServices.Backend.FindMatch("Raider")).opponentArmy);
     }
 
     static T Await<T>(Task<T> task)
