@@ -109,6 +109,13 @@ public class EffectsTests : WithServer
         Assert.False(unit.hasPoisoned);
         // One tick from the first, three from the second.
         Assert.Equal(max - 16, unit.health.value, 3);
+
+        // One ability's heal set off twice in a frame (two kills) heals twice: only timed effects restart.
+        var heal = new EffectData { id = "Heal", target = "target", data = new Dictionary<string, string> { ["amount"] = "5" }, removeTrigger = "" };
+        Game.CreateEntity().AddExecuteAbilityEffectCmd(other, unit, Vector2.zero, heal);
+        Game.CreateEntity().AddExecuteAbilityEffectCmd(other, unit, Vector2.zero, heal);
+        Engine.RunFrame();
+        Assert.Equal(max - 6, unit.health.value, 3);
     }
 
     [Fact]

@@ -13,7 +13,7 @@ namespace BrataRen.RaidNation.Ability
     /// and on the command's target otherwise, with the component of the effect's kind for its
     /// EffectSystem, whose OnAdded reads the data into it; a Move effect heads for the command's
     /// position. A "duration" in the data gives it an EffectTimer; its removeTrigger queues its
-    /// end on the owner. An effect that does not stack restarts the one already running instead.
+    /// end on the owner. An effect that does not stack restarts the timed one already running instead.
     /// The owners' ExecutedEffects list what each set off this frame, for their VFX.
     /// </summary>
     public class ExecuteAbilityEffectSystem : ReactiveSystem<GameEntity>
@@ -65,8 +65,8 @@ namespace BrataRen.RaidNation.Ability
         }
 
         /// <summary>
-        /// Restarts the timer of the running effect made from the same effect data; false when
-        /// there is none.
+        /// Restarts the timer of the running timed effect made from the same effect data; false
+        /// when there is none.
         /// </summary>
         private static bool Restart(GameEntity effected, EffectData effect)
         {
@@ -75,10 +75,9 @@ namespace BrataRen.RaidNation.Ability
 
             foreach (EffectEntity running in effected.effects.effectEntities)
             {
-                if (running.isEnabled && !running.isEffectDeactivated && running.effect.effectData == effect.data)
+                if (running.isEnabled && !running.isEffectDeactivated && running.hasEffectTimer && running.effect.effectData == effect.data)
                 {
-                    if (running.hasEffectTimer)
-                        running.effectTimer.current = 0;
+                    running.effectTimer.current = 0;
                     return true;
                 }
             }
