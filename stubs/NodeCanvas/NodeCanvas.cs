@@ -1,4 +1,4 @@
-// Stand-in for NodeCanvas (NodeCanvas.Framework) and ParadoxNotion(.Design): only what the tree's four
+// Stand-in for NodeCanvas (NodeCanvas.Framework) and ParadoxNotion(.Design): only what the tree's five
 // condition tasks (src/NodeCanvas/Tasks/Conditions) use, plus the graph's side of a condition: Enable,
 // Check (OnCheck, or a value given by YieldReturn, which holds for the frame it was given in and the next
 // check in the following frame) and SendEvent, which calls the methods a task names in [EventReceiver].

@@ -43,19 +43,23 @@ public class InputAndConditionTests
         Random.InitState(1);
         var timeout = new Timeout { timeout = 0.25f };
         var check = new CheckEvent { eventName = "Start" };
+        var checkValue = new CheckEventValue<int> { eventName = "Score", value = 3 };
         var never = new Probability { probability = 0f, maxValue = 1f };
         var always = new Probability { probability = 1f, maxValue = 1f };
-        var tasks = new ConditionTask[] { timeout, check, never, always, new DebugCondition() };
+        var tasks = new ConditionTask[] { timeout, check, never, always, new DebugCondition(), checkValue };
         foreach (var t in tasks) t.Enable();
 
         var timeoutAnswers = new List<bool>();
         var eventAnswers = new List<bool>();
+        var valueAnswers = new List<bool>();
         for (int frame = 1; frame <= 6; frame++)
         {
             Engine.RunFrame();
             if (frame == 3) check.SendEvent(new EventData("START"));
+            if (frame == 3 || frame == 5) checkValue.SendEvent(new EventData("score", frame));
             timeoutAnswers.Add(timeout.Check());
             eventAnswers.Add(check.Check());
+            valueAnswers.Add(checkValue.Check());
             Assert.False(never.Check());
             Assert.True(always.Check());
         }
@@ -65,6 +69,8 @@ public class InputAndConditionTests
         Assert.Equal(new[] { false, false, false, true, false, false }, timeoutAnswers);
         // The event is answered for one frame only.
         Assert.Equal(new[] { false, false, true, false, false, false }, eventAnswers);
+        // Only the event whose value equals the task's (3, not 5) is answered.
+        Assert.Equal(new[] { false, false, true, false, false, false }, valueAnswers);
         Assert.True(tasks[4].Check());
     }
 }
