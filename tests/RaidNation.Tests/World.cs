@@ -68,6 +68,7 @@ public abstract class WithServer : IDisposable
     /// <summary>Creates the Main scene's start object, as the start program does.</summary>
     protected static void StartScene()
     {
+        UnityEngine.SceneManagement.SceneManager.activeSceneName = "Main";
         UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Main"));
     }
 
