@@ -72,6 +72,21 @@ public class HeroesAndItemsTests : WithServer
         Assert.True(World.RunUntil(() => AppServices.DB.GetString("sync_queue", "[]") == "[]"));
     }
 
+    /// <summary>The event system's part: a drag that starts on the card and leaves the list sideways.</summary>
+    static void DragOut(HeroesPopup popup, HeroSelectItem card)
+    {
+        Vector2 from = Camera.main.WorldToScreenPoint(new Vector3(2, 0, 0));
+        var drag = new PointerEventData(null) { selectedObject = card.gameObject, position = from };
+        popup.ScrollRect.OnBeginDrag(drag);
+        drag.position = from + new Vector2(50, 0);
+        popup.ScrollRect.OnDrag(drag);
+        Input.SetMouse(drag.position, true);
+        Engine.RunFrames(2);
+        Input.SetMouse(drag.position, false);
+        popup.ScrollRect.OnEndDrag(drag);
+        Engine.RunFrames(3);
+    }
+
     [Fact]
     public void TappingTheBarrackOpensHeroesPopupAndADraggedHeroJoinsTheCamp()
     {
@@ -83,25 +98,36 @@ public class HeroesAndItemsTests : WithServer
         Assert.Equal(2, popup.GetComponentsInChildren<HeroSelectItem>().Length);
         HeroSelectItem card = popup.GetComponentsInChildren<HeroSelectItem>().Single(c => !c.IsPlaced);
         string uid = card.unitUid;
-
-        // The event system's part: a drag that starts on the card and leaves the list sideways.
-        Vector2 from = Camera.main.WorldToScreenPoint(new Vector3(2, 0, 0));
-        var drag = new PointerEventData(null) { selectedObject = card.gameObject, position = from };
-        popup.ScrollRect.OnBeginDrag(drag);
-        drag.position = from + new Vector2(50, 0);
-        popup.ScrollRect.OnDrag(drag);
-        Input.SetMouse(drag.position, true);
-        Engine.RunFrames(2);
-        Input.SetMouse(drag.position, false);
-        popup.ScrollRect.OnEndDrag(drag);
-        Engine.RunFrames(3);
+        DragOut(popup, card);
 
         // Its unit group was put down in the camp, and the list shows every hero placed.
         Assert.False(Player.camp.units[uid].entity.isPickUp);
         Assert.True(popup.GetComponentsInChildren<HeroSelectItem>().All(c => c.IsPlaced));
+
+        // Four heroes more: three fill arena 1's camp of 5, and the drag of the last one is refused.
+        GameServices.Wallet.AddCurrency("hero_currency", 100000);
+        for (int i = 0; i < 4; i++)
+        {
+            Contexts.sharedInstance.player.CreateEntity().isSummonCmd = true;
+            Engine.RunFrame();
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            DragOut(popup, popup.GetComponentsInChildren<HeroSelectItem>().First(c => !c.IsPlaced));
+        }
+        Assert.Equal(5, Player.camp.units.Count);
+        card = popup.GetComponentsInChildren<HeroSelectItem>().Single(c => !c.IsPlaced);
+        string refused = card.unitUid;
+        DragOut(popup, card);
+        Assert.Equal(5, Player.camp.units.Count);
+        Assert.False(Player.camp.units.ContainsKey(refused));
+        Assert.Equal(5, Contexts.sharedInstance.game.GetEntities(GameMatcher.UnitGroup).Length);
+        Assert.Contains(Object.FindObjectsOfType<TMPro.TextMeshProUGUI>(), t => t.text == "Camp is full!");
         Synced();
         StartGame(dir);
         Assert.True(Player.camp.units.ContainsKey(uid));
+        Assert.Equal(5, Player.camp.units.Count);
+        Assert.False(Player.camp.units.ContainsKey(refused));
     }
 
     [Fact]
@@ -319,6 +345,11 @@ public class HeroesAndItemsTests : WithServer
         StartGame(dir);
         Assert.Equal(size - 1, Player.treasure.amount);
         Assert.False(Player.isTreasureReady);
+        // The HUD's treasure shows it against its size, and its button can't be pressed while it is not full.
+        UITreasure view = Shown<UITreasure>();
+        Button button = (Button)Field(view, "treasureButton");
+        Assert.Equal((size - 1) + "/" + size, ((TMPro.TextMeshProUGUI)Field(view, "treasureText")).text);
+        Assert.False(button.interactable);
 
         // A left swipe starts the tutorial's first battle, a sure win: its share fills the treasure up to its size.
         Vector3[] swipe = { new Vector3(4, 3), new Vector3(2, 3), new Vector3(-2, 3) };
@@ -331,18 +362,19 @@ public class HeroesAndItemsTests : WithServer
         Assert.True(World.RunUntil(() => Contexts.sharedInstance.game.hasBattleCompleted, 60), "the battle did not end");
         Assert.Equal(size, Player.treasure.amount);
         Assert.True(Player.isTreasureReady);
+        Assert.Equal(size + "/" + size, ((TMPro.TextMeshProUGUI)Field(view, "treasureText")).text);
+        Assert.True(button.interactable);
 
         double gold = GameServices.Wallet.GetCurrency("gold");
-        Player.isCollectTreasure = true;
-        Engine.RunFrames(2);
+        Click(view, "treasureButton");
         Assert.Equal(gold + treasure.goldReward, GameServices.Wallet.GetCurrency("gold"));
         Assert.Equal(0, GameServices.Wallet.GetCurrency("treasure"));
         Assert.False(Player.isTreasureReady);
         Assert.InRange(Player.treasure.timer, treasure.cooldown - 1, treasure.cooldown);
-        // An empty treasure pays nothing.
-        Player.isCollectTreasure = true;
-        Engine.RunFrames(2);
-        Assert.Equal(gold + treasure.goldReward, GameServices.Wallet.GetCurrency("gold"));
+        // It shows empty and resting, and an empty treasure's button can't be pressed.
+        Assert.Equal("0/" + size, ((TMPro.TextMeshProUGUI)Field(view, "treasureText")).text);
+        Assert.Equal(treasure.cooldown / 60 + ":00", ((TMPro.TextMeshProUGUI)Field(view, "treasureTimerText")).text);
+        Assert.False(button.interactable);
 
         Synced();
         StartGame(dir);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BrataRen.RaidNation.Battle;
 using BrataRen.RaidNation.Player;
 using BrataRen.RaidNation.Services;
 using Entitas;
@@ -10,7 +11,7 @@ namespace BrataRen.Prototype
     /// A hero card dragged out of a list (UnitSelect: the hero's unit uid and the screen point)
     /// deploys that hero: its unit group appears under the finger, joins the camp and is picked up,
     /// so the drag carries on and the release puts it down (PutDownSystem). A hero already in the
-    /// camp is not deployed twice.
+    /// camp is not deployed twice, nor one past the arena's camp size (the bot editor has no arena).
     /// </summary>
     public class UnitSelectSystem : ReactiveSystem<GameEntity>
     {
@@ -40,7 +41,9 @@ namespace BrataRen.Prototype
             {
                 string unitUid = e.unitSelect.type;
                 Dictionary<string, CampUnitData> camp = player.camp.units;
-                if (!camp.ContainsKey(unitUid) && player.playerUnits.units.TryGetValue(unitUid, out HeroData hero))
+                if (gameContext.hasArena && camp.Count >= BattleUtils.GetCampSize())
+                    GameUtils.CreateFloatingText(Constants.Game.CAMP_AREA_ORIGIN, Color.red, "Camp is full!");
+                else if (!camp.ContainsKey(unitUid) && player.playerUnits.units.TryGetValue(unitUid, out HeroData hero))
                 {
                     Vector2 position = gameContext.camera.comp.ScreenToWorldPoint(e.unitSelect.position);
                     // The camp unit keeps its own copy of the hero's equipment, as the camp loader does.
