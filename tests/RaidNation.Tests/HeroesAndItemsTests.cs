@@ -375,6 +375,10 @@ public class HeroesAndItemsTests : WithServer
         Assert.Equal("0/" + size, ((TMPro.TextMeshProUGUI)Field(view, "treasureText")).text);
         Assert.Equal(treasure.cooldown / 60 + ":00", ((TMPro.TextMeshProUGUI)Field(view, "treasureTimerText")).text);
         Assert.False(button.interactable);
+        // An empty treasure pays nothing.
+        Player.isCollectTreasure = true;
+        Engine.RunFrames(2);
+        Assert.Equal(gold + treasure.goldReward, GameServices.Wallet.GetCurrency("gold"));
 
         Synced();
         StartGame(dir);

@@ -33,8 +33,8 @@ public static class BattleUtils
 
     public static int GetCampSize()
     {
-        ConfigEntity[] arenaConfig = ConfigManager.GetConfigEntities(ConfigMatcher.ArenaConfig);
-        // currentLevel counts from 1, so level 1 reads arenaConfig[0].
+        ConfigEntity[] arenaConfig = BrataRen.RaidNation.Player.ArenaSystem.GetArenas();
+        // In level order; currentLevel counts from 1, so level 1 reads arenaConfig[0].
         int level = Contexts.sharedInstance.game.arena.currentLevel - 1;
         return arenaConfig[level].arenaConfig.campSize;
     }
