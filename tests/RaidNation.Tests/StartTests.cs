@@ -12,7 +12,8 @@ public class StartTests : WithServer
     [Fact]
     public void MainGoesThroughTheStartUpChainToTheCamp()
     {
-        StartGame();
+        // On a device where the bot editor ran first, the game still starts as a new player of its own.
+        StartGame(StartEditor(World.Fresh()));
 
         Assert.True(GameServices.Backend.isAuthenticated);
         Assert.NotNull(GameServices.Backend.PlayerData);
@@ -22,6 +23,16 @@ public class StartTests : WithServer
         Assert.NotEmpty(contexts.game.GetEntities(GameMatcher.UnitGroup));
         Assert.True(Main.Instance.menuManager.IsPresentingPopup<DisplayNamePopup>());
         HudShowsThePlayer();
+    }
+
+    /// <summary>Starts the bot editor scene over the device's stored data, as the start program does, until it shows its menu.</summary>
+    static string StartEditor(string dir)
+    {
+        World.Fresh(dir);
+        UnityEngine.SceneManagement.SceneManager.activeSceneName = "BotEditor";
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Editor"));
+        Assert.True(World.RunUntil(() => Game.Editor.Instance.GetAccount() != null && Game.Editor.Instance.menuManager.IsPresentingMenu<EditorMenu>()));
+        return dir;
     }
 
     /// <summary>The HUD's texts hold the player's values as soon as it shows, not only after a change.</summary>
@@ -49,7 +60,7 @@ public class StartTests : WithServer
         string dir = StartGame();
         string first = GameServices.Backend.GetAccount().User.Id;
 
-        StartGame(dir);
+        StartGame(StartEditor(dir));
         Assert.Equal(first, GameServices.Backend.GetAccount().User.Id);
         HudShowsThePlayer();
 

@@ -15,7 +15,8 @@ namespace BrataRen.RaidNation.Services.Backend
     /// </summary>
     public class BackendService
     {
-        private const string PERSISTENCY__AUTH_TOKEN = "nakama.session";
+        // Not the bot editor's "nakama.session": the editor's session is another account.
+        private const string PERSISTENCY__AUTH_TOKEN = "raidnation.session";
 
         /// <summary>
         /// Set to a URL such as http://127.0.0.1:7350, it replaces the scheme, host and port of the
