@@ -7,7 +7,6 @@ using BrataRen.RaidNation.Services.Backend;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -22,10 +21,9 @@ public class EditorTests : WithServer
     /// <summary>Starts the bot editor scene as the start program does, with the project's Assets in a folder of its own.</summary>
     static void StartEditor()
     {
-        Application.dataPath = dataPath = Path.Combine(World.Fresh(), "Assets");
-        SceneManager.activeSceneName = "BotEditor";
-        Object.Instantiate(Resources.Load<GameObject>("Scenes/Editor"));
-        Assert.True(World.RunUntil(() => Game.Editor.Instance.GetAccount() != null && Player != null && Menus.IsPresentingMenu<EditorMenu>()));
+        string dir = World.Fresh();
+        Application.dataPath = dataPath = Path.Combine(dir, "Assets");
+        StartEditor(dir);
     }
 
     static string BotFile(string name)

@@ -25,16 +25,6 @@ public class StartTests : WithServer
         HudShowsThePlayer();
     }
 
-    /// <summary>Starts the bot editor scene over the device's stored data, as the start program does, until it shows its menu.</summary>
-    static string StartEditor(string dir)
-    {
-        World.Fresh(dir);
-        UnityEngine.SceneManagement.SceneManager.activeSceneName = "BotEditor";
-        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Editor"));
-        Assert.True(World.RunUntil(() => Game.Editor.Instance.GetAccount() != null && Game.Editor.Instance.menuManager.IsPresentingMenu<EditorMenu>()));
-        return dir;
-    }
-
     /// <summary>The HUD's texts hold the player's values as soon as it shows, not only after a change.</summary>
     static void HudShowsThePlayer()
     {

@@ -72,6 +72,17 @@ public abstract class WithServer : IDisposable
         UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Main"));
     }
 
+    /// <summary>Starts the bot editor scene over the stored data in dir, as the start program does, until it shows its menu.</summary>
+    protected static string StartEditor(string dir)
+    {
+        World.Fresh(dir);
+        UnityEngine.SceneManagement.SceneManager.activeSceneName = "BotEditor";
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Scenes/Editor"));
+        Xunit.Assert.True(World.RunUntil(() => Game.Editor.Instance.GetAccount() != null && Contexts.sharedInstance.player.playerDataEntity != null
+            && Game.Editor.Instance.menuManager.IsPresentingMenu<EditorMenu>()));
+        return dir;
+    }
+
     protected static bool InCamp()
     {
         return Main.Instance != null && Main.Instance.menuManager.IsPresentingMenu<BrataRen.MenuSystem.InGameMenu>();
