@@ -29,8 +29,8 @@ public sealed class AcademyHeroSelectEventSystem : ReactiveSystem<GameEntity> {
             // The collector keeps each entity once per run. Several changes in one frame reach
             // listeners only as the value read here.
             var component = entity.academyHeroSelect;
-            foreach (var e in _listeners) {
-                foreach (var listener in e.academyHeroSelectListener.value) {
+            foreach (var e in _listeners.GetEntities()) {
+                foreach (var listener in e.academyHeroSelectListener.value.ToArray()) {
                     listener.OnAcademyHeroSelect(entity, component.type);
                 }
             }

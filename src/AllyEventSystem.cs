@@ -24,10 +24,8 @@ public sealed class AllyEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
-            foreach (var e in _listeners) {
-                // Enumerating the List throws if a listener adds or removes listeners on this
-                // entity during the call.
-                foreach (var listener in e.allyListener.value) {
+            foreach (var e in _listeners.GetEntities()) {
+                foreach (var listener in e.allyListener.value.ToArray()) {
                     listener.OnAlly(entity);
                 }
             }

@@ -21,7 +21,7 @@ public sealed class AreaEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
             var component = entity.area;
-            foreach (var listener in entity.areaListener.value) {
+            foreach (var listener in entity.areaListener.value.ToArray()) {
                 listener.OnArea(entity, component.size);
             }
         }

@@ -23,8 +23,8 @@ public sealed class ArenaEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
             var component = entity.arena;
-            foreach (var e in _listeners) {
-                foreach (var listener in e.arenaListener.value) {
+            foreach (var e in _listeners.GetEntities()) {
+                foreach (var listener in e.arenaListener.value.ToArray()) {
                     // Each listener receives the current id, level and trophies required for the
                     // next level, all read from one component instance.
                     listener.OnArena(entity, component.currentId, component.currentLevel, component.requiredTrophyForNextLevel);

@@ -20,7 +20,7 @@ public sealed class AssignedGroupEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
             var component = entity.assignedGroup;
-            foreach (var listener in entity.assignedGroupListener.value) {
+            foreach (var listener in entity.assignedGroupListener.value.ToArray()) {
                 // Position and group come from the component read once above, so every listener in
                 // the list gets the same pair.
                 listener.OnAssignedGroup(entity, component.position, component.group);

@@ -20,7 +20,7 @@ public sealed class AssignedGroupRemovedEventSystem : ReactiveSystem<GameEntity>
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
-            foreach (var listener in entity.assignedGroupRemovedListener.value) {
+            foreach (var listener in entity.assignedGroupRemovedListener.value.ToArray()) {
                 listener.OnAssignedGroupRemoved(entity);
             }
         }

@@ -20,7 +20,7 @@ public sealed class AttackEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
-            foreach (var listener in entity.attackListener.value) {
+            foreach (var listener in entity.attackListener.value.ToArray()) {
                 listener.OnAttack(entity);
             }
         }

@@ -20,7 +20,7 @@ public sealed class AttackingEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
-            foreach (var listener in entity.attackingListener.value) {
+            foreach (var listener in entity.attackingListener.value.ToArray()) {
                 listener.OnAttacking(entity);
             }
         }

@@ -20,7 +20,7 @@ public sealed class AttackingRemovedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var entity in entities) {
-            foreach (var listener in entity.attackingRemovedListener.value) {
+            foreach (var listener in entity.attackingRemovedListener.value.ToArray()) {
                 listener.OnAttackingRemoved(entity);
             }
         }

@@ -21,7 +21,7 @@ public sealed class AutoBattleEnabledEventSystem : ReactiveSystem<PlayerEntity> 
 
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var entity in entities) {
-            foreach (var listener in entity.autoBattleEnabledListener.value) {
+            foreach (var listener in entity.autoBattleEnabledListener.value.ToArray()) {
                 listener.OnAutoBattleEnabled(entity);
             }
         }

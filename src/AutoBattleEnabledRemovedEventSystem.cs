@@ -21,7 +21,7 @@ public sealed class AutoBattleEnabledRemovedEventSystem : ReactiveSystem<PlayerE
 
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var entity in entities) {
-            foreach (var listener in entity.autoBattleEnabledRemovedListener.value) {
+            foreach (var listener in entity.autoBattleEnabledRemovedListener.value.ToArray()) {
                 listener.OnAutoBattleEnabledRemoved(entity);
             }
         }

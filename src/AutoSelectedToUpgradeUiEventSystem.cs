@@ -24,8 +24,8 @@ public sealed class AutoSelectedToUpgradeUiEventSystem : ReactiveSystem<UiEntity
     protected override void Execute(List<UiEntity> entities) {
         foreach (var entity in entities) {
             var component = entity.autoSelectedToUpgradeUi;
-            foreach (var e in _listeners) {
-                foreach (var listener in e.autoSelectedToUpgradeUiListener.value) {
+            foreach (var e in _listeners.GetEntities()) {
+                foreach (var listener in e.autoSelectedToUpgradeUiListener.value.ToArray()) {
                     // itemKeys comes from the component read once per entity, so all listeners get
                     // the same value.
                     listener.OnAutoSelectedToUpgradeUi(entity, component.itemKeys);

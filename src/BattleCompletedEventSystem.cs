@@ -25,8 +25,8 @@ public sealed class BattleCompletedEventSystem : ReactiveSystem<GameEntity> {
             // Read once per entity. A battle result changed several times in one frame reaches
             // listeners only as the value seen here.
             var component = entity.battleCompleted;
-            foreach (var e in _listeners) {
-                foreach (var listener in e.battleCompletedListener.value) {
+            foreach (var e in _listeners.GetEntities()) {
+                foreach (var listener in e.battleCompletedListener.value.ToArray()) {
                     // Listeners on every listener entity are called in turn. An exception from one
                     // stops the remaining listeners for this run.
                     listener.OnBattleCompleted(entity, component.isWin);

@@ -23,8 +23,8 @@ public sealed class BattleCompletedUiEventSystem : ReactiveSystem<UiEntity> {
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
             var component = e.battleCompletedUi;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.battleCompletedUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.battleCompletedUiListener.value.ToArray()) {
                     listenerValue.OnBattleCompletedUi(e, component.isWin, component.rewards);
                 }
             }

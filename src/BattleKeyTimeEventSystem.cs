@@ -23,8 +23,8 @@ public sealed class BattleKeyTimeEventSystem : ReactiveSystem<PlayerEntity> {
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var e in entities) {
             var component = e.battleKeyTime;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.battleKeyTimeListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.battleKeyTimeListener.value.ToArray()) {
                     listenerValue.OnBattleKeyTime(e, component.time);
                 }
             }

@@ -24,8 +24,8 @@ public sealed class BattleStartCountdownEventSystem : ReactiveSystem<GameEntity>
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.battleStartCountdown;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.battleStartCountdownListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.battleStartCountdownListener.value.ToArray()) {
                     listenerValue.OnBattleStartCountdown(e, component.timer);
                 }
             }

@@ -23,8 +23,8 @@ public sealed class BattleStartCountdownRemovedEventSystem : ReactiveSystem<Game
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.battleStartCountdownRemovedListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.battleStartCountdownRemovedListener.value.ToArray()) {
                     listenerValue.OnBattleStartCountdownRemoved(e);
                 }
             }

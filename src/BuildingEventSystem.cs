@@ -21,7 +21,7 @@ public sealed class BuildingEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.building;
-            foreach (var listener in e.buildingListener.value) {
+            foreach (var listener in e.buildingListener.value.ToArray()) {
                 listener.OnBuilding(e, component.position);
             }
         }

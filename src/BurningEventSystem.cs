@@ -19,7 +19,7 @@ public sealed class BurningEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.burningListener.value) {
+            foreach (var listener in e.burningListener.value.ToArray()) {
                 listener.OnBurning(e);
             }
         }

@@ -19,7 +19,7 @@ public sealed class BurningRemovedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.burningRemovedListener.value) {
+            foreach (var listener in e.burningRemovedListener.value.ToArray()) {
                 listener.OnBurningRemoved(e);
             }
         }

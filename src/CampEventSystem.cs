@@ -24,8 +24,8 @@ public sealed class CampEventSystem : ReactiveSystem<PlayerEntity> {
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var e in entities) {
             var component = e.camp;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.campListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.campListener.value.ToArray()) {
                     listenerValue.OnCamp(e, component.units);
                 }
             }

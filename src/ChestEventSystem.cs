@@ -24,8 +24,8 @@ public sealed class ChestEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.chest;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.chestListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.chestListener.value.ToArray()) {
                     listenerValue.OnChest(e, component.type, component.goldAmount, component.isDropped);
                 }
             }

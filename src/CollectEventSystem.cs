@@ -19,7 +19,7 @@ public sealed class CollectEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.collectListener.value) {
+            foreach (var listener in e.collectListener.value.ToArray()) {
                 listener.OnCollect(e);
             }
         }

@@ -24,8 +24,8 @@ public sealed class CollectResourceEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.collectResource;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.collectResourceListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.collectResourceListener.value.ToArray()) {
                     listenerValue.OnCollectResource(e, component.resourceType, component.amount);
                 }
             }

@@ -23,8 +23,8 @@ public sealed class CollectResourceRemovedEventSystem : ReactiveSystem<GameEntit
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.collectResourceRemovedListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.collectResourceRemovedListener.value.ToArray()) {
                     listenerValue.OnCollectResourceRemoved(e);
                 }
             }

@@ -21,7 +21,7 @@ public sealed class ConfigStationaryEventSystem : ReactiveSystem<ConfigEntity> {
 
     protected override void Execute(List<ConfigEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.configStationaryListener.value) {
+            foreach (var listener in e.configStationaryListener.value.ToArray()) {
                 listener.OnStationary(e);
             }
         }

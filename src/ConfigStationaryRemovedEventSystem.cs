@@ -20,7 +20,7 @@ public sealed class ConfigStationaryRemovedEventSystem : ReactiveSystem<ConfigEn
 
     protected override void Execute(List<ConfigEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.configStationaryRemovedListener.value) {
+            foreach (var listener in e.configStationaryRemovedListener.value.ToArray()) {
                 listener.OnStationaryRemoved(e);
             }
         }

@@ -24,8 +24,8 @@ public sealed class CurrencyEventSystem : ReactiveSystem<PlayerEntity> {
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var e in entities) {
             var component = e.currency;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.currencyListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.currencyListener.value.ToArray()) {
                     listenerValue.OnCurrency(e, component.dict);
                 }
             }

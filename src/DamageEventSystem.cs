@@ -21,7 +21,7 @@ public sealed class DamageEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.damage;
-            foreach (var listener in e.damageListener.value) {
+            foreach (var listener in e.damageListener.value.ToArray()) {
                 listener.OnDamage(e, component.list);
             }
         }

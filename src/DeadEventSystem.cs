@@ -19,7 +19,7 @@ public sealed class DeadEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.deadListener.value) {
+            foreach (var listener in e.deadListener.value.ToArray()) {
                 listener.OnDead(e);
             }
         }

@@ -19,7 +19,7 @@ public sealed class DestroyedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.destroyedListener.value) {
+            foreach (var listener in e.destroyedListener.value.ToArray()) {
                 listener.OnDestroyed(e);
             }
         }

@@ -21,7 +21,7 @@ public sealed class DraggableEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.draggable;
-            foreach (var listener in e.draggableListener.value) {
+            foreach (var listener in e.draggableListener.value.ToArray()) {
                 listener.OnDraggable(e, component.area, component.offset, component.size);
             }
         }

@@ -19,7 +19,7 @@ public sealed class DropChestEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.dropChestListener.value) {
+            foreach (var listener in e.dropChestListener.value.ToArray()) {
                 listener.OnDropChest(e);
             }
         }

@@ -23,8 +23,8 @@ public sealed class DropHereUiRemovedEventSystem : ReactiveSystem<UiEntity> {
 
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.dropHereUiRemovedListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.dropHereUiRemovedListener.value.ToArray()) {
                     listenerValue.OnDropHereUiRemoved(e);
                 }
             }

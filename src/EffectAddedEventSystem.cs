@@ -21,7 +21,7 @@ public sealed class EffectAddedEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.effectAdded;
-            foreach (var listener in e.effectAddedListener.value) {
+            foreach (var listener in e.effectAddedListener.value.ToArray()) {
                 listener.OnEffectAdded(e, component.effects);
             }
         }

@@ -21,7 +21,7 @@ public sealed class EffectRemovedEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.effectRemoved;
-            foreach (var listener in e.effectRemovedListener.value) {
+            foreach (var listener in e.effectRemovedListener.value.ToArray()) {
                 listener.OnEffectRemoved(e, component.effects);
             }
         }

@@ -23,8 +23,8 @@ public sealed class EnemyEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.enemyListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.enemyListener.value.ToArray()) {
                     listenerValue.OnEnemy(e);
                 }
             }

@@ -21,7 +21,7 @@ public sealed class EquipmentEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.equipment;
-            foreach (var listener in e.equipmentListener.value) {
+            foreach (var listener in e.equipmentListener.value.ToArray()) {
                 listener.OnEquipment(e, component.items);
             }
         }

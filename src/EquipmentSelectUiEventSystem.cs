@@ -23,8 +23,8 @@ public sealed class EquipmentSelectUiEventSystem : ReactiveSystem<UiEntity> {
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
             var component = e.equipmentSelectUi;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.equipmentSelectUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.equipmentSelectUiListener.value.ToArray()) {
                     listenerValue.OnEquipmentSelectUi(e, component.itemKey, component.itemElement);
                 }
             }

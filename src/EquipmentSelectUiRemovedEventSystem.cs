@@ -24,8 +24,8 @@ public sealed class EquipmentSelectUiRemovedEventSystem : ReactiveSystem<UiEntit
 
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.equipmentSelectUiRemovedListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.equipmentSelectUiRemovedListener.value.ToArray()) {
                     listenerValue.OnEquipmentSelectUiRemoved(e);
                 }
             }

@@ -21,7 +21,7 @@ public sealed class ExecutedEffectsEventSystem : ReactiveSystem<GameEntity> {
         foreach (var e in entities) {
             // Data is read at Execute time, so listeners see the current value.
             var component = e.executedEffects;
-            foreach (var listener in e.executedEffectsListener.value) {
+            foreach (var listener in e.executedEffectsListener.value.ToArray()) {
                 listener.OnExecutedEffects(e, component.data);
             }
         }

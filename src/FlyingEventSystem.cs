@@ -18,7 +18,7 @@ public sealed class FlyingEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.flyingListener.value) {
+            foreach (var listener in e.flyingListener.value.ToArray()) {
                 listener.OnFlying(e);
             }
         }

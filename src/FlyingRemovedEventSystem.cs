@@ -18,7 +18,7 @@ public sealed class FlyingRemovedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.flyingRemovedListener.value) {
+            foreach (var listener in e.flyingRemovedListener.value.ToArray()) {
                 listener.OnFlyingRemoved(e);
             }
         }

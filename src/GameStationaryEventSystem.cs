@@ -18,7 +18,7 @@ public sealed class GameStationaryEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.gameStationaryListener.value) {
+            foreach (var listener in e.gameStationaryListener.value.ToArray()) {
                 listener.OnStationary(e);
             }
         }

@@ -18,7 +18,7 @@ public sealed class GameStationaryRemovedEventSystem : ReactiveSystem<GameEntity
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.gameStationaryRemovedListener.value) {
+            foreach (var listener in e.gameStationaryRemovedListener.value.ToArray()) {
                 listener.OnStationaryRemoved(e);
             }
         }

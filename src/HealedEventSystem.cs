@@ -18,7 +18,7 @@ public sealed class HealedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.healedListener.value) {
+            foreach (var listener in e.healedListener.value.ToArray()) {
                 listener.OnHealed(e);
             }
         }

@@ -21,7 +21,7 @@ public sealed class HealthEventSystem : ReactiveSystem<GameEntity> {
             // Read once per entity, so all listeners get the same max and current values as of
             // Execute.
             var component = e.health;
-            foreach (var listener in e.healthListener.value) {
+            foreach (var listener in e.healthListener.value.ToArray()) {
                 listener.OnHealth(e, component.maxValue, component.value);
             }
         }

@@ -23,8 +23,8 @@ public sealed class HeroPopupUiEventSystem : ReactiveSystem<UiEntity> {
 
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.heroPopupUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.heroPopupUiListener.value.ToArray()) {
                     listenerValue.OnHeroPopupUi(e);
                 }
             }

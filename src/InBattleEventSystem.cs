@@ -18,7 +18,7 @@ public sealed class InBattleEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.inBattleListener.value) {
+            foreach (var listener in e.inBattleListener.value.ToArray()) {
                 listener.OnInBattle(e);
             }
         }

@@ -18,7 +18,7 @@ public sealed class InBattleRemovedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.inBattleRemovedListener.value) {
+            foreach (var listener in e.inBattleRemovedListener.value.ToArray()) {
                 listener.OnInBattleRemoved(e);
             }
         }

@@ -23,8 +23,8 @@ public sealed class ItemsEventSystem : ReactiveSystem<PlayerEntity> {
         foreach (var e in entities) {
             // Every listener gets the dict read once here.
             var component = e.items;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.itemsListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.itemsListener.value.ToArray()) {
                     listenerValue.OnItems(e, component.dict);
                 }
             }

@@ -21,7 +21,7 @@ public sealed class LevelEventSystem : ReactiveSystem<GameEntity> {
         foreach (var e in entities) {
             // Read at Execute time, so listeners get the current level, not each intermediate one.
             var component = e.level;
-            foreach (var listener in e.levelListener.value) {
+            foreach (var listener in e.levelListener.value.ToArray()) {
                 listener.OnLevel(e, component.value);
             }
         }

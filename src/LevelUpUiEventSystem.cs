@@ -25,8 +25,8 @@ public sealed class LevelUpUiEventSystem : ReactiveSystem<UiEntity> {
         foreach (var e in entities) {
             // Gold, meat and token all come from one read of the component.
             var component = e.levelUpUi;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.levelUpUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.levelUpUiListener.value.ToArray()) {
                     listenerValue.OnLevelUpUi(e, component.gold, component.meat, component.token);
                 }
             }

@@ -25,8 +25,8 @@ public sealed class LoadBattleEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.loadBattle;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.loadBattleListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.loadBattleListener.value.ToArray()) {
                     listenerValue.OnLoadBattle(e, component.data);
                 }
             }

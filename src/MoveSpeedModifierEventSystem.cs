@@ -19,7 +19,7 @@ public sealed class MoveSpeedModifierEventSystem : ReactiveSystem<GameEntity> {
         foreach (var e in entities) {
             // Multiplier and add come from the component as it is at Execute.
             var component = e.moveSpeedModifier;
-            foreach (var listener in e.moveSpeedModifierListener.value) {
+            foreach (var listener in e.moveSpeedModifierListener.value.ToArray()) {
                 listener.OnMoveSpeedModifier(e, component.multiplier, component.add);
             }
         }

@@ -18,7 +18,7 @@ public sealed class MoveSpeedModifierRemovedEventSystem : ReactiveSystem<GameEnt
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.moveSpeedModifierRemovedListener.value) {
+            foreach (var listener in e.moveSpeedModifierRemovedListener.value.ToArray()) {
                 listener.OnMoveSpeedModifierRemoved(e);
             }
         }

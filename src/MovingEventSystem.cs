@@ -18,7 +18,7 @@ public sealed class MovingEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.movingListener.value) {
+            foreach (var listener in e.movingListener.value.ToArray()) {
                 listener.OnMoving(e);
             }
         }

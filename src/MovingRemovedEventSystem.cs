@@ -18,7 +18,7 @@ public sealed class MovingRemovedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.movingRemovedListener.value) {
+            foreach (var listener in e.movingRemovedListener.value.ToArray()) {
                 listener.OnMovingRemoved(e);
             }
         }

@@ -24,8 +24,8 @@ public sealed class NewArenaUiEventSystem : ReactiveSystem<UiEntity> {
         foreach (var e in entities) {
             // heart is read once and given to all listeners.
             var component = e.newArenaUi;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.newArenaUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.newArenaUiListener.value.ToArray()) {
                     listenerValue.OnNewArenaUi(e, component.heart);
                 }
             }

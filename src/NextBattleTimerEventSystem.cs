@@ -27,8 +27,8 @@ public sealed class NextBattleTimerEventSystem : ReactiveSystem<GameEntity> {
             // Read at Execute time, so a timer changed several times before Execute reports only
             // its latest value.
             var component = e.nextBattleTimer;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.nextBattleTimerListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.nextBattleTimerListener.value.ToArray()) {
                     listenerValue.OnNextBattleTimer(e, component.value);
                 }
             }

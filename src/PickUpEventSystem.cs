@@ -18,7 +18,7 @@ public sealed class PickUpEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.pickUpListener.value) {
+            foreach (var listener in e.pickUpListener.value.ToArray()) {
                 listener.OnPickUp(e);
             }
         }

@@ -18,7 +18,7 @@ public sealed class PickUpRemovedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.pickUpRemovedListener.value) {
+            foreach (var listener in e.pickUpRemovedListener.value.ToArray()) {
                 listener.OnPickUpRemoved(e);
             }
         }

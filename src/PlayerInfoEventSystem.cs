@@ -26,8 +26,8 @@ public sealed class PlayerInfoEventSystem : ReactiveSystem<PlayerEntity> {
         foreach (var e in entities) {
             // displayName and avatarUrl come from a single read at Execute time.
             var component = e.playerInfo;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.playerInfoListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.playerInfoListener.value.ToArray()) {
                     listenerValue.OnPlayerInfo(e, component.displayName, component.avatarUrl);
                 }
             }

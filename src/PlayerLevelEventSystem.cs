@@ -25,8 +25,8 @@ public sealed class PlayerLevelEventSystem : ReactiveSystem<PlayerEntity> {
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var e in entities) {
             var component = e.playerLevel;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.playerLevelListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.playerLevelListener.value.ToArray()) {
                     listenerValue.OnPlayerLevel(e, component.level);
                 }
             }

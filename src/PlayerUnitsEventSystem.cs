@@ -24,8 +24,8 @@ public sealed class PlayerUnitsEventSystem : ReactiveSystem<PlayerEntity> {
         foreach (var e in entities) {
             // units is read once; each listener gets that same value, as current at Execute.
             var component = e.playerUnits;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.playerUnitsListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.playerUnitsListener.value.ToArray()) {
                     listenerValue.OnPlayerUnits(e, component.units);
                 }
             }

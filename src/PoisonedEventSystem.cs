@@ -22,7 +22,7 @@ public sealed class PoisonedEventSystem : ReactiveSystem<GameEntity> {
             // effectEntity is passed as held at Execute, not as it was when Poisoned was first
             // added.
             var component = e.poisoned;
-            foreach (var listener in e.poisonedListener.value) {
+            foreach (var listener in e.poisonedListener.value.ToArray()) {
                 listener.OnPoisoned(e, component.effectEntity);
             }
         }

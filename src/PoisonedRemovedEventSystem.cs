@@ -18,7 +18,7 @@ public sealed class PoisonedRemovedEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.poisonedRemovedListener.value) {
+            foreach (var listener in e.poisonedRemovedListener.value.ToArray()) {
                 listener.OnPoisonedRemoved(e);
             }
         }

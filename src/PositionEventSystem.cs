@@ -21,7 +21,7 @@ public sealed class PositionEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.position;
-            foreach (var listener in e.positionListener.value) {
+            foreach (var listener in e.positionListener.value.ToArray()) {
                 listener.OnPosition(e, component.value);
             }
         }

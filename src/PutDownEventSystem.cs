@@ -23,8 +23,8 @@ public sealed class PutDownEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.putDownListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.putDownListener.value.ToArray()) {
                     listenerValue.OnPutDown(e);
                 }
             }

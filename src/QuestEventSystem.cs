@@ -23,8 +23,8 @@ public sealed class QuestEventSystem : ReactiveSystem<QuestEntity> {
     protected override void Execute(List<QuestEntity> entities) {
         foreach (var e in entities) {
             var component = e.quest;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.questListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.questListener.value.ToArray()) {
                     listenerValue.OnQuest(e, component.data);
                 }
             }

@@ -23,8 +23,8 @@ public sealed class QuestRemovedEventSystem : ReactiveSystem<QuestEntity> {
 
     protected override void Execute(List<QuestEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.questRemovedListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.questRemovedListener.value.ToArray()) {
                     listenerValue.OnQuestRemoved(e);
                 }
             }

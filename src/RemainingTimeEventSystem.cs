@@ -21,7 +21,7 @@ public sealed class RemainingTimeEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.remainingTime;
-            foreach (var listener in e.remainingTimeListener.value) {
+            foreach (var listener in e.remainingTimeListener.value.ToArray()) {
                 listener.OnRemainingTime(e, component.value, component.total);
             }
         }

@@ -19,7 +19,7 @@ public sealed class RemainingTimeRemovedEventSystem : ReactiveSystem<GameEntity>
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.remainingTimeRemovedListener.value) {
+            foreach (var listener in e.remainingTimeRemovedListener.value.ToArray()) {
                 listener.OnRemainingTimeRemoved(e);
             }
         }

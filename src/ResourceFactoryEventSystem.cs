@@ -21,7 +21,7 @@ public sealed class ResourceFactoryEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.resourceFactory;
-            foreach (var listener in e.resourceFactoryListener.value) {
+            foreach (var listener in e.resourceFactoryListener.value.ToArray()) {
                 listener.OnResourceFactory(e, component.time, component.capacity, component.storage);
             }
         }

@@ -21,7 +21,7 @@ public sealed class RotationEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.rotation;
-            foreach (var listener in e.rotationListener.value) {
+            foreach (var listener in e.rotationListener.value.ToArray()) {
                 listener.OnRotation(e, component.rotation);
             }
         }

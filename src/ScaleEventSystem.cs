@@ -21,7 +21,7 @@ public sealed class ScaleEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.scale;
-            foreach (var listener in e.scaleListener.value) {
+            foreach (var listener in e.scaleListener.value.ToArray()) {
                 listener.OnScale(e, component.value);
             }
         }

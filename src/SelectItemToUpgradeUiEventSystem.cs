@@ -23,8 +23,8 @@ public sealed class SelectItemToUpgradeUiEventSystem : ReactiveSystem<UiEntity> 
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
             var component = e.selectItemToUpgradeUi;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.selectItemToUpgradeUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.selectItemToUpgradeUiListener.value.ToArray()) {
                     listenerValue.OnSelectItemToUpgradeUi(e, component.itemKey, component.isSelected);
                 }
             }

@@ -23,8 +23,8 @@ public sealed class SelectItemUiEventSystem : ReactiveSystem<UiEntity> {
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
             var component = e.selectItemUi;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.selectItemUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.selectItemUiListener.value.ToArray()) {
                     listenerValue.OnSelectItemUi(e, component.itemKey);
                 }
             }

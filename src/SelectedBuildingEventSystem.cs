@@ -20,7 +20,7 @@ public sealed class SelectedBuildingEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.selectedBuildingListener.value) {
+            foreach (var listener in e.selectedBuildingListener.value.ToArray()) {
                 listener.OnSelectedBuilding(e);
             }
         }

@@ -20,7 +20,7 @@ public sealed class SelectedBuildingRemovedEventSystem : ReactiveSystem<GameEnti
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.selectedBuildingRemovedListener.value) {
+            foreach (var listener in e.selectedBuildingRemovedListener.value.ToArray()) {
                 listener.OnSelectedBuildingRemoved(e);
             }
         }

@@ -20,7 +20,7 @@ public sealed class SelectedUnitGroupEventSystem : ReactiveSystem<GameEntity> {
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.selectedUnitGroupListener.value) {
+            foreach (var listener in e.selectedUnitGroupListener.value.ToArray()) {
                 listener.OnSelectedUnitGroup(e);
             }
         }

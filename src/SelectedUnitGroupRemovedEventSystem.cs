@@ -20,7 +20,7 @@ public sealed class SelectedUnitGroupRemovedEventSystem : ReactiveSystem<GameEnt
 
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in e.selectedUnitGroupRemovedListener.value) {
+            foreach (var listener in e.selectedUnitGroupRemovedListener.value.ToArray()) {
                 listener.OnSelectedUnitGroupRemoved(e);
             }
         }

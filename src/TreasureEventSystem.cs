@@ -23,8 +23,8 @@ public sealed class TreasureEventSystem : ReactiveSystem<PlayerEntity> {
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var e in entities) {
             var component = e.treasure;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.treasureListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.treasureListener.value.ToArray()) {
                     listenerValue.OnTreasure(e, component.amount, component.timer);
                 }
             }

@@ -23,8 +23,8 @@ public sealed class TreasureReadyEventSystem : ReactiveSystem<PlayerEntity> {
 
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var e in entities) {
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.treasureReadyListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.treasureReadyListener.value.ToArray()) {
                     listenerValue.OnTreasureReady(e);
                 }
             }

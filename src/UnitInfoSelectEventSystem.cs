@@ -24,8 +24,8 @@ public sealed class UnitInfoSelectEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.unitInfoSelect;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.unitInfoSelectListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.unitInfoSelectListener.value.ToArray()) {
                     listenerValue.OnUnitInfoSelect(e, component.unitUid, component.equipmentTabEnable);
                 }
             }

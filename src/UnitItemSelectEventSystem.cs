@@ -24,8 +24,8 @@ public sealed class UnitItemSelectEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.unitItemSelect;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.unitItemSelectListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.unitItemSelectListener.value.ToArray()) {
                     listenerValue.OnUnitItemSelect(e, component.unitUid);
                 }
             }

@@ -24,8 +24,8 @@ public sealed class UpgradeItemsCmdEventSystem : ReactiveSystem<GameEntity> {
     protected override void Execute(List<GameEntity> entities) {
         foreach (var e in entities) {
             var component = e.upgradeItemsCmd;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.upgradeItemsCmdListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.upgradeItemsCmdListener.value.ToArray()) {
                     listenerValue.OnUpgradeItemsCmd(e, component.itemKey, component.items);
                 }
             }

@@ -23,8 +23,8 @@ public sealed class UpgradePopupUiEventSystem : ReactiveSystem<UiEntity> {
     protected override void Execute(List<UiEntity> entities) {
         foreach (var e in entities) {
             var component = e.upgradePopupUi;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.upgradePopupUiListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.upgradePopupUiListener.value.ToArray()) {
                     listenerValue.OnUpgradePopupUi(e, component.unitType);
                 }
             }

@@ -23,8 +23,8 @@ public sealed class XPEventSystem : ReactiveSystem<PlayerEntity> {
     protected override void Execute(List<PlayerEntity> entities) {
         foreach (var e in entities) {
             var component = e.xP;
-            foreach (var listener in _listeners) {
-                foreach (var listenerValue in listener.xPListener.value) {
+            foreach (var listener in _listeners.GetEntities()) {
+                foreach (var listenerValue in listener.xPListener.value.ToArray()) {
                     listenerValue.OnXP(e, component.value);
                 }
             }

@@ -42,4 +42,51 @@ public class EventSystemsTests
 
         Assert.Equal(new[] { "moving", "moving removed", "level 1", "level 2" }, recorder.calls);
     }
+
+    /// <summary>Unsubscribes itself inside each callback, as a view that closes on the event does.</summary>
+    class OneShot : IPlayerLevelListener, IPlayerInfoListener, INextBattleTimerRemovedListener
+    {
+        public readonly PlayerEntity holder;
+        public readonly GameEntity gameHolder;
+        public int calls;
+        public OneShot(PlayerEntity holder, GameEntity gameHolder) { this.holder = holder; this.gameHolder = gameHolder; }
+        public void OnPlayerLevel(PlayerEntity entity, int level) { calls++; holder.RemovePlayerLevelListener(this); }
+        public void OnPlayerInfo(PlayerEntity entity, string displayName, string avatarUrl) { calls++; holder.RemovePlayerInfoListener(this); }
+        public void OnNextBattleTimerRemoved(GameEntity entity) { calls++; gameHolder.RemoveNextBattleTimerRemovedListener(this); }
+    }
+
+    [Fact]
+    public void ListenersThatUnsubscribeInTheirCallbackLeaveTheOthersCalled()
+    {
+        World.Fresh();
+        var contexts = Contexts.sharedInstance;
+        var systems = new Feature();
+        systems.Add(new GameEventSystems(contexts));
+        systems.Add(new PlayerEventSystems(contexts));
+        var listeners = new List<OneShot>();
+        for (int i = 0; i < 2; i++)
+        {
+            var holder = contexts.player.CreateEntity();
+            var gameHolder = contexts.game.CreateEntity();
+            for (int j = 0; j < 2; j++)
+            {
+                var listener = new OneShot(holder, gameHolder);
+                holder.AddPlayerLevelListener(listener);
+                holder.AddPlayerInfoListener(listener);
+                gameHolder.AddNextBattleTimerRemovedListener(listener);
+                listeners.Add(listener);
+            }
+        }
+
+        var player = contexts.player.CreateEntity();
+        player.AddPlayerLevel(2);
+        player.AddPlayerInfo("Sir Aldric", "1");
+        var timer = contexts.game.CreateEntity();
+        timer.AddNextBattleTimer(10f);
+        systems.Execute();
+        timer.RemoveNextBattleTimer();
+        systems.Execute();
+
+        Assert.All(listeners, l => Assert.Equal(3, l.calls));
+    }
 }
