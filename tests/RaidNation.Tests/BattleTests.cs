@@ -4,6 +4,7 @@ using System.Linq;
 using Entitas;
 using BrataRen.MenuSystem;
 using BrataRen.RaidNation;
+using BrataRen.RaidNation.Battle;
 using BrataRen.RaidNation.Services;
 using UnityEngine;
 using UnityEngine.UI;
@@ -114,6 +115,28 @@ public class BattleTests : WithServer
         Assert.True(World.RunUntil(() => wave.All(p => !p.isEnabled), 5));
         // Each arrow of the volley landed on a foot soldier, taking one archer's damage off.
         Assert.Equal(health - wave.Length * archer.attacker.damage, Units(GameMatcher.Ally).Sum(u => u.health.value), 3);
+    }
+
+    [Fact]
+    public void AnEnemyArmyKeepsItsPickedLevelsAndOnlyLevelsItsTypesHave()
+    {
+        StartGame();
+        Func<float, float, EnemySpawnBalance> balance = (inherent, weight) => new EnemySpawnBalance(0,
+            Enumerable.Range(1, 10).ToDictionary(l => l, l => l == 3 ? inherent : 0), Enumerable.Range(1, 10).ToDictionary(l => l, l => weight), 0.1f);
+        Func<string, int, long> power = (id, level) => (long)GameServices.Stat.GetPower(id, level, null);
+
+        // The only level owned is picked; what is left of the target is too little for any unit.
+        var army = balance(0, 1).GetEnemyUnitIds(power("foot_soldiers", 5) + 1,
+            new Dictionary<string, List<PlayerUnitData>> { ["foot_soldiers"] = new List<PlayerUnitData> { new PlayerUnitData(5, 1) } });
+        Assert.Equal(new[] { Tuple.Create("foot_soldiers", 5) }, army);
+
+        // Levels up to the foot soldiers' are added to the treasure chest too, though its max level is 1.
+        army = balance(1, 0).GetEnemyUnitIds(power("foot_soldiers", 3) + 1, new Dictionary<string, List<PlayerUnitData>>
+        {
+            ["foot_soldiers"] = new List<PlayerUnitData> { new PlayerUnitData(3, 1) },
+            ["treasure_chest"] = new List<PlayerUnitData> { new PlayerUnitData(1, 1) },
+        });
+        Assert.Equal(new[] { Tuple.Create("foot_soldiers", 3), Tuple.Create("treasure_chest", 1) }, army.OrderBy(u => u.Item1));
     }
 
     [Fact]

@@ -227,8 +227,8 @@ namespace BrataRen.RaidNation.Battle
         }
 
         /// <summary>
-        /// Drops levels stronger than the remaining target power and removes types left with no
-        /// levels. Also mutates the caller's dictionary.
+        /// Drops levels stronger than the remaining target power or beyond the type's max level
+        /// and removes types left with no levels. Also mutates the caller's dictionary.
         /// </summary>
         private void ClearOpUnits(Dictionary<string, List<PlayerUnitData>> playerUnits, double targetPower)
         {
@@ -239,7 +239,7 @@ namespace BrataRen.RaidNation.Battle
                 {
                     PlayerUnitData unitData = type.Value[i];
                     double unitPower = GetPowerOfUnit(type.Key, unitData.level);
-                    if (unitPower > targetPower)
+                    if (unitPower < 0 || unitPower > targetPower)
                     {
                         // Iterating backwards keeps the indexes of unvisited entries valid while
                         // removing.
@@ -303,6 +303,7 @@ namespace BrataRen.RaidNation.Battle
                         selectedUnits.Add(new Tuple<string, int>(id, level + 1));
 
                         Log($"Removed {id} {level} and added {id} {level + 1}\n");
+                        isUpgradePossible = false;
                         break;
                     }
 
@@ -378,12 +379,11 @@ namespace BrataRen.RaidNation.Battle
                         selectedUnits = UpgradeUnits(selectedUnits, currentTargetPower);
 
                         List<Tuple<string, int>> newList = new List<Tuple<string, int>>();
-                        // Keeps at most 5 units and resets each to level 1, so the upgrades made
-                        // just above do not reach the result.
+                        // Keeps at most 5 units, at their picked or upgraded levels.
                         for (int i = 0; i < Mathf.Min(5, selectedUnits.Count); i++)
                         {
                             Tuple<string, int> t = selectedUnits[i];
-                            newList.Add(new Tuple<string, int>(t.Item1, 1));
+                            newList.Add(t);
                         }
 
                         selectedUnits = newList;
