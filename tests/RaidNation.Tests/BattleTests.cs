@@ -110,6 +110,12 @@ public class BattleTests : WithServer
         Assert.True(World.RunUntil(() => (wave = Game.GetEntities(GameMatcher.NormalProjectile)).Length > 0, 30));
         GameEntity archer = wave[0].projectile.owner;
         Assert.True(archer.isEnemy && archer.isRangedAttack);
+        // A second arrow of the same archer landing with the first, as the split shots of a multi-target attack do.
+        GameEntity twin = Game.CreateEntity();
+        twin.AddPosition(wave[0].position.value);
+        twin.AddProjectile(archer, wave[0].projectile.startPosition, wave[0].projectile.targetPosition, wave[0].projectile.timer);
+        twin.isNormalProjectile = true;
+        wave = wave.Append(twin).ToArray();
         double health = Units(GameMatcher.Ally).Sum(u => u.health.value);
 
         Assert.True(World.RunUntil(() => wave.All(p => !p.isEnabled), 5));

@@ -94,14 +94,20 @@ namespace BrataRen.RaidNation.Battle
                     GameEntity owner = projectile.owner;
                     if (owner != null && owner.isEnabled)
                     {
+                        HitElement hitElement = new HitElement();
+                        hitElement.target = null;
+                        hitElement.position = p.position.value;
                         if (!owner.hasHit)
                         {
-                            HitElement hitElement = new HitElement();
-                            hitElement.target = null;
-                            hitElement.position = p.position.value;
                             List<HitElement> list = new List<HitElement>();
                             list.Add(hitElement);
                             owner.AddHit(list);
+                        }
+                        else
+                        {
+                            List<HitElement> list = owner.hit.hitElements;
+                            list.Add(hitElement);
+                            owner.ReplaceHit(list);
                         }
                     }
 
