@@ -82,6 +82,24 @@ public class EffectsTests : WithServer
     }
 
     [Fact]
+    public void BuffsGivingOnlyAnAddKeepTheMultiplierAndAreUndoneAfter()
+    {
+        StartGame();
+        GameEntity unit = Unit(0);
+        Apply(unit, unit, "DamageBuff", "add", "5", "duration", "0.5");
+        Apply(unit, unit, "SpeedBuff", "add", "0.5", "duration", "0.5");
+        Apply(unit, unit, "AttackSpeedBuff", "add", "0.25", "duration", "0.5");
+        Assert.Equal((1f, 5f), (unit.damageModifier.multiplier, unit.damageModifier.add));
+        Assert.Equal((1f, 0.5f), (unit.moveSpeedModifier.multiplier, unit.moveSpeedModifier.add));
+        Assert.Equal((1f, 0.25f), (unit.attackSpeedModifier.multiplier, unit.attackSpeedModifier.add));
+
+        Seconds(0.5f);
+        Assert.Equal((1f, 0f), (unit.damageModifier.multiplier, unit.damageModifier.add));
+        Assert.Equal((1f, 0f), (unit.moveSpeedModifier.multiplier, unit.moveSpeedModifier.add));
+        Assert.Equal((1f, 0f), (unit.attackSpeedModifier.multiplier, unit.attackSpeedModifier.add));
+    }
+
+    [Fact]
     public void DamageHealAndPoisonChangeHealthAsTheirDataSays()
     {
         StartGame();

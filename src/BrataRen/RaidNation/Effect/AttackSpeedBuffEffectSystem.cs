@@ -16,12 +16,12 @@ namespace BrataRen.RaidNation.Effect
 
         /// <summary>
         /// Divides the unit's multiplier, e.g. a buff of 2 turns 1 into 0.5. A missing "multiplier"
-        /// reads 0 and divides by zero.
+        /// reads 1 and leaves it unchanged.
         /// </summary>
         protected override void OnAdded(EffectEntity effectEntity)
         {
             GameEntity effectedEntity = effectEntity.effect.effectedEntity;
-            effectEntity.attackSpeedBuff.multiplier = effectEntity.GetParameter<float>("multiplier");
+            effectEntity.attackSpeedBuff.multiplier = effectEntity.HasParameter("multiplier") ? effectEntity.GetParameter<float>("multiplier") : 1f;
             effectEntity.attackSpeedBuff.addition = effectEntity.GetParameter<float>("add");
 
             if (effectedEntity.hasAttackSpeedModifier == false)

@@ -19,12 +19,12 @@ namespace BrataRen.RaidNation.Effect
 
         /// <summary>
         /// Multiplies the unit's damage modifier, e.g. two buffs of 1.5 give 2.25. A missing
-        /// "multiplier" reads 0 and zeroes the damage modifier.
+        /// "multiplier" reads 1 and leaves it unchanged.
         /// </summary>
         protected override void OnAdded(EffectEntity effectEntity)
         {
             GameEntity effectedEntity = effectEntity.effect.effectedEntity;
-            effectEntity.damageBuff.multiplier = effectEntity.GetParameter<float>("multiplier");
+            effectEntity.damageBuff.multiplier = effectEntity.HasParameter("multiplier") ? effectEntity.GetParameter<float>("multiplier") : 1f;
             effectEntity.damageBuff.addition = effectEntity.GetParameter<float>("add");
 
 
@@ -38,7 +38,7 @@ namespace BrataRen.RaidNation.Effect
         }
 
         /// <summary>
-        /// Undoes OnAdded in reverse. A multiplier of 0 divides by zero here.
+        /// Undoes OnAdded in reverse.
         /// </summary>
         protected override void OnRemoved(EffectEntity effectEntity)
         {

@@ -15,12 +15,12 @@ namespace BrataRen.RaidNation.Effect
 
         /// <summary>
         /// Multiplies the unit's move speed multiplier and adds to its add, which MoveSystem reads
-        /// as multiplier * speed + add. A missing "multiplier" reads 0 and stops the unit.
+        /// as multiplier * speed + add. A missing "multiplier" reads 1 and leaves it unchanged.
         /// </summary>
         protected override void OnAdded(EffectEntity effectEntity)
         {
             GameEntity effectedEntity = effectEntity.effect.effectedEntity;
-            effectEntity.speedBuff.multiplier = effectEntity.GetParameter<float>("multiplier");
+            effectEntity.speedBuff.multiplier = effectEntity.HasParameter("multiplier") ? effectEntity.GetParameter<float>("multiplier") : 1f;
             effectEntity.speedBuff.addition = effectEntity.GetParameter<float>("add");
 
             float multiplier = 1f;
