@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using BrataRen.RaidNation.Ability;
 using BrataRen.RaidNation.Effect;
@@ -97,6 +98,24 @@ public class EffectsTests : WithServer
         Assert.Equal((1f, 0f), (unit.damageModifier.multiplier, unit.damageModifier.add));
         Assert.Equal((1f, 0f), (unit.moveSpeedModifier.multiplier, unit.moveSpeedModifier.add));
         Assert.Equal((1f, 0f), (unit.attackSpeedModifier.multiplier, unit.attackSpeedModifier.add));
+    }
+
+    [Fact]
+    public void EffectDataWithADecimalPointReadsTheSameOnACommaLocale()
+    {
+        StartGame();
+        GameEntity unit = Unit(0);
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Apply(unit, unit, "HealthResistance", "resistance", "0.5", "duration", "0.5");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Equal(0.5f, unit.healthResistance.value, 3);
     }
 
     [Fact]

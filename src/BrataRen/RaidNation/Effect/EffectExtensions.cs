@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Game.Data.Export;
 using Random = UnityEngine.Random;
 
@@ -22,7 +23,7 @@ namespace BrataRen.RaidNation.Effect
         {
             if (e.effect.effectData.TryGetValue(id, out string value))
             {
-                return (TType) Convert.ChangeType(value, typeof(TType));
+                return (TType) Convert.ChangeType(value, typeof(TType), CultureInfo.InvariantCulture);
             }
             else if (isMandatory)
             {
