@@ -68,7 +68,7 @@ namespace BrataRen.RaidNation.Battle
             foreach (GameEntity unitGroup in unitGroups)
             {
                 List<GameEntity> unitEntities = unitGroup.unitGroup.units;
-                Dictionary<string, ItemData> equipments = unitGroup.equipment.items;
+                Dictionary<string, ItemData> equipments = unitGroup.hasEquipment ? unitGroup.equipment.items : null;
                 foreach (GameEntity unitEntity in unitEntities)
                 {
                     // Each unit leaves its group here, and the group itself is destroyed after its
