@@ -124,6 +124,19 @@ public class BattleTests : WithServer
     }
 
     [Fact]
+    public void TheCameraWaitsAtTheBattleAreaWhileTheCloudsPartForTheFight()
+    {
+        StartGame();
+        float x = Constants.Game.BATTLE_AREA_ORIGIN.x, least = x;
+        Finger(new Vector3(4, 3), true);
+        Finger(new Vector3(-2, 3), true);
+        Finger(new Vector3(-2, 3), false);
+        Assert.True(World.RunUntil(() => Game.cameraEntity.position.value.x == x, 5));
+        Assert.True(World.RunUntil(() => { least = Mathf.Min(least, Game.cameraEntity.position.value.x); return Showing<FightPopup>(); }));
+        Assert.Equal(x, least);
+    }
+
+    [Fact]
     public void AnEnemyArmyKeepsItsPickedLevelsAndOnlyLevelsItsTypesHave()
     {
         StartGame();

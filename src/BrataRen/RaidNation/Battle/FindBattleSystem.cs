@@ -100,9 +100,9 @@ namespace BrataRen.RaidNation.Battle
                 case FindBattleState.MOVE_TO_BATTLE:
                     currentDuration = 0;
                     duration = 1;
-                    // Starts at the origin, not the camera's current spot; the camera already
-                    // stopped at the battle area x while searching.
-                    camFrom = new Vector2(0, 0);
+                    // The camera already stopped at the battle area x while searching, so it stays
+                    // there while the clouds part.
+                    camFrom = (Vector2)gameContext.cameraEntity.position.value;
                     camTo = new Vector2(Constants.Game.BATTLE_AREA_ORIGIN.x, 0);
 
                     cloudFrom = camFrom;
