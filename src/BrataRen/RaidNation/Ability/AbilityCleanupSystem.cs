@@ -49,6 +49,10 @@ namespace BrataRen.RaidNation.Ability
                 {
                     unit.RemoveOnPassiveTrigger();
                 }
+                if (unit.hasOnKillTrigger)
+                {
+                    unit.RemoveOnKillTrigger();
+                }
             }
         }
     }

@@ -34,7 +34,6 @@ namespace BrataRen.RaidNation.Effect
                     : effectorEntity.attacker.damage;
             effectEntity.burn.damage = damage;
 
-            // With two burns on one unit, ending either clears this flag.
             effectEntity.effect.effectedEntity.isBurning = true;
         }
 
@@ -63,7 +62,8 @@ namespace BrataRen.RaidNation.Effect
 
         protected override void OnRemoved(EffectEntity effectEntity)
         {
-            effectEntity.effect.effectedEntity.isBurning = false;
+            GameEntity effectedEntity = effectEntity.effect.effectedEntity;
+            effectedEntity.isBurning = effectedEntity.hasEffects && effectedEntity.effects.effectEntities.Exists(e => e != effectEntity && e.hasBurn && !e.isEffectDeactivated);
         }
     }
 }
