@@ -70,7 +70,7 @@ public class TutorialCanvasObjectHighlighter : MonoBehaviour {
         }
 
         if (graphicRaycaster != null) {
-            graphicRaycaster.enabled = true;
+            graphicRaycaster.enabled = isInteractable;
         }
     }
 

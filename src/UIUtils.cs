@@ -81,9 +81,8 @@ public static class UIUtils
 	public static string FormatTime(TimeSpan timeSpan)
 	{
 		string formattedTime = string.Empty;
-		// Hours alone picks the long layout; days are folded into the hour count. Exactly one day,
-		// 1:00:00:00, has Hours equal to 0, so it prints as "00:00".
-		if (timeSpan.Hours > 0)
+		// An hour or more picks the long layout; days are folded into the hour count.
+		if (timeSpan.TotalHours >= 1)
 		{
 			formattedTime += string.Format("{0:D1}:", (timeSpan.Days * 24) + timeSpan.Hours);
 			formattedTime += string.Format("{0:D2}:", timeSpan.Minutes);

@@ -214,4 +214,35 @@ public class ScreensAndTutorialTests : WithServer
         Assert.True(AppServices.TutorialService.IsGroupCompleted("intro_1"));
         Assert.Null(Step);
     }
+
+    [Fact]
+    public void TheCampIsNotReportedLoadedWhileTheLevelUpPopupShows()
+    {
+        StartGame();
+        int loaded = 0;
+        GameEvents.OnCampLoaded.AddListener((type, payload) => loaded++);
+        Contexts.sharedInstance.ui.CreateEntity().AddLevelUpUi(10, 10, 0);
+        Menus.Present<InGameMenu>();
+        Engine.RunFrames(2);
+        Assert.True(Menus.IsPresentingPopup<LevelUpPopup>());
+        Assert.Equal(0, loaded);
+    }
+
+    [Fact]
+    public void ANonInteractableHighlightAfterAnInteractableOneLeavesTheElementUnclickable()
+    {
+        World.Fresh();
+        var highlighter = new GameObject("button").AddComponent<TutorialCanvasObjectHighlighter>();
+        highlighter.Highlight(true);
+        Assert.True(highlighter.GetComponent<GraphicRaycaster>().enabled);
+        highlighter.Highlight(false);
+        Assert.False(highlighter.GetComponent<GraphicRaycaster>().enabled);
+    }
+
+    [Fact]
+    public void ATimeOfADayOrMoreCountsTheDaysInItsHours()
+    {
+        Assert.Equal("24:00:00", UIUtils.FormatTime(System.TimeSpan.FromDays(1)));
+        Assert.Equal("24:30:00", UIUtils.FormatTime(new System.TimeSpan(1, 0, 30, 0)));
+    }
 }

@@ -161,7 +161,7 @@ namespace BrataRen.MenuSystem
         {
             base.OnAfterAppear();
             // Dispatch camp loaded for some tutorial step
-            if (!menuManager.IsPresentingPopup<LevelUpPopup>() || !menuManager.IsPresentingPopup<NewArenaPopup>())
+            if (!menuManager.IsPresentingPopup<LevelUpPopup>() && !menuManager.IsPresentingPopup<NewArenaPopup>())
             {
                 GameEvents.OnCampLoaded.Dispatch(null);
             }
