@@ -172,4 +172,31 @@ public class EditorTests : WithServer
         Assert.True(World.RunUntil(() => task.IsCompleted));
         return task.Result;
     }
+
+    [Fact]
+    public void DestroyedHeroesAndUpgradePopupsTakeTheirListenersWithThem()
+    {
+        StartEditor();
+        Click("HeroesButton");
+        Contexts.sharedInstance.ui.CreateEntity().AddUpgradePopupUi("foot_soldiers");
+        Engine.RunFrames(2);
+        Object.Destroy(Object.FindObjectOfType<EditorHeroesPopup>().gameObject);
+        Object.Destroy(Object.FindObjectOfType<EditorUpgradePopup>().gameObject);
+        Engine.RunFrame();
+        Assert.Empty(Contexts.sharedInstance.game.GetEntities(GameMatcher.PutDownListener));
+        Assert.Empty(Contexts.sharedInstance.player.GetEntities(PlayerMatcher.PlayerUnitsListener));
+    }
+
+    [Fact]
+    public void ABotWhoseArmyWasStoredWithoutEquipmentIsShownInTheCamp()
+    {
+        StartEditor();
+        string army = "{\"units\":[{\"unitUid\":\"u1\",\"id\":\"foot_soldiers\",\"level\":2,\"position\":{\"x\":5,\"y\":0}}]}";
+        Assert.Equal(1, Await(Game.Editor.Instance.UpdateUserData(new UserData { userName = "Bare", userTrophy = 5, userArmy = army })));
+        Field<InputField>("userNameField").text = "Bare";
+        Click("GetUserButton");
+        Assert.True(World.RunUntil(() => Player.camp.units.Count == 1));
+        Engine.RunFrames(2);
+        Assert.Null(Engine.LastException);
+    }
 }

@@ -19,6 +19,9 @@ namespace BrataRen.MenuSystem
         
         public ExtendedScrollRect ScrollRect;
 
+        private GameEntity gameEntity;
+        private PlayerEntity playerEntity;
+
         public EditorHeroesPopup()
         {
         }
@@ -32,10 +35,10 @@ namespace BrataRen.MenuSystem
             
             // Listener components need an entity to live on, so a fresh entity is created just to
             // carry each listener.
-            GameEntity gameEntity = Contexts.sharedInstance.game.CreateEntity();
+            gameEntity = Contexts.sharedInstance.game.CreateEntity();
             gameEntity.AddPutDownListener(this);
             
-            PlayerEntity playerEntity = Contexts.sharedInstance.player.CreateEntity();
+            playerEntity = Contexts.sharedInstance.player.CreateEntity();
             playerEntity.AddPlayerUnitsListener(this);
         }
 
@@ -71,12 +74,15 @@ namespace BrataRen.MenuSystem
         }
 
         /// <summary>
-        /// Unhooks the drag handler so the scroll rect does not call back into a destroyed popup.
+        /// Unhooks the drag handler and destroys the listener entities so neither the scroll rect
+        /// nor the events call back into a destroyed popup.
         /// </summary>
         private void OnDestroy()
         {
             ScrollRect.onDragStart -= OnObjectSelected;
             backButton.onClick.RemoveAllListeners();
+            gameEntity.Destroy();
+            playerEntity.Destroy();
         }
 
         protected override void OnBeforeAppear()

@@ -22,6 +22,9 @@ namespace BrataRen.MenuSystem
         private string unitType;
         public ExtendedScrollRect ScrollRect;
 
+        private GameEntity gameEntity;
+        private PlayerEntity playerEntity;
+
         public EditorUpgradePopup()
         {
         }
@@ -34,10 +37,10 @@ namespace BrataRen.MenuSystem
             ScrollRect.RegisterIsDraggable(IsDraggable);
             
             // As in the hero popup, listeners sit on newly created entities.
-            GameEntity gameEntity = Contexts.sharedInstance.game.CreateEntity();
+            gameEntity = Contexts.sharedInstance.game.CreateEntity();
             gameEntity.AddPutDownListener(this);
             
-            PlayerEntity playerEntity = Contexts.sharedInstance.player.CreateEntity();
+            playerEntity = Contexts.sharedInstance.player.CreateEntity();
             playerEntity.AddPlayerUnitsListener(this);
             playerEntity.AddCurrencyListener(this);
         }
@@ -69,6 +72,8 @@ namespace BrataRen.MenuSystem
         {
             ScrollRect.onDragStart -= OnObjectSelected;
             backButton.onClick.RemoveAllListeners();
+            gameEntity.Destroy();
+            playerEntity.Destroy();
         }
 
         /// <summary>

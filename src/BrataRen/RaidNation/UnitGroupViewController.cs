@@ -233,7 +233,7 @@ namespace BrataRen.RaidNation
                 
                 // Any upgradeable equipped item forces the badge on, whatever the slot check
                 // decided.
-                foreach (var item in equipped)
+                foreach (var item in equipped ?? new System.Collections.Generic.Dictionary<string, ItemData>())
                 {
                     if (ItemHelper.IsItemUpgradeable(item.Key))
                     {
