@@ -240,4 +240,16 @@ public class CampTests : WithServer
         Assert.InRange(away, System.Math.Max(1, before - paused), after - paused);
         Assert.Equal(away, keys.battleKeyTime.time - keyTime, 3);
     }
+
+    [Fact]
+    public void DestroyedBuildingAndTileViewsNoLongerListenToTheWallet()
+    {
+        StartGame();
+        object building = Game.GetEntities(GameMatcher.Building).First().view.controller, tile = Tile(2).view.controller;
+        Object.Destroy(((Component)building).gameObject);
+        Object.Destroy(((Component)tile).gameObject);
+        Engine.RunFrame();
+        Assert.DoesNotContain(Player.currencyListener.value, l => l == building || l == tile);
+        Assert.DoesNotContain(Player.itemsListener.value, l => l == building);
+    }
 }

@@ -33,6 +33,7 @@ namespace BrataRen.RaidNation
         void OnDestroy()
         {
             EventDispatcher.RemoveEventListener("step_changed", TutorialTriggered);
+            Contexts.sharedInstance.player.playerDataEntity.RemoveCurrencyListener(this);
         }
 
         void TutorialTriggered(string i_eventtype, Dictionary<string, object> i_eventpayload)

@@ -70,6 +70,8 @@ namespace BrataRen.RaidNation
         {
             upgradeButton.onClick.RemoveListener(OnClickedUpgradeButton);
             BrataRen.Framework.Core.EventSystem.EventDispatcher.RemoveEventListener("step_changed", TutorialTriggered);
+            Contexts.sharedInstance.player.playerDataEntity.RemoveCurrencyListener(this);
+            Contexts.sharedInstance.player.playerDataEntity.RemoveItemsListener(this);
         }
 
         /// <summary>
