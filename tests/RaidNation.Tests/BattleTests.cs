@@ -186,4 +186,14 @@ public class BattleTests : WithServer
         Assert.Equal(0, Wallet("auto_battle_token"));
         Assert.True(World.RunUntil(() => Showing<FightPopup>()));
     }
+
+    [Fact]
+    public void ADestroyedSpeedUpButtonTakesItsListenerEntityWithIt()
+    {
+        StartGame();
+        SwipeToTheFirstBattle();
+        UnityEngine.Object.Destroy(UnityEngine.Object.FindObjectOfType<UISpeedUpButton>().gameObject);
+        Engine.RunFrame();
+        Assert.Empty(Game.GetEntities(GameMatcher.SpeedUpListener));
+    }
 }

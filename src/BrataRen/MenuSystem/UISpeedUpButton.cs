@@ -8,15 +8,20 @@ namespace BrataRen.MenuSystem {
     public class UISpeedUpButton : MonoBehaviour, ISpeedUpListener, ISpeedUpRemovedListener {
         [SerializeField] private UnityEngine.UI.Button button;
         [SerializeField] private TMPro.TextMeshProUGUI text;
+        private GameEntity listenerEntity;
 
         private void Awake() {
             this.button.onClick.AddListener(this.OnButtonClicked);
 
             GameContext gameContext = Contexts.sharedInstance.game;
             // A separate listener entity receives added and removed events for the speed-up flag.
-            GameEntity listenerEntity = gameContext.CreateEntity();
+            listenerEntity = gameContext.CreateEntity();
             listenerEntity.AddSpeedUpListener(this);
             listenerEntity.AddSpeedUpRemovedListener(this);
+        }
+
+        private void OnDestroy() {
+            listenerEntity.Destroy();
         }
 
         private void OnButtonClicked() {
