@@ -178,4 +178,16 @@ public class EffectsTests : WithServer
         Apply(owner, owner, "SummonDead");
         Assert.Equal(count, InBattle().Length);
     }
+
+    [Fact]
+    public void AnAnimationVfxIsStoppedUntilPlayed()
+    {
+        World.Fresh();
+        var go = new GameObject("vfx");
+        Animator animator = go.AddComponent<Animator>();
+        var view = go.AddComponent<BrataRen.RaidNation.Services.AnimationVFXView>();
+        Assert.False(animator.enabled);
+        view.Play();
+        Assert.True(animator.enabled);
+    }
 }

@@ -12,7 +12,7 @@ namespace BrataRen.RaidNation.Services
         private void Awake()
         {
             // Stopped on Awake so it starts only when Play is called.
-            _animation.StopPlayback();
+            _animation.enabled = false;
         }
 
         public bool IsLoop()
@@ -27,7 +27,7 @@ namespace BrataRen.RaidNation.Services
 
         public void Play()
         {
-            _animation.StartPlayback();
+            _animation.enabled = true;
         }
     }
 }

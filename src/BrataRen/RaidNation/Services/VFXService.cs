@@ -65,6 +65,7 @@ namespace BrataRen.RaidNation.Services
             go.transform.localPosition = position;
             go.transform.localScale = Vector3.one;
             go.SetActive(true);
+            vfxView.Play();
 
             counter++;
             vfxs.Add(id, new VFXData(go, timeEntity));
