@@ -274,8 +274,8 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
     }
     
     /// <summary>
-    /// Overwrites the file at path. Exceptions are swallowed, and they are logged only when an
-    /// onFailure callback is given.
+    /// Overwrites the file at path. Exceptions are logged, and passed to onFailure when one is
+    /// given.
     /// </summary>
     public static void SaveToDisk(string path, String data, Action onSuccess, Action<Exception> onFailure)
     {
@@ -292,9 +292,9 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
         }
         catch(Exception e)
         {
+            Debug.Log("save exception : " +e);
             if (onFailure != null)
             {
-                Debug.Log("save exception : " +e);
                 onFailure(e);
             }
         }

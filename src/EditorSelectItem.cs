@@ -29,6 +29,7 @@ public class EditorSelectItem : MonoBehaviour
 
         unitType = unitId;
         unitLevel = level;
+        IsPlaced = isPlaced;
         levelText.text = string.Format("Level {0}", level);
         heroSprite.sprite = SpriteManager.GetSprite(config.info.image);
     }

@@ -140,7 +140,6 @@ public class UnitViewController : BaseViewController, IDeadListener, IGameStatio
         body.SetSimulated(false);
         AppServices.Audio.StopLoopingEffect("walking", effectValue);
         var deathVFX = entity.GetConfigEntity().unitVfxConfig.death;
-        AppServices.Audio.PlayRandomEffectFromGroup("dying");
         AppServices.Audio.PlayRandomEffectFromGroup( gameEntity.isStationary ? "tower_dying" : "dying");
         if (!string.IsNullOrEmpty(deathVFX))
         {

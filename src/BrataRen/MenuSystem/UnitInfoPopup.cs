@@ -37,6 +37,9 @@ namespace BrataRen.MenuSystem {
         public TMPro.TextMeshProUGUI unequipText;
 
         private GameEntity unitInfoSelectEntity;
+        private GameEntity selectListener;
+        private PlayerEntity unitListener;
+        private UiEntity uiListener;
 
         [SerializeField] private HoldButton upgradeButton;
         [SerializeField] private TMPro.TextMeshProUGUI upgradeText;
@@ -62,13 +65,13 @@ namespace BrataRen.MenuSystem {
 
             // Listener entities are created in each context so the popup is notified of selection,
             // unit data and equipment selection changes.
-            GameEntity selectListener = Contexts.sharedInstance.game.CreateEntity();
+            selectListener = Contexts.sharedInstance.game.CreateEntity();
             selectListener.AddUnitInfoSelectListener(this);
 
-            PlayerEntity unitListener = Contexts.sharedInstance.player.CreateEntity();
+            unitListener = Contexts.sharedInstance.player.CreateEntity();
             unitListener.AddPlayerUnitsListener(this);
 
-            UiEntity uiListener = Contexts.sharedInstance.ui.CreateEntity();
+            uiListener = Contexts.sharedInstance.ui.CreateEntity();
             uiListener.AddEquipmentSelectUiRemovedListener(this);
             uiListener.AddEquipmentSelectUiListener(this);
 
@@ -183,6 +186,10 @@ namespace BrataRen.MenuSystem {
             this.UnEquipAllButton.onClick.RemoveAllListeners();
             this.AutoEquipButton.onClick.RemoveAllListeners();
             this.UpgradeEquipButton.onClick.RemoveAllListeners();
+            selectListener.Destroy();
+            unitListener.Destroy();
+            uiListener.Destroy();
+            EventDispatcher.RemoveEventListener("step_changed", this.OnTutorialStepChanged);
         }
 
         private void OnUpgradeButton() {

@@ -47,6 +47,7 @@ namespace BrataRen.RaidNation
             e.AddPickUpListener(this);
             e.AddPickUpRemovedListener(this);
             e.AddDraggableListener(this);
+            e.AddInBattleListener(this);
             e.AddLevelListener(this);
             e.AddSelectedUnitGroupListener(this);
             e.AddSelectedUnitGroupRemovedListener(this);
