@@ -47,6 +47,7 @@ namespace BrataRen.RaidNation
             e.AddPickUpListener(this);
             e.AddPickUpRemovedListener(this);
             e.AddDraggableListener(this);
+            e.AddInBattleListener(this);
             e.AddLevelListener(this);
             e.AddSelectedUnitGroupListener(this);
             e.AddSelectedUnitGroupRemovedListener(this);
@@ -233,7 +234,7 @@ namespace BrataRen.RaidNation
                 
                 // Any upgradeable equipped item forces the badge on, whatever the slot check
                 // decided.
-                foreach (var item in equipped)
+                foreach (var item in equipped ?? new System.Collections.Generic.Dictionary<string, ItemData>())
                 {
                     if (ItemHelper.IsItemUpgradeable(item.Key))
                     {
