@@ -186,6 +186,22 @@ public class CampTests : WithServer
     }
 
     [Fact]
+    public void TwoEqualChestsMergeOnABoardAtItsLimitOfTwentyChests()
+    {
+        StartGame();
+        AppServices.TutorialService.SetByPass(true);
+        GameUtils.CreateChest("small_chest", true, new Vector2(-7f, -3.8f));
+        GameUtils.CreateChest("small_chest", true, new Vector2(-4f, -3.8f));
+        for (int i = 0; i < 18; i++) GameUtils.CreateChest("big_chest", true, new Vector2(-8.5f + i * 0.4f, -5f));
+        Engine.RunFrames(2);
+        Assert.Equal(20, Game.GetEntities(GameMatcher.Chest).Length);
+
+        Drag(new Vector3(-7f, -3.8f), new Vector3(-4f, -3.8f));
+        Assert.Equal(19, Game.GetEntities(GameMatcher.Chest).Length);
+        Assert.Single(Game.GetEntities(GameMatcher.Chest), c => c.chest.type == "medium_chest");
+    }
+
+    [Fact]
     public void AUnitGroupDraggedPastTheCampsLeftEdgeLeavesTheCamp()
     {
         string dir = StartGame();

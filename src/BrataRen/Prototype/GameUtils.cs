@@ -87,11 +87,12 @@ namespace BrataRen.Prototype
         }
 
         /// <summary>
-        /// Returns false without creating anything when 20 chests already exist.
+        /// Returns false without creating anything when 20 chests already exist; chests flagged
+        /// destroyed (a merge's inputs) are not counted.
         /// </summary>
         public static bool CreateChest(string type, bool isDropped, Vector2 position = default(Vector2))
         {
-	        int chestCount = Contexts.sharedInstance.game.GetGroup(GameMatcher.Chest).count;
+	        int chestCount = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Chest).NoneOf(GameMatcher.Destroyed)).count;
 	        if (chestCount >= 20)
 	        {
 		        return false;
