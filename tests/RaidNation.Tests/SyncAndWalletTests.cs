@@ -84,4 +84,19 @@ public class WalletTests : WithServer
         Assert.True(World.RunUntil(() => download.IsCompleted));
         Assert.Equal(0, GameServices.Backend.PlayerData.wallet["gold"]);
     }
+
+    [Fact]
+    public void ExecuteAllSyncActionsSendsEachQueuedSyncOnce()
+    {
+        StartGame();
+        var sync = GameServices.Sync;
+        int sent = 0;
+        sync.OnSyncStarted += () => sent++;
+        sync.Add(new TrophySync());
+        sync.Add(new LevelSync());
+        var all = sync.ExecuteAllSyncActions();
+        Assert.True(World.RunUntil(() => all.IsCompleted));
+        Assert.True(all.Result);
+        Assert.Equal(2, sent);
+    }
 }

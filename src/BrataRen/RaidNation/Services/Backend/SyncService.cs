@@ -254,6 +254,7 @@ namespace BrataRen.RaidNation.Services.Backend {
 
         private LogWriter            logger;
         private List<Sync>           syncQueue;
+        private Task<bool>           dequeuedSend;
         public  event SyncStarted    OnSyncStarted;
         public  event SyncEnded      OnSyncEnded;
 
@@ -303,11 +304,10 @@ namespace BrataRen.RaidNation.Services.Backend {
                 return true;
             }
 
-            // The loop body awaits syncQueue[0], which may be a Sync that DequeueNext has already
-            // started; it can then be sent twice.
+            // A Sync that DequeueNext has already started is awaited, not sent a second time.
             do {
                 Sync sync = syncQueue[0];
-                bool success = await ExecuteSync(sync);
+                bool success = await (sync.isPending ? dequeuedSend : ExecuteSync(sync));
                 if (!success) {
                     return false;
                 }
@@ -339,6 +339,7 @@ namespace BrataRen.RaidNation.Services.Backend {
             } else {
                 logger.Warning("Cannot sync: " + sync.GetType() + " " + sync.key);
                 logger.Info("TODO: try again");
+                OnSyncEnded?.Invoke();
                 // A failed Sync stays in the queue; nothing here retries it, it is sent again by
                 // the next Add or ExecuteAllSyncActions.
                 return false;
@@ -353,8 +354,8 @@ namespace BrataRen.RaidNation.Services.Backend {
             // start the first item unless it is already being synced
             Sync sync = syncQueue[0];
             if(!sync.isPending) {
-                // The returned task is dropped, so exceptions from the send are not observed here.
-                ExecuteSync(sync); // intentionally not awaiting
+                // The returned task is kept only for ExecuteAllSyncActions to await.
+                dequeuedSend = ExecuteSync(sync); // intentionally not awaiting
             }
         }
 
