@@ -251,6 +251,25 @@ public class HeroesAndItemsTests : WithServer
     }
 
     [Fact]
+    public void EffectAmountsReadTheSameOnADecimalCommaDevice()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            var amount = new Dictionary<string, string> { ["amount"] = "ADD" };
+            var step = new Dictionary<string, float> { ["amount"] = 0.3f };
+            // 1.5, plus 0.3 a rarity step (2.1), plus 0.3 a level step (2.7).
+            var stats = new StatService().GetEffectStats(new Dictionary<string, string> { ["amount"] = "1.5", ["type"] = "ADD" }, 2, 2, amount, step, amount, step);
+            Assert.Equal(2.7f, stats.add, 4);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void ItemsGoOnlyIntoUnlockedSlotsAndATappedItemReplacesTheSelectedOne()
     {
         StartGame();
@@ -332,6 +351,7 @@ public class HeroesAndItemsTests : WithServer
         StartGame(dir);
         Assert.Equal((2, 7), (Player.playerLevel.level, Player.xP.value));
         Assert.Equal(rewards.gold, GameServices.Wallet.GetCurrency("gold"));
+
     }
 
     [Fact]

@@ -218,7 +218,7 @@ namespace BrataRen.RaidNation.Services
             Dictionary<string, string> finalEffectData = GetFinalEffectData(effectData, rarity, level,
                 rarityModifierParam, rarityModifier, levelModifierParam, levelModifier);
 
-            float value = float.Parse(finalEffectData["amount"]);
+            float value = float.Parse(finalEffectData["amount"], CultureInfo.InvariantCulture);
             StatModifyType type;
 
             Enum.TryParse<StatModifyType>(finalEffectData["type"], out type);
@@ -265,7 +265,7 @@ namespace BrataRen.RaidNation.Services
                     // present must also exist in the modifier dictionary.
                     if (finalEffectData.ContainsKey(pair.Key))
                     {
-                        float baseValue = float.Parse(finalEffectData[pair.Key]);
+                        float baseValue = float.Parse(finalEffectData[pair.Key], CultureInfo.InvariantCulture);
                         float modifierValue = rarityModifiers[pair.Key];
                         LevelModifierType type;
                         bool parseSuccess = Enum.TryParse<LevelModifierType>(pair.Value, out type);
@@ -292,7 +292,7 @@ namespace BrataRen.RaidNation.Services
                 {
                     if (finalEffectData.ContainsKey(pair.Key))
                     {
-                        float baseValue = float.Parse(finalEffectData[pair.Key]);
+                        float baseValue = float.Parse(finalEffectData[pair.Key], CultureInfo.InvariantCulture);
                         float modifierValue = levelModifiers[pair.Key];
                         LevelModifierType type;
                         bool parseSuccess = Enum.TryParse<LevelModifierType>(pair.Value, out type);
