@@ -251,6 +251,28 @@ public class HeroesAndItemsTests : WithServer
     }
 
     [Fact]
+    public void AHeroOutsideTheCampUnequipsAnItemAndTheServerKeepsItOff()
+    {
+        string dir = StartGame();
+        string uid = Player.playerUnits.units.Keys.Single(k => !Player.camp.units.ContainsKey(k));
+        UnitInfoPopup popup = OpenUnitInfo(uid);
+        GameServices.Wallet.AddCurrency("meat", 1000);
+        GameServices.Wallet.AddCurrency("elixir", 1000);
+        Click(popup, "upgradeButton");
+        string item = GameUtils.AddItem("item1");
+        Engine.RunFrames(2);
+        Click(Row<ItemSelectItem>(popup, item), "selectButton");
+        Assert.Equal(new[] { item }, Player.playerUnits.units[uid].equipment.Keys);
+        Synced();
+
+        Click(Row<EquipmentSelectItem>(popup, item), "selectButton");
+        Click(popup, "UnEquipAllButton");
+        Synced();
+        StartGame(dir);
+        Assert.Empty(Player.playerUnits.units[uid].equipment);
+    }
+
+    [Fact]
     public void EffectAmountsReadTheSameOnADecimalCommaDevice()
     {
         var culture = System.Globalization.CultureInfo.CurrentCulture;
