@@ -273,6 +273,17 @@ public class HeroesAndItemsTests : WithServer
     }
 
     [Fact]
+    public void AnUnequippedItemIsNotItsOwnFodder()
+    {
+        StartGame();
+        AppServices.TutorialService.SetCompletedAllSteps();
+        // Level 2 of a claw needs 30 xp; the two other claws bring 20.
+        string[] claws = { GameUtils.AddItem("item1"), GameUtils.AddItem("item1"), GameUtils.AddItem("item1") };
+        Assert.DoesNotContain(claws[0], ItemHelper.GetItemsToUpgradeNextLevel(claws[0]));
+        Assert.False(ItemHelper.IsItemUpgradeable(claws[0], true));
+    }
+
+    [Fact]
     public void EffectAmountsReadTheSameOnADecimalCommaDevice()
     {
         var culture = System.Globalization.CultureInfo.CurrentCulture;

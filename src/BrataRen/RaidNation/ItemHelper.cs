@@ -114,7 +114,7 @@ namespace BrataRen.RaidNation
 			// Throws KeyNotFoundException if itemKey is not in the inventory.
 			float xpNeededForUpgrade = GetUpgradePoint(_items[itemKey].id, _items[itemKey].level) - _items[itemKey].xp;
 			itemsForUpgrade.Clear();
-			foreach (ItemStruct item in sortedItems)
+			foreach (ItemStruct item in sortedItems.Where(i => i.uid != itemKey))
 			{
 				if (xpNeededForUpgrade > 0)
 				{
@@ -163,7 +163,7 @@ namespace BrataRen.RaidNation
 			xpNeeded -= selectedItem.xp;
 
 			List<string> itemsForUpgrade = new List<string>();
-			foreach (ItemStruct item in sortedItems)
+			foreach (ItemStruct item in sortedItems.Where(i => i.uid != ItemKey))
 			{
 				float xp = ConfigManager.GetConfigEntity(item.id).itemConfig.xpAddition[item.level - 1];
 				// The subtraction comes before the check, so at least one spare item is always
@@ -266,7 +266,8 @@ namespace BrataRen.RaidNation
 							return true;
 						}
 
-						if (isStatsModification && effectData[i]["attribute"].Equals(_effectData2[i]["attribute"]))
+						if (isStatsModification && i < _effectData2.Length && _effectData2[i].TryGetValue("attribute", out string attribute2)
+							&& effectData[i]["attribute"].Equals(attribute2))
 						{
 							return true;
 						}
