@@ -385,6 +385,14 @@ public class HeroesAndItemsTests : WithServer
         Assert.Equal((2, 7), (Player.playerLevel.level, Player.xP.value));
         Assert.Equal(rewards.gold, GameServices.Wallet.GetCurrency("gold"));
 
+        // Meat is drawn between its row's bounds: five level-ups don't all pay the most.
+        var below = Enumerable.Range(2, 5).Select(l =>
+        {
+            GameUtils.AddXp(levels.xpToPass[l - 1]);
+            Engine.RunFrames(2);
+            return Contexts.sharedInstance.ui.levelUpUi.meat < levels.maxMeatsRewarded[l];
+        }).ToList();
+        Assert.Contains(true, below);
     }
 
     [Fact]
