@@ -192,6 +192,18 @@ public class QuestsTests : WithServer
         Assert.Equal(Completed(), Badge());
     }
 
+    [Fact]
+    public void AChainsNextQuestFollowsItsFurthestQuest()
+    {
+        StartGame();
+        // Two quests of one chain, the later one behind: the earlier one is past every goal, so the chain is done.
+        ((QuestEntity)QuestHelper.GetQuestEntity("collect_gold_1")).quest.data.current = 1500;
+        QuestEntity behind = Contexts.sharedInstance.quest.CreateEntity();
+        behind.AddId("collect_gold_2");
+        behind.AddQuest(new QuestData { questType = "collect_gold", current = 150, goal = 1000 });
+        Assert.Null(QuestHelper.GetNextElementFromChain("collect_gold"));
+    }
+
     static QuestConfigComponent Config(QuestEntity quest)
     {
         return ConfigManager.GetConfigEntity(quest.id.value).questConfig;

@@ -68,7 +68,7 @@ namespace BrataRen.Prototype
 						// so the highest progress wins.
 						if (chainElements.ElementAt(i).Value <= currValue)
 						{
-							completedIdx = i;
+							completedIdx = Math.Max(completedIdx, i);
 						}
 					}
 			    }
