@@ -21,10 +21,10 @@ namespace BrataRen.Prototype
 
         protected override void Execute(List<GameEntity> entities)
         {
-            // Shared across all entities in the batch, so matches accumulate between them.
-            var mergeableEntities = new List<GameEntity>();
             foreach (var entity in entities)
             {
+                // One list per entity, so matches never carry over to the next one in the batch.
+                var mergeableEntities = new List<GameEntity>();
                 if (entity.hasFinaliseMerge || !entity.isMergeable)
                 {
                     continue;
