@@ -36,9 +36,9 @@ public class BattleKeySystem : IInitializeSystem, IExecuteSystem
         // The time is written straight to the component on every frame without raising an event.
         keyTimeEntity.battleKeyTime.time = currentTime;
 
-        // The replace event fires only when a whole second passes, which keeps listeners from
-        // updating every frame.
-        if (Mathf.FloorToInt(currentTime) - Mathf.FloorToInt(oldTime) >= 1)
+        // The replace event fires only when the whole second changes (a second passes or the timer
+        // restarts), which keeps listeners from updating every frame.
+        if (Mathf.FloorToInt(currentTime) != Mathf.FloorToInt(oldTime))
             keyTimeEntity.ReplaceBattleKeyTime(currentTime);
     }
 }
