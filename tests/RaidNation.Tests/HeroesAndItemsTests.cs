@@ -251,6 +251,58 @@ public class HeroesAndItemsTests : WithServer
     }
 
     [Fact]
+    public void AHeroOutsideTheCampUnequipsAnItemAndTheServerKeepsItOff()
+    {
+        string dir = StartGame();
+        string uid = Player.playerUnits.units.Keys.Single(k => !Player.camp.units.ContainsKey(k));
+        UnitInfoPopup popup = OpenUnitInfo(uid);
+        GameServices.Wallet.AddCurrency("meat", 1000);
+        GameServices.Wallet.AddCurrency("elixir", 1000);
+        Click(popup, "upgradeButton");
+        string item = GameUtils.AddItem("item1");
+        Engine.RunFrames(2);
+        Click(Row<ItemSelectItem>(popup, item), "selectButton");
+        Assert.Equal(new[] { item }, Player.playerUnits.units[uid].equipment.Keys);
+        Synced();
+
+        Click(Row<EquipmentSelectItem>(popup, item), "selectButton");
+        Click(popup, "UnEquipAllButton");
+        Synced();
+        StartGame(dir);
+        Assert.Empty(Player.playerUnits.units[uid].equipment);
+    }
+
+    [Fact]
+    public void AnUnequippedItemIsNotItsOwnFodder()
+    {
+        StartGame();
+        AppServices.TutorialService.SetCompletedAllSteps();
+        // Level 2 of a claw needs 30 xp; the two other claws bring 20.
+        string[] claws = { GameUtils.AddItem("item1"), GameUtils.AddItem("item1"), GameUtils.AddItem("item1") };
+        Assert.DoesNotContain(claws[0], ItemHelper.GetItemsToUpgradeNextLevel(claws[0]));
+        Assert.False(ItemHelper.IsItemUpgradeable(claws[0], true));
+    }
+
+    [Fact]
+    public void EffectAmountsReadTheSameOnADecimalCommaDevice()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            var amount = new Dictionary<string, string> { ["amount"] = "ADD" };
+            var step = new Dictionary<string, float> { ["amount"] = 0.3f };
+            // 1.5, plus 0.3 a rarity step (2.1), plus 0.3 a level step (2.7).
+            var stats = new StatService().GetEffectStats(new Dictionary<string, string> { ["amount"] = "1.5", ["type"] = "ADD" }, 2, 2, amount, step, amount, step);
+            Assert.Equal(2.7f, stats.add, 4);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void ItemsGoOnlyIntoUnlockedSlotsAndATappedItemReplacesTheSelectedOne()
     {
         StartGame();
@@ -332,6 +384,15 @@ public class HeroesAndItemsTests : WithServer
         StartGame(dir);
         Assert.Equal((2, 7), (Player.playerLevel.level, Player.xP.value));
         Assert.Equal(rewards.gold, GameServices.Wallet.GetCurrency("gold"));
+
+        // Meat is drawn between its row's bounds: five level-ups don't all pay the most.
+        var below = Enumerable.Range(2, 5).Select(l =>
+        {
+            GameUtils.AddXp(levels.xpToPass[l - 1]);
+            Engine.RunFrames(2);
+            return Contexts.sharedInstance.ui.levelUpUi.meat < levels.maxMeatsRewarded[l];
+        }).ToList();
+        Assert.Contains(true, below);
     }
 
     [Fact]
