@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using BrataRen.MenuSystem;
 using BrataRen.Prototype;
@@ -196,7 +197,7 @@ public class HeroesAndItemsTests : WithServer
     {
         string title = GameServices.Stat.GetStatAttributeName(StatAttribute.ATK);
         UIStatItem row = popup.GetComponentsInChildren<UIStatItem>().Single(r => ((TMPro.TextMeshProUGUI)Field(r, "titleText")).text == title);
-        return double.Parse(((TMPro.TextMeshProUGUI)Field(row, "valueText")).text, System.Globalization.CultureInfo.InvariantCulture);
+        return double.Parse(((TMPro.TextMeshProUGUI)Field(row, "valueText")).text, CultureInfo.InvariantCulture);
     }
 
     [Fact]
@@ -286,8 +287,8 @@ public class HeroesAndItemsTests : WithServer
     [Fact]
     public void EffectAmountsReadTheSameOnADecimalCommaDevice()
     {
-        var culture = System.Globalization.CultureInfo.CurrentCulture;
-        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         try
         {
             var amount = new Dictionary<string, string> { ["amount"] = "ADD" };
@@ -298,7 +299,7 @@ public class HeroesAndItemsTests : WithServer
         }
         finally
         {
-            System.Globalization.CultureInfo.CurrentCulture = culture;
+            CultureInfo.CurrentCulture = culture;
         }
     }
 
