@@ -9,14 +9,12 @@ namespace BrataRen
     {
         public static string Serialize(System.Object anObject)
         {
-            string text = JsonConvert.SerializeObject(anObject);
-            return text;
+            return JsonConvert.SerializeObject(anObject);
         }
 
         public static T Deserialize<T>(string jsonString)
         {
-            T returnValue = JsonConvert.DeserializeObject<T>(jsonString);
-            return returnValue;
+            return JsonConvert.DeserializeObject<T>(jsonString);
         }
     }
 }
