@@ -14,17 +14,17 @@ namespace BrataRen.Prototype
 		/// </summary>
 		public static List<string> GetChainTypes()
 		{
-			List<string> chainElements = new List<string>();
+			List<string> chainTypes = new List<string>();
 			ConfigEntity[] questConfigs = ConfigManager.GetConfigEntities(ConfigMatcher.QuestConfig);
 			foreach (ConfigEntity questConfig in questConfigs)
 			{
-				if (!chainElements.Contains(questConfig.questConfig.chain))
+				if (!chainTypes.Contains(questConfig.questConfig.chain))
 				{
-					chainElements.Add(questConfig.questConfig.chain);
+					chainTypes.Add(questConfig.questConfig.chain);
 				}
 			}
 
-			return chainElements;
+			return chainTypes;
 		}
 		/// <summary>
 		/// Maps quest id to goal amount for one chain, sorted ascending by goal. Add throws on a
@@ -43,8 +43,7 @@ namespace BrataRen.Prototype
                 }
             }
 
-			var sortedOfChainElements = chainElements.OrderBy(s => s.Value).ToDictionary(s => s.Key, a => a.Value);
-			return sortedOfChainElements;
+			return chainElements.OrderBy(s => s.Value).ToDictionary(s => s.Key, a => a.Value);
 		}
 
 		/// <summary>
