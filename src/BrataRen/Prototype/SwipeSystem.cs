@@ -196,16 +196,16 @@ namespace BrataRen.Prototype
 
                 foreach (var overlap in overlaps)
                 {
-                    var explorerLink = overlap.transform.GetComponent<Entitas.Unity.EntityLink>();
-                    if (!explorerLink) continue;
+                    var entityLink = overlap.transform.GetComponent<Entitas.Unity.EntityLink>();
+                    if (!entityLink) continue;
 
-                    GameEntity g = (GameEntity)explorerLink.entity;
-                    if (g.hasDraggable)
+                    GameEntity gameEntity = (GameEntity)entityLink.entity;
+                    if (gameEntity.hasDraggable)
                     {
-                        if (g.hasChest || g.hasUnitGroup)
+                        if (gameEntity.hasChest || gameEntity.hasUnitGroup)
                         {
-                            if (!g.isPickUp && !g.isAlly)
-                                return g;
+                            if (!gameEntity.isPickUp && !gameEntity.isAlly)
+                                return gameEntity;
                         }
                     }
                 }

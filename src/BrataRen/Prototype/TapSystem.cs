@@ -154,14 +154,14 @@ namespace BrataRen.Prototype
 				Collider2D[] overlaps = Physics2D.OverlapCircleAll(clickPos, 0.2f);
 				foreach (var overlap in overlaps)
 				{
-                    var explorerLink = overlap.transform.GetComponent<Entitas.Unity.EntityLink>();
-                    if (!explorerLink) continue;
+                    var entityLink = overlap.transform.GetComponent<Entitas.Unity.EntityLink>();
+                    if (!entityLink) continue;
 
-                    GameEntity g = (GameEntity)explorerLink.entity;
+                    GameEntity gameEntity = (GameEntity)entityLink.entity;
 
-                    if (g.isTapable && !g.isPickUp && !g.isAlly)
+                    if (gameEntity.isTapable && !gameEntity.isPickUp && !gameEntity.isAlly)
                     {
-                        return g;
+                        return gameEntity;
                     }
 				}
 			}
