@@ -70,8 +70,8 @@ namespace BrataRen.Prototype
                 // previous finger.
                 isSwiping = false;
                 bool isDown = true;
-                IEnumerable<InputEntity> finger = downCollector.GetCollectedEntities<InputEntity>();
-                var entities = finger.ToList();
+                IEnumerable<InputEntity> fingers = downCollector.GetCollectedEntities<InputEntity>();
+                var entities = fingers.ToList();
                 foreach (var entity in entities)
                 {
                     // One disabled, destroyed or over-GUI finger cancels the whole touch, so
@@ -87,10 +87,10 @@ namespace BrataRen.Prototype
                 {
                     // A draggable object under the finger takes priority, and the touch only
                     // becomes a swipe when nothing pickable is hit.
-                    GameEntity swipeObject = TryGetObject(entities);
-                    if (swipeObject != null)
+                    GameEntity pickObject = TryGetObject(entities);
+                    if (pickObject != null)
                     {
-                        pickEntity = swipeObject;
+                        pickEntity = pickObject;
                     }
                     else
                     {
@@ -103,8 +103,8 @@ namespace BrataRen.Prototype
 
             if (setCollector.count > 0)
             {
-                IEnumerable<InputEntity> finger = setCollector.GetCollectedEntities<InputEntity>();
-                foreach (var entity in finger)
+                IEnumerable<InputEntity> fingers = setCollector.GetCollectedEntities<InputEntity>();
+                foreach (var entity in fingers)
                 {
                     if (isSwiping)
                     {
@@ -126,8 +126,8 @@ namespace BrataRen.Prototype
                                 // Creating the EnterBattleCmd entity also makes the guard at the
                                 // top of Execute discard further input until the battle flow takes
                                 // over.
-                                GameEntity game = gameContext.CreateEntity();
-                                game.isEnterBattleCmd = true;
+                                GameEntity enterBattleCmd = gameContext.CreateEntity();
+                                enterBattleCmd.isEnterBattleCmd = true;
                                 AppServices.Audio.PlayEffect("swipe_to_battle");
                                 GameServices.Sync.Add(new ArmySync());
                             }
