@@ -93,7 +93,7 @@ namespace BrataRen.Prototype
         public static bool CreateChest(string type, bool isDropped, Vector2 position = default(Vector2))
         {
 	        int chestCount = Contexts.sharedInstance.game.GetGroup(GameMatcher.AllOf(GameMatcher.Chest).NoneOf(GameMatcher.Destroyed)).count;
-	        if (chestCount >= 20)
+	        if (chestCount >= Constants.Game.CHEST_LIMIT)
 	        {
 		        return false;
 	        }

@@ -120,7 +120,7 @@ namespace BrataRen.Prototype
                             // A raid starts when the total drag passes 4 world units left, or a
                             // single frame moves faster than 1.5 units left. A slow 3-unit drag
                             // only pans the camera.
-                            if (deltaX < -4f || entity.fingerSet.finger.GetWorldDelta().x < -1.5f)
+                            if (deltaX < Constants.Game.SWIPE_THRESHOLD || entity.fingerSet.finger.GetWorldDelta().x < Constants.Game.SWIPE_SPEED_THRESHOLD)
                             {
                                 Main.Instance.menuManager.CloseAll();
                                 // Creating the EnterBattleCmd entity also makes the guard at the
