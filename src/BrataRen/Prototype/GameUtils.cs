@@ -125,13 +125,13 @@ namespace BrataRen.Prototype
         public static int GetSummonCost(int value = -1)
         {
 	        var configEntities = ConfigManager.GetConfigEntities(ConfigMatcher.SummonCostConfig);
-	        var encounterCosts = configEntities[0].summonCostConfig.values;
+	        var summonCosts = configEntities[0].summonCostConfig.values;
 	        int currentUnitSummonCount = Contexts.sharedInstance.player.playerDataEntity.playerUnits.units.Count;
 	        if (value == -1) value = currentUnitSummonCount;
-	        if (value >= encounterCosts.Length) value = encounterCosts.Length - 1;
+	        if (value >= summonCosts.Length) value = summonCosts.Length - 1;
 	        // Once the owned unit count reaches the table length, the last cost is returned
 	        // whatever value was passed. Otherwise value is clamped to the last index.
-	        return currentUnitSummonCount >= encounterCosts.Length ? encounterCosts.Last() : encounterCosts[value];
+	        return currentUnitSummonCount >= summonCosts.Length ? summonCosts.Last() : summonCosts[value];
         }
 
         public static int GetFarmTileCost()
