@@ -84,7 +84,7 @@ namespace BrataRen.Prototype
                     // moved one.
                     foreach (var unit in units)
                     {
-                        unit.Value.position = (Vector2Simplified) unit.Value.entity.position.value;
+                        unit.Value.position = unit.Value.entity.position.value;
                     }
 
                     playerContext.playerDataEntity.ReplaceCamp(playerContext.playerDataEntity.camp.units);
