@@ -70,8 +70,8 @@ namespace BrataRen.Prototype
                 // previous finger.
                 isSwiping = false;
                 bool isDown = true;
-                IEnumerable<InputEntity> finger = downCollector.GetCollectedEntities<InputEntity>();
-                var entities = finger.ToList();
+                IEnumerable<InputEntity> fingers = downCollector.GetCollectedEntities<InputEntity>();
+                var entities = fingers.ToList();
                 foreach (var entity in entities)
                 {
                     // One disabled, destroyed or over-GUI finger cancels the whole touch, so
@@ -87,10 +87,10 @@ namespace BrataRen.Prototype
                 {
                     // A draggable object under the finger takes priority, and the touch only
                     // becomes a swipe when nothing pickable is hit.
-                    GameEntity swipeObject = TryGetObject(entities);
-                    if (swipeObject != null)
+                    GameEntity pickObject = TryGetObject(entities);
+                    if (pickObject != null)
                     {
-                        pickEntity = swipeObject;
+                        pickEntity = pickObject;
                     }
                     else
                     {
@@ -103,8 +103,8 @@ namespace BrataRen.Prototype
 
             if (setCollector.count > 0)
             {
-                IEnumerable<InputEntity> finger = setCollector.GetCollectedEntities<InputEntity>();
-                foreach (var entity in finger)
+                IEnumerable<InputEntity> fingers = setCollector.GetCollectedEntities<InputEntity>();
+                foreach (var entity in fingers)
                 {
                     if (isSwiping)
                     {
@@ -120,14 +120,14 @@ namespace BrataRen.Prototype
                             // A raid starts when the total drag passes 4 world units left, or a
                             // single frame moves faster than 1.5 units left. A slow 3-unit drag
                             // only pans the camera.
-                            if (deltaX < -4f || entity.fingerSet.finger.GetWorldDelta().x < -1.5f)
+                            if (deltaX < Constants.Game.SWIPE_THRESHOLD || entity.fingerSet.finger.GetWorldDelta().x < Constants.Game.SWIPE_SPEED_THRESHOLD)
                             {
                                 Main.Instance.menuManager.CloseAll();
                                 // Creating the EnterBattleCmd entity also makes the guard at the
                                 // top of Execute discard further input until the battle flow takes
                                 // over.
-                                GameEntity game = gameContext.CreateEntity();
-                                game.isEnterBattleCmd = true;
+                                GameEntity enterBattleCmd = gameContext.CreateEntity();
+                                enterBattleCmd.isEnterBattleCmd = true;
                                 AppServices.Audio.PlayEffect("swipe_to_battle");
                                 GameServices.Sync.Add(new ArmySync());
                             }
@@ -196,16 +196,16 @@ namespace BrataRen.Prototype
 
                 foreach (var overlap in overlaps)
                 {
-                    var explorerLink = overlap.transform.GetComponent<Entitas.Unity.EntityLink>();
-                    if (!explorerLink) continue;
+                    var entityLink = overlap.transform.GetComponent<Entitas.Unity.EntityLink>();
+                    if (!entityLink) continue;
 
-                    GameEntity g = (GameEntity)explorerLink.entity;
-                    if (g.hasDraggable)
+                    GameEntity gameEntity = (GameEntity)entityLink.entity;
+                    if (gameEntity.hasDraggable)
                     {
-                        if (g.hasChest || g.hasUnitGroup)
+                        if (gameEntity.hasChest || gameEntity.hasUnitGroup)
                         {
-                            if (!g.isPickUp && !g.isAlly)
-                                return g;
+                            if (!gameEntity.isPickUp && !gameEntity.isAlly)
+                                return gameEntity;
                         }
                     }
                 }
