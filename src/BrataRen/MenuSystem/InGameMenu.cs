@@ -72,7 +72,7 @@ namespace BrataRen.MenuSystem
         private float chestShakeTimer;
         private Animator autoAnimator;
         private bool hasAutoBattle;
-        private float autoBatttleShaketimer;
+        private float autoBattleShakeTimer;
         private Camera mainCamera;
 
 
@@ -262,10 +262,10 @@ namespace BrataRen.MenuSystem
             // tokens are above zero.
             if (hasAutoBattle && autoAnimator.gameObject.activeInHierarchy)
             {
-                autoBatttleShaketimer -= GameServices.Time.DeltaTime;
-                if (autoBatttleShaketimer <= 0)
+                autoBattleShakeTimer -= GameServices.Time.DeltaTime;
+                if (autoBattleShakeTimer <= 0)
                 {
-                    autoBatttleShaketimer = Constants.Game.AUTO_BATTLE_SHAKE_TIME;
+                    autoBattleShakeTimer = Constants.Game.AUTO_BATTLE_SHAKE_TIME;
                     autoAnimator.SetTrigger(Shake);
                 }
             }
