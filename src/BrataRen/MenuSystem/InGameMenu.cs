@@ -467,9 +467,9 @@ namespace BrataRen.MenuSystem
             
             // The bar and its text treat 30 tokens as full. Holding 12 tokens gives a fill of 0.4
             // and the text "12/30". Unity clamps fillAmount, so counts above 30 show a full bar.
-            battleKeyBar.fillAmount = (float) (autoBattleToken / 30d);
+            battleKeyBar.fillAmount = (float) (autoBattleToken / Constants.Currencies.MAX_BATTLE_TOKEN);
 
-            battleKeyText.text = autoBattleToken + "/" + 30d;
+            battleKeyText.text = autoBattleToken + "/" + Constants.Currencies.MAX_BATTLE_TOKEN;
             trophyText.text = trophies.ToString();
             goldText.text = UIUtils.FormatNumber(gold);
             meatText.text = UIUtils.FormatNumber(meat);
