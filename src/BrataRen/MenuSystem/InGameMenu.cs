@@ -135,8 +135,8 @@ namespace BrataRen.MenuSystem
             // The avatar field holds an index into the profile image list rather than a URL.
             // Convert.ToInt32 throws on non-numeric text, and an index outside the list throws as
             // well.
-            string url =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(playerInfo.avatarUrl)];
-            profileImage.sprite = SpriteManager.GetSprite(url);
+            string imageName =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(playerInfo.avatarUrl)];
+            profileImage.sprite = SpriteManager.GetSprite(imageName);
             
 
             // Check new level UI
@@ -499,8 +499,8 @@ namespace BrataRen.MenuSystem
             nameText.text = displayName;
             // This uses the same index lookup as OnBeforeAppear, so the two places must agree on
             // what avatarUrl holds.
-            string imageUrl =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(avatarUrl)];
-            profileImage.sprite = SpriteManager.GetSprite(imageUrl);
+            string imageName =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(avatarUrl)];
+            profileImage.sprite = SpriteManager.GetSprite(imageName);
         }
 
         public void OnLevelUpUi(UiEntity entity, long gold, int meat, int token)
