@@ -67,9 +67,9 @@ namespace BrataRen.MenuSystem
 
             if (heroItem != null)
             {
-                string type = obj.GetComponent<HeroSelectItem>().unitUid;
+                string unitUid = obj.GetComponent<HeroSelectItem>().unitUid;
                 Contexts.sharedInstance.game.CreateEntity()
-                    .AddUnitSelect(type, position);
+                    .AddUnitSelect(unitUid, position);
             }
         }
 
