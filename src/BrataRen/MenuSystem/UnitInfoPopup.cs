@@ -160,11 +160,11 @@ namespace BrataRen.MenuSystem {
                 GameEvents.OnItemPopupOpened.Dispatch(null);
             }
             else {
-                HeroData d = this._playerContext.playerDataEntity.playerUnits.units[this.unitUid];
-                ConfigEntity e = ConfigManager.GetConfigEntity(d.id);
+                HeroData unitData = this._playerContext.playerDataEntity.playerUnits.units[this.unitUid];
+                ConfigEntity config = ConfigManager.GetConfigEntity(unitData.id);
                 // Uses the first entry of equipmentUnlockLevel as the level at which the tab
                 // unlocks, the same value as UpdateEquipmentUnlock.
-                GameUtils.CreateFloatingText(Constants.Game.CAMP_AREA_ORIGIN, Color.red, "Unlocks in unit level " + e.upgradeConfig.equipmentUnlockLevel[0] + "!");
+                GameUtils.CreateFloatingText(Constants.Game.CAMP_AREA_ORIGIN, Color.red, "Unlocks in unit level " + config.upgradeConfig.equipmentUnlockLevel[0] + "!");
             }
             
             AppServices.Audio.PlayEffect("tap");
