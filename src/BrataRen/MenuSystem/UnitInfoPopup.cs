@@ -429,8 +429,8 @@ namespace BrataRen.MenuSystem {
 
             bool showItemUpgradeNotification = false;
             // The loop only checks whether any equipped item can be upgraded.
-            var itemDataMutex = from item in itemData where ItemHelper.IsItemUpgradeable(item.Key, false) select item;
-            foreach (var keyValuePair in itemDataMutex)
+            var upgradeableItems = from item in itemData where ItemHelper.IsItemUpgradeable(item.Key, false) select item;
+            foreach (var keyValuePair in upgradeableItems)
             {
                 showItemUpgradeNotification = true;
             }
