@@ -452,8 +452,7 @@ namespace BrataRen.MenuSystem {
                 int unlockSlotCount = ItemHelper.GetUnlockSlotCount(unitData.id, unitData.level);
                 bool areSlotsUnlocked = unlockSlotCount.Equals(itemData.Count);
 
-                // True when nothing is equipped, despite the name.
-                bool hasSomethingEquipped = itemData.Count.Equals(0);
+                bool hasNothingEquipped = itemData.Count.Equals(0);
                 bool hasBetterItemToEquip = false;
                 foreach (var kvp in itemData) {
                     ItemData data = (ItemData) kvp.Value;
@@ -470,7 +469,7 @@ namespace BrataRen.MenuSystem {
                 // stronger item exists, but never while an item is selected.
                 this.AutoEquipButton.gameObject.SetActive(hasItemsToEquip && (areSlotsUnlocked && hasBetterItemToEquip || !areSlotsUnlocked) && !hasEquipmentSelectUi);
                 autoEquipBadge.gameObject.SetActive(hasBetterItemToEquip);
-                this.UnEquipAllButton.gameObject.SetActive(!hasSomethingEquipped);
+                this.UnEquipAllButton.gameObject.SetActive(!hasNothingEquipped);
             }
             
             // This overrides the line above, so the tutorial manager alone decides whether the
