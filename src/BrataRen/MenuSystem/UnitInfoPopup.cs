@@ -425,7 +425,7 @@ namespace BrataRen.MenuSystem {
             HeroData unitData = units[this.unitUid];
             Dictionary<string, ItemData> itemData = unitData.equipment;
             bool showSlotsBadge = unitData.equipment.Count != ItemHelper.GetUnlockSlotCount(unitData.id, unitData.level);
-            bool showUpgradeBadge = ItemHelper.GetUsableItems().Count > 0;
+            bool hasUsableItems = ItemHelper.GetUsableItems().Count > 0;
 
             bool showItemUpgradeNotification = false;
             // The loop only checks whether any equipped item can be upgraded.
@@ -437,7 +437,7 @@ namespace BrataRen.MenuSystem {
 
             // && binds tighter than ||, so the badge shows either for free slots with usable
             // items, or for any upgradeable equipped item.
-            this.slotBadge.gameObject.SetActive(showSlotsBadge && showUpgradeBadge || showItemUpgradeNotification);
+            this.slotBadge.gameObject.SetActive(showSlotsBadge && hasUsableItems || showItemUpgradeNotification);
             this.upgradeButtonNotificationIcon.SetActive(showItemUpgradeNotification);
         }
 
