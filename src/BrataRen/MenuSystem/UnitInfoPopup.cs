@@ -455,7 +455,7 @@ namespace BrataRen.MenuSystem {
                 bool hasNothingEquipped = itemData.Count.Equals(0);
                 bool hasBetterItemToEquip = false;
                 foreach (var kvp in itemData) {
-                    ItemData data = (ItemData) kvp.Value;
+                    ItemData data = kvp.Value;
                     ConfigEntity config = ConfigManager.GetConfigEntity(data.id);
                     hasBetterItemToEquip = ItemHelper.HasMorePowerfulAvailableItem(data.id, config.itemConfig.rarity, data.level);
 
