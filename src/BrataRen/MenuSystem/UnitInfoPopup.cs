@@ -302,10 +302,10 @@ namespace BrataRen.MenuSystem {
                 // DEF is never listed.
                 if(stat == StatAttribute.DEF) continue;
 
-                double currentLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level, itemsDictionary, (StatAttribute) i);
+                double currentLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level, itemsDictionary, stat);
                 // Holds the gain from the next level, not the next level's total.
-                double nextLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level + 1, itemsDictionary, (StatAttribute) i) - currentLevelStat;
-                string title = statService.GetStatAttributeName((StatAttribute) i);
+                double nextLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level + 1, itemsDictionary, stat) - currentLevelStat;
+                string title = statService.GetStatAttributeName(stat);
                 // Stats that are zero now and do not grow are left out.
                 if (currentLevelStat > 0 || nextLevelStat > 0) {
                     this.statListController.AddElement((go) => go.GetComponent<UIStatItem>().Set(title, currentLevelStat * size, showNext ? nextLevelStat * size : 0));
