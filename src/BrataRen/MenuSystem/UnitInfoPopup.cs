@@ -371,11 +371,9 @@ namespace BrataRen.MenuSystem {
             // The amount is shown green when it covers the cost and red when it does not.
             bool enough = amount >= required;
             
-            string result = enough
+            return enough
                 ? string.Format("<color=#96FF20FF>{0}</color>/{1} {2}", UIUtils.FormatNumber(amount), UIUtils.FormatNumber(required), currencyIcon)
                 : string.Format("<color=#FF6251FF>{0}</color>/{1} {2}", UIUtils.FormatNumber(amount), UIUtils.FormatNumber(required), currencyIcon);
-
-            return result;
         }
 
         /// <summary>
