@@ -348,8 +348,7 @@ namespace BrataRen.MenuSystem {
                 this._gameContext.CreateEntity().AddUnitItemSelect(unitUid);
             }
             else {
-                GameEntity entity = this._gameContext.unitItemSelectEntity;
-                entity.ReplaceUnitItemSelect(unitUid);
+                this._gameContext.unitItemSelectEntity.ReplaceUnitItemSelect(unitUid);
             }
 
             int unlockSlotCount = ItemHelper.GetUnlockSlotCount(unitData.id, unitData.level);
