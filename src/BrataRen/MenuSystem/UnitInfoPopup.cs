@@ -194,13 +194,11 @@ namespace BrataRen.MenuSystem {
 
         private void OnUpgradeButton() {
             AppServices.Audio.PlayEffect("tap");
-            PlayerEntity playerEntity = Contexts.sharedInstance.player.CreateEntity();
-            playerEntity.AddUpgradeUnitCmd(this.unitUid, this.levelText.gameObject.transform.position);
+            Contexts.sharedInstance.player.CreateEntity().AddUpgradeUnitCmd(this.unitUid, this.levelText.gameObject.transform.position);
             
             // Posts a new selection for the same unit so the listener refreshes the view and keeps
             // the equipment tab state.
-            GameEntity unitInfoSelectEntity = this._gameContext.CreateEntity();
-            unitInfoSelectEntity.AddUnitInfoSelect(this.unitUid, this.equipmentContainer.activeSelf);
+            this._gameContext.CreateEntity().AddUnitInfoSelect(this.unitUid, this.equipmentContainer.activeSelf);
         }
 
         private void OnClickBackButton() {
