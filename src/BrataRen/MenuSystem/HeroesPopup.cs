@@ -121,13 +121,13 @@ namespace BrataRen.MenuSystem
                     break;
             }
 
-            List<KeyValuePair<string, HeroData>> list = heroes.ToList();
-            HeroSelectListController.CreateList(list.Count, (i, go) =>
+            List<KeyValuePair<string, HeroData>> sortedHeroes = heroes.ToList();
+            HeroSelectListController.CreateList(sortedHeroes.Count, (i, go) =>
             {
-                HeroData hero = list[i].Value;
+                HeroData hero = sortedHeroes[i].Value;
                 go.name = hero.id;
                 string[] equipment = hero.equipment.Keys.ToArray();
-                go.GetComponent<HeroSelectItem>().Set(list[i].Key, hero.id, hero.level, equipment, camp.ContainsKey(list[i].Key));
+                go.GetComponent<HeroSelectItem>().Set(sortedHeroes[i].Key, hero.id, hero.level, equipment, camp.ContainsKey(sortedHeroes[i].Key));
             });
         }
 
