@@ -26,8 +26,7 @@ namespace BrataRen.MenuSystem {
 
         private void OnButtonClicked() {
             GameEntity gameEntity = Contexts.sharedInstance.game.battleSessionEntity;
-            bool speedUp = gameEntity.isSpeedUp;
-            gameEntity.isSpeedUp = !speedUp;
+            gameEntity.isSpeedUp = !gameEntity.isSpeedUp;
             // Reads the flag after flipping it, so the event names the new state.
             AnalyticsUtils.SendUIEvent(gameEntity.isSpeedUp ? "x2_on" : "x2_off", "FightPopup");
         }
