@@ -112,7 +112,6 @@ namespace BrataRen.MenuSystem
             HeroSelectListController.ClearList();
             
             PlayerContext playerContext = Contexts.sharedInstance.player;
-            GameContext gameContext = Contexts.sharedInstance.game;
 
             Dictionary<string, int> cardCounts = new Dictionary<string, int>();
 

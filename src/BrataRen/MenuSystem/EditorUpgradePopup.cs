@@ -110,9 +110,6 @@ namespace BrataRen.MenuSystem
             titleText.text = unitType;
             
             HeroSelectListController.ClearList();
-            
-            PlayerContext playerContext = Contexts.sharedInstance.player;
-            GameContext gameContext = Contexts.sharedInstance.game;
         }
 
         public void OnPutDown(GameEntity entity) {
