@@ -67,9 +67,9 @@ namespace BrataRen.MenuSystem
 
             if (heroItem != null)
             {
-                string type = obj.GetComponent<HeroSelectItem>().unitUid;
+                string unitUid = obj.GetComponent<HeroSelectItem>().unitUid;
                 Contexts.sharedInstance.game.CreateEntity()
-                    .AddUnitSelect(type, position);
+                    .AddUnitSelect(unitUid, position);
             }
         }
 
@@ -112,7 +112,6 @@ namespace BrataRen.MenuSystem
             HeroSelectListController.ClearList();
             
             PlayerContext playerContext = Contexts.sharedInstance.player;
-            GameContext gameContext = Contexts.sharedInstance.game;
 
             Dictionary<string, int> cardCounts = new Dictionary<string, int>();
 

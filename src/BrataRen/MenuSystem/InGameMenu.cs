@@ -72,7 +72,7 @@ namespace BrataRen.MenuSystem
         private float chestShakeTimer;
         private Animator autoAnimator;
         private bool hasAutoBattle;
-        private float autoBatttleShaketimer;
+        private float autoBattleShakeTimer;
         private Camera mainCamera;
 
 
@@ -135,8 +135,8 @@ namespace BrataRen.MenuSystem
             // The avatar field holds an index into the profile image list rather than a URL.
             // Convert.ToInt32 throws on non-numeric text, and an index outside the list throws as
             // well.
-            string url =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(playerInfo.avatarUrl)];
-            profileImage.sprite = SpriteManager.GetSprite(url);
+            string imageName =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(playerInfo.avatarUrl)];
+            profileImage.sprite = SpriteManager.GetSprite(imageName);
             
 
             // Check new level UI
@@ -262,10 +262,10 @@ namespace BrataRen.MenuSystem
             // tokens are above zero.
             if (hasAutoBattle && autoAnimator.gameObject.activeInHierarchy)
             {
-                autoBatttleShaketimer -= GameServices.Time.DeltaTime;
-                if (autoBatttleShaketimer <= 0)
+                autoBattleShakeTimer -= GameServices.Time.DeltaTime;
+                if (autoBattleShakeTimer <= 0)
                 {
-                    autoBatttleShaketimer = Constants.Game.AUTO_BATTLE_SHAKE_TIME;
+                    autoBattleShakeTimer = Constants.Game.AUTO_BATTLE_SHAKE_TIME;
                     autoAnimator.SetTrigger(Shake);
                 }
             }
@@ -467,9 +467,9 @@ namespace BrataRen.MenuSystem
             
             // The bar and its text treat 30 tokens as full. Holding 12 tokens gives a fill of 0.4
             // and the text "12/30". Unity clamps fillAmount, so counts above 30 show a full bar.
-            battleKeyBar.fillAmount = (float) (autoBattleToken / 30d);
+            battleKeyBar.fillAmount = (float) (autoBattleToken / Constants.Currencies.MAX_BATTLE_TOKEN);
 
-            battleKeyText.text = autoBattleToken + "/" + 30d;
+            battleKeyText.text = autoBattleToken + "/" + Constants.Currencies.MAX_BATTLE_TOKEN;
             trophyText.text = trophies.ToString();
             goldText.text = UIUtils.FormatNumber(gold);
             meatText.text = UIUtils.FormatNumber(meat);
@@ -499,8 +499,8 @@ namespace BrataRen.MenuSystem
             nameText.text = displayName;
             // This uses the same index lookup as OnBeforeAppear, so the two places must agree on
             // what avatarUrl holds.
-            string imageUrl =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(avatarUrl)];
-            profileImage.sprite = SpriteManager.GetSprite(imageUrl);
+            string imageName =ConfigManager.GetConfigEntity("profile_images").profileImageDataConfig.images[System.Convert.ToInt32(avatarUrl)];
+            profileImage.sprite = SpriteManager.GetSprite(imageName);
         }
 
         public void OnLevelUpUi(UiEntity entity, long gold, int meat, int token)

@@ -160,11 +160,11 @@ namespace BrataRen.MenuSystem {
                 GameEvents.OnItemPopupOpened.Dispatch(null);
             }
             else {
-                HeroData d = this._playerContext.playerDataEntity.playerUnits.units[this.unitUid];
-                ConfigEntity e = ConfigManager.GetConfigEntity(d.id);
+                HeroData unitData = this._playerContext.playerDataEntity.playerUnits.units[this.unitUid];
+                ConfigEntity config = ConfigManager.GetConfigEntity(unitData.id);
                 // Uses the first entry of equipmentUnlockLevel as the level at which the tab
                 // unlocks, the same value as UpdateEquipmentUnlock.
-                GameUtils.CreateFloatingText(Constants.Game.CAMP_AREA_ORIGIN, Color.red, "Unlocks in unit level " + e.upgradeConfig.equipmentUnlockLevel[0] + "!");
+                GameUtils.CreateFloatingText(Constants.Game.CAMP_AREA_ORIGIN, Color.red, "Unlocks in unit level " + config.upgradeConfig.equipmentUnlockLevel[0] + "!");
             }
             
             AppServices.Audio.PlayEffect("tap");
@@ -194,13 +194,11 @@ namespace BrataRen.MenuSystem {
 
         private void OnUpgradeButton() {
             AppServices.Audio.PlayEffect("tap");
-            PlayerEntity playerEntity = Contexts.sharedInstance.player.CreateEntity();
-            playerEntity.AddUpgradeUnitCmd(this.unitUid, this.levelText.gameObject.transform.position);
+            Contexts.sharedInstance.player.CreateEntity().AddUpgradeUnitCmd(this.unitUid, this.levelText.gameObject.transform.position);
             
             // Posts a new selection for the same unit so the listener refreshes the view and keeps
             // the equipment tab state.
-            GameEntity unitInfoSelectEntity = this._gameContext.CreateEntity();
-            unitInfoSelectEntity.AddUnitInfoSelect(this.unitUid, this.equipmentContainer.activeSelf);
+            this._gameContext.CreateEntity().AddUnitInfoSelect(this.unitUid, this.equipmentContainer.activeSelf);
         }
 
         private void OnClickBackButton() {
@@ -302,10 +300,10 @@ namespace BrataRen.MenuSystem {
                 // DEF is never listed.
                 if(stat == StatAttribute.DEF) continue;
 
-                double currentLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level, itemsDictionary, (StatAttribute) i);
+                double currentLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level, itemsDictionary, stat);
                 // Holds the gain from the next level, not the next level's total.
-                double nextLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level + 1, itemsDictionary, (StatAttribute) i) - currentLevelStat;
-                string title = statService.GetStatAttributeName((StatAttribute) i);
+                double nextLevelStat = statService.GetUnitFinalStat(unitData.id, unitData.level + 1, itemsDictionary, stat) - currentLevelStat;
+                string title = statService.GetStatAttributeName(stat);
                 // Stats that are zero now and do not grow are left out.
                 if (currentLevelStat > 0 || nextLevelStat > 0) {
                     this.statListController.AddElement((go) => go.GetComponent<UIStatItem>().Set(title, currentLevelStat * size, showNext ? nextLevelStat * size : 0));
@@ -348,8 +346,7 @@ namespace BrataRen.MenuSystem {
                 this._gameContext.CreateEntity().AddUnitItemSelect(unitUid);
             }
             else {
-                GameEntity entity = this._gameContext.unitItemSelectEntity;
-                entity.ReplaceUnitItemSelect(unitUid);
+                this._gameContext.unitItemSelectEntity.ReplaceUnitItemSelect(unitUid);
             }
 
             int unlockSlotCount = ItemHelper.GetUnlockSlotCount(unitData.id, unitData.level);
@@ -371,11 +368,9 @@ namespace BrataRen.MenuSystem {
             // The amount is shown green when it covers the cost and red when it does not.
             bool enough = amount >= required;
             
-            string result = enough
+            return enough
                 ? string.Format("<color=#96FF20FF>{0}</color>/{1} {2}", UIUtils.FormatNumber(amount), UIUtils.FormatNumber(required), currencyIcon)
                 : string.Format("<color=#FF6251FF>{0}</color>/{1} {2}", UIUtils.FormatNumber(amount), UIUtils.FormatNumber(required), currencyIcon);
-
-            return result;
         }
 
         /// <summary>
@@ -425,19 +420,19 @@ namespace BrataRen.MenuSystem {
             HeroData unitData = units[this.unitUid];
             Dictionary<string, ItemData> itemData = unitData.equipment;
             bool showSlotsBadge = unitData.equipment.Count != ItemHelper.GetUnlockSlotCount(unitData.id, unitData.level);
-            bool showUpgradeBadge = ItemHelper.GetUsableItems().Count > 0;
+            bool hasUsableItems = ItemHelper.GetUsableItems().Count > 0;
 
             bool showItemUpgradeNotification = false;
             // The loop only checks whether any equipped item can be upgraded.
-            var itemDataMutex = from item in itemData where ItemHelper.IsItemUpgradeable(item.Key, false) select item;
-            foreach (var keyValuePair in itemDataMutex)
+            var upgradeableItems = from item in itemData where ItemHelper.IsItemUpgradeable(item.Key, false) select item;
+            foreach (var keyValuePair in upgradeableItems)
             {
                 showItemUpgradeNotification = true;
             }
 
             // && binds tighter than ||, so the badge shows either for free slots with usable
             // items, or for any upgradeable equipped item.
-            this.slotBadge.gameObject.SetActive(showSlotsBadge && showUpgradeBadge || showItemUpgradeNotification);
+            this.slotBadge.gameObject.SetActive(showSlotsBadge && hasUsableItems || showItemUpgradeNotification);
             this.upgradeButtonNotificationIcon.SetActive(showItemUpgradeNotification);
         }
 
@@ -452,11 +447,10 @@ namespace BrataRen.MenuSystem {
                 int unlockSlotCount = ItemHelper.GetUnlockSlotCount(unitData.id, unitData.level);
                 bool areSlotsUnlocked = unlockSlotCount.Equals(itemData.Count);
 
-                // True when nothing is equipped, despite the name.
-                bool hasSomethingEquipped = itemData.Count.Equals(0);
+                bool hasNothingEquipped = itemData.Count.Equals(0);
                 bool hasBetterItemToEquip = false;
                 foreach (var kvp in itemData) {
-                    ItemData data = (ItemData) kvp.Value;
+                    ItemData data = kvp.Value;
                     ConfigEntity config = ConfigManager.GetConfigEntity(data.id);
                     hasBetterItemToEquip = ItemHelper.HasMorePowerfulAvailableItem(data.id, config.itemConfig.rarity, data.level);
 
@@ -470,7 +464,7 @@ namespace BrataRen.MenuSystem {
                 // stronger item exists, but never while an item is selected.
                 this.AutoEquipButton.gameObject.SetActive(hasItemsToEquip && (areSlotsUnlocked && hasBetterItemToEquip || !areSlotsUnlocked) && !hasEquipmentSelectUi);
                 autoEquipBadge.gameObject.SetActive(hasBetterItemToEquip);
-                this.UnEquipAllButton.gameObject.SetActive(!hasSomethingEquipped);
+                this.UnEquipAllButton.gameObject.SetActive(!hasNothingEquipped);
             }
             
             // This overrides the line above, so the tutorial manager alone decides whether the
