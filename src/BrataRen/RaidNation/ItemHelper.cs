@@ -243,11 +243,11 @@ namespace BrataRen.RaidNation
 		public static bool HasMorePowerfulAvailableItem(string id, int rarity, int level)
 		{
 			List<ItemStruct> sortedItems = GetSortedAvailableItemList();
-			string abilityConfig = ConfigManager.GetConfigEntity(id).itemConfig.abilityId;
+			string abilityId = ConfigManager.GetConfigEntity(id).itemConfig.abilityId;
 
-			ConfigEntity _abilityConfig = ConfigManager.GetConfigEntity(abilityConfig);
-			string[] effects = _abilityConfig.abilityConfig.effects;
-			Dictionary<string, string>[] effectData = _abilityConfig.abilityConfig.effectData;
+			ConfigEntity abilityConfigEntity = ConfigManager.GetConfigEntity(abilityId);
+			string[] effects = abilityConfigEntity.abilityConfig.effects;
+			Dictionary<string, string>[] effectData = abilityConfigEntity.abilityConfig.effectData;
 			bool isStatsModification = effects[0].Equals("StatModify") ||
 									   effects[0].Equals("TempStatModify");
 
@@ -255,18 +255,18 @@ namespace BrataRen.RaidNation
 			{
 				if ((item.rarity > rarity || (item.rarity.Equals(rarity) && item.level > level)))
 				{
-					string _abilityConfig2 = ConfigManager.GetConfigEntity(item.id).itemConfig.abilityId;
-					ConfigEntity __abilityConfig2 = ConfigManager.GetConfigEntity(_abilityConfig2);
-					Dictionary<string, string>[] _effectData2 = __abilityConfig2.abilityConfig.effectData;
-					string[] _effects2 = __abilityConfig2.abilityConfig.effects;
+					string itemAbilityId = ConfigManager.GetConfigEntity(item.id).itemConfig.abilityId;
+					ConfigEntity itemAbilityConfigEntity = ConfigManager.GetConfigEntity(itemAbilityId);
+					Dictionary<string, string>[] itemEffectData = itemAbilityConfigEntity.abilityConfig.effectData;
+					string[] itemEffects = itemAbilityConfigEntity.abilityConfig.effects;
 					for (int i = 0; i < effectData.Length; i++)
 					{
-						if (!isStatsModification && effects[0].Equals(_effects2[0]))
+						if (!isStatsModification && effects[0].Equals(itemEffects[0]))
 						{
 							return true;
 						}
 
-						if (isStatsModification && i < _effectData2.Length && _effectData2[i].TryGetValue("attribute", out string attribute2)
+						if (isStatsModification && i < itemEffectData.Length && itemEffectData[i].TryGetValue("attribute", out string attribute2)
 							&& effectData[i]["attribute"].Equals(attribute2))
 						{
 							return true;
