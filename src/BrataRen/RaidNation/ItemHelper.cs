@@ -134,7 +134,7 @@ namespace BrataRen.RaidNation
 		public static int GetTotalSlotCount()
 		{
 			// default slot count = 3
-			return 3;
+			return Constants.Game.MAX_EQUIPMENT_SLOT;
 		}
 
 		/// <summary>
