@@ -142,16 +142,16 @@ namespace BrataRen.RaidNation
 		/// isFree, the player can afford their gold cost. False for an unknown key, an item at max
 		/// level, or too few spare items.
 		/// </summary>
-		public static bool IsItemUpgradeable(string ItemKey, bool isFree = false)
+		public static bool IsItemUpgradeable(string itemKey, bool isFree = false)
 		{
 			var _items = Contexts.sharedInstance.player.playerDataEntity.items.dict;
 			List<ItemStruct> sortedItems = GetSortedAvailableItemList(true);
-			if (!_items.ContainsKey(ItemKey))
+			if (!_items.ContainsKey(itemKey))
 			{
 				return false;
 			}
 
-			ItemData selectedItem = _items[ItemKey];
+			ItemData selectedItem = _items[itemKey];
 			ConfigEntity selectedItemConfig = ConfigManager.GetConfigEntity(selectedItem.id);
 			if (selectedItem.level >= selectedItemConfig.itemConfig.maxLevel)
 			{
@@ -163,7 +163,7 @@ namespace BrataRen.RaidNation
 			xpNeeded -= selectedItem.xp;
 
 			List<string> itemsForUpgrade = new List<string>();
-			foreach (ItemStruct item in sortedItems.Where(i => i.uid != ItemKey))
+			foreach (ItemStruct item in sortedItems.Where(i => i.uid != itemKey))
 			{
 				float xp = ConfigManager.GetConfigEntity(item.id).itemConfig.xpAddition[item.level - 1];
 				// The subtraction comes before the check, so at least one spare item is always
