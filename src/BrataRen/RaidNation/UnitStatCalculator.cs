@@ -16,8 +16,7 @@ namespace BrataRen.RaidNation
 
         private ConfigEntity GetUnitData(string id)
         {
-            ConfigEntity configEntity = ConfigManager.GetConfigEntity(id);
-            return configEntity;
+            return ConfigManager.GetConfigEntity(id);
         }
 
         public int GetMaxLevel(string id)
@@ -47,15 +46,13 @@ namespace BrataRen.RaidNation
         public float GetAttackTime(string id, int level)
         {
             ConfigEntity configEntity = GetUnitData(id);
-            var time = configEntity.attackConfig.time;
-            return time;
+            return configEntity.attackConfig.time;
         }
 
         public float GetAttackRange(string id, int level)
         {
             ConfigEntity configEntity = GetUnitData(id);
-            var range = configEntity.attackConfig.range;
-            return range;
+            return configEntity.attackConfig.range;
         }
 
         public float GetMoveSpeed(string id, int level)
