@@ -51,8 +51,7 @@ namespace BrataRen.RaidNation
             var chestConfig = ConfigManager.GetConfigEntity(chestId).chestDataConfig;
             // Unity's integer Random.Range excludes the maximum. A chest gets from minAmountOfCoin
             // up to maxAmountOfCoin - 1.
-            var count = Random.Range(chestConfig.minAmountOfCoin, chestConfig.maxAmountOfCoin);
-            return count;
+            return Random.Range(chestConfig.minAmountOfCoin, chestConfig.maxAmountOfCoin);
         }
     }
 }
