@@ -39,7 +39,7 @@ namespace BrataRen.RaidNation
                 var config = ConfigManager.GetConfigEntity(e);
                 var resourceId = config.factoryConfig.resourceId[e.level.value - 1];
 
-                GameUtils.CreateFloatingText((Vector3)new Vector2(e.position.value.x, e.position.value.y),
+                GameUtils.CreateFloatingText(new Vector2(e.position.value.x, e.position.value.y),
                     Color.red, null, e.resourceFactory.storage);
                 // The flying icon count is capped at 13 however much is stored. The full amount
                 // still goes to the wallet.
