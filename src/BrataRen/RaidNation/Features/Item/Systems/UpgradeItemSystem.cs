@@ -151,8 +151,7 @@ namespace BrataRen.RaidNation.Features.Item.Systems
             {
                 var playerItem = playerItems[itemKey];
                 var config = ConfigManager.GetConfigEntity(playerItem.id).itemConfig;
-                var xP = config.xpAddition[playerItem.level - 1];
-                addedXp += xP;
+                addedXp += config.xpAddition[playerItem.level - 1];
             }
 
             return addedXp;
