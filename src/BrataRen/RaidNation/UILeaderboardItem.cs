@@ -66,7 +66,7 @@ namespace BrataRen.RaidNation {
                 this.containerRect = this.container.GetComponent<RectTransform>();
             }
 
-            int outside = IsInside();
+            int outside = GetOutsideDirection();
             if (Mathf.Abs(outside) > 0) {
                 // Reparenting to the viewport keeps the row drawn at the edge even though its slot
                 // has scrolled away.
@@ -91,7 +91,7 @@ namespace BrataRen.RaidNation {
         /// Returns 1 when the row is below the visible band, -1 when above, 0 when inside, measured
         /// in the scroll rect's local space.
         /// </summary>
-        private int IsInside() {
+        private int GetOutsideDirection() {
             if (this.scrollRect.transform.InverseTransformPoint(this.transform.position).y < -this.disableMarginY) {
                 return 1;
             } else if (this.scrollRect.transform.InverseTransformPoint(this.transform.position).y > this.disableMarginY) {
