@@ -71,8 +71,8 @@ namespace BrataRen.RaidNation
                         // More than one cycle can complete at once, e.g. after an offline gap is
                         // loaded. With interval 60 and time 250, there are 4 cycles and the timer
                         // keeps 10.
-                        var smallCycle = (int) (resourceFactory.time / interval);
-                        var collected = smallCycle * amount;
+                        var cycleCount = (int) (resourceFactory.time / interval);
+                        var collected = cycleCount * amount;
 
                         // Production beyond capacity is discarded. The floating text below still
                         // shows the uncapped amount.
