@@ -33,10 +33,10 @@ namespace BrataRen.RaidNation
                 var entity = entities[i];
                 var pickUpEntity = context.pickUpEntity;
                 Vector2 position = entity.fingerSet.finger.ScreenPosition;
-                var displayHeight = Screen.height / 1080f;
+                var heightScale = Screen.height / Constants.Game.REFERENCE_RESOLUTION.y;
                 // Lifts the entity 85 px on a 1080-high screen, scaled by height, so the finger
                 // does not hide it.
-                position = context.camera.comp.ScreenToWorldPoint(position + new Vector2(0, 85 * displayHeight));
+                position = context.camera.comp.ScreenToWorldPoint(position + new Vector2(0, 85 * heightScale));
                 position = CheckBounds(pickUpEntity, position);
                 pickUpEntity.ReplacePosition(position);
                 entity.isInputDestroy = true;
