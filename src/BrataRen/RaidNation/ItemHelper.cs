@@ -25,17 +25,17 @@ namespace BrataRen.RaidNation
 		public static Dictionary<string, ItemData> GetUsableItems()
 		{
 			Dictionary<string, ItemData> _items = Contexts.sharedInstance.player.playerDataEntity.items.dict;
-			Dictionary<string, ItemData> _newDict = new Dictionary<string, ItemData>();
+			Dictionary<string, ItemData> usableItems = new Dictionary<string, ItemData>();
 
 			foreach (KeyValuePair<string, ItemData> item in _items)
 			{
 				if (!item.Value.inUse)
 				{
-					_newDict.Add(item.Key, item.Value);
+					usableItems.Add(item.Key, item.Value);
 				}
 			}
 
-			return _newDict;
+			return usableItems;
 		}
 
 		/// <summary>
