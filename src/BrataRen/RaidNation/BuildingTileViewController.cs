@@ -76,14 +76,14 @@ namespace BrataRen.RaidNation
             buyButton.interactable = GameServices.Wallet.CanAfford("gold", GameUtils.GetFarmTileCost());
             buyImage.sprite = buyButton.interactable ? activeSprite : disabledSprite;
 
-            GameObject c = buyContainer.gameObject;
+            GameObject container = buyContainer.gameObject;
             // Tweens are cancelled before restarting, so repeated selection does not stack scale
             // animations.
-            LeanTween.cancel(c);
+            LeanTween.cancel(container);
             // The panel pops in from zero to full scale over 0.1 seconds.
             buyContainer.transform.localScale = Vector3.zero;
-            c.SetActive(true);
-            LeanTween.scale(c, Vector3.one, 0.1f);
+            container.SetActive(true);
+            LeanTween.scale(container, Vector3.one, 0.1f);
 
             GameEvents.OnBuildingTileSelected.Dispatch();
             // Selecting a tile hides the hint finger.
@@ -93,9 +93,9 @@ namespace BrataRen.RaidNation
 
         public void OnSelectedBuildingRemoved(GameEntity entity)
         {
-            GameObject c = buyContainer.gameObject;
-            LeanTween.cancel(c);
-            c.SetActive(false);
+            GameObject container = buyContainer.gameObject;
+            LeanTween.cancel(container);
+            container.SetActive(false);
         }
 
         public void OnCurrency(PlayerEntity entity, Dictionary<string, double> dict)
