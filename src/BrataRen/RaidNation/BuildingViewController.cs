@@ -326,8 +326,8 @@ namespace BrataRen.RaidNation
         private void UpdateItemBadge()
         {
             var upgradeableItemCount = 0;
-            var playerData = Contexts.sharedInstance.player.playerDataEntity.playerUnits;
-            var heroes = playerData.units;
+            var playerUnits = Contexts.sharedInstance.player.playerDataEntity.playerUnits;
+            var heroes = playerUnits.units;
 
             if (gameEntity.isBarrack)
             {
@@ -364,14 +364,14 @@ namespace BrataRen.RaidNation
             else if (gameEntity.isSummoner)
             {
                 var currency = GameServices.Wallet.GetCurrency("hero_currency");
-                var heroCount = playerData.units.Count;
+                var heroCount = playerUnits.units.Count;
                 var i = 0;
                 // Each summon is priced at the hero count it would reach. Example: currency 250
                 // and costs 100 then 120 for the next two heroes leave 30 after two summons, so
                 // the badge shows 2.
                 while (currency > 0)
                 {
-                    heroCount = playerData.units.Count + i;
+                    heroCount = playerUnits.units.Count + i;
                     if (currency >= GameUtils.GetSummonCost(heroCount))
                     {
                         currency -= GameUtils.GetSummonCost(heroCount);
