@@ -51,14 +51,14 @@ namespace BrataRen.RaidNation
                     var resourceFactoryLevel = entity.level.value;
 
                     var interval = factoryConfig.interval[resourceFactoryLevel - 1];
-                    var timerBef = resourceFactory.time;
+                    var timeBefore = resourceFactory.time;
 
                     // This writes the component's field directly and raises no event. The Replace
                     // calls below publish the change.
                     resourceFactory.time += GameServices.Time.UnscaledDeltaTime;
                     // Publishes the timer only when it crosses a whole second, so listeners fire
                     // about once per second rather than every frame.
-                    if (Mathf.FloorToInt(resourceFactory.time) - Mathf.FloorToInt(timerBef) >= 1)
+                    if (Mathf.FloorToInt(resourceFactory.time) - Mathf.FloorToInt(timeBefore) >= 1)
                     {
                         entity.ReplaceResourceFactory(resourceFactory.time, resourceFactory.capacity,
                                                       resourceFactory.storage);
