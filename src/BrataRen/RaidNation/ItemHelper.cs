@@ -25,17 +25,17 @@ namespace BrataRen.RaidNation
 		public static Dictionary<string, ItemData> GetUsableItems()
 		{
 			Dictionary<string, ItemData> _items = Contexts.sharedInstance.player.playerDataEntity.items.dict;
-			Dictionary<string, ItemData> _newDict = new Dictionary<string, ItemData>();
+			Dictionary<string, ItemData> usableItems = new Dictionary<string, ItemData>();
 
 			foreach (KeyValuePair<string, ItemData> item in _items)
 			{
 				if (!item.Value.inUse)
 				{
-					_newDict.Add(item.Key, item.Value);
+					usableItems.Add(item.Key, item.Value);
 				}
 			}
 
-			return _newDict;
+			return usableItems;
 		}
 
 		/// <summary>
@@ -134,7 +134,7 @@ namespace BrataRen.RaidNation
 		public static int GetTotalSlotCount()
 		{
 			// default slot count = 3
-			return 3;
+			return Constants.Game.MAX_EQUIPMENT_SLOT;
 		}
 
 		/// <summary>
@@ -142,16 +142,16 @@ namespace BrataRen.RaidNation
 		/// isFree, the player can afford their gold cost. False for an unknown key, an item at max
 		/// level, or too few spare items.
 		/// </summary>
-		public static bool IsItemUpgradeable(string ItemKey, bool isFree = false)
+		public static bool IsItemUpgradeable(string itemKey, bool isFree = false)
 		{
 			var _items = Contexts.sharedInstance.player.playerDataEntity.items.dict;
 			List<ItemStruct> sortedItems = GetSortedAvailableItemList(true);
-			if (!_items.ContainsKey(ItemKey))
+			if (!_items.ContainsKey(itemKey))
 			{
 				return false;
 			}
 
-			ItemData selectedItem = _items[ItemKey];
+			ItemData selectedItem = _items[itemKey];
 			ConfigEntity selectedItemConfig = ConfigManager.GetConfigEntity(selectedItem.id);
 			if (selectedItem.level >= selectedItemConfig.itemConfig.maxLevel)
 			{
@@ -163,7 +163,7 @@ namespace BrataRen.RaidNation
 			xpNeeded -= selectedItem.xp;
 
 			List<string> itemsForUpgrade = new List<string>();
-			foreach (ItemStruct item in sortedItems.Where(i => i.uid != ItemKey))
+			foreach (ItemStruct item in sortedItems.Where(i => i.uid != itemKey))
 			{
 				float xp = ConfigManager.GetConfigEntity(item.id).itemConfig.xpAddition[item.level - 1];
 				// The subtraction comes before the check, so at least one spare item is always
@@ -243,11 +243,11 @@ namespace BrataRen.RaidNation
 		public static bool HasMorePowerfulAvailableItem(string id, int rarity, int level)
 		{
 			List<ItemStruct> sortedItems = GetSortedAvailableItemList();
-			string abilityConfig = ConfigManager.GetConfigEntity(id).itemConfig.abilityId;
+			string abilityId = ConfigManager.GetConfigEntity(id).itemConfig.abilityId;
 
-			ConfigEntity _abilityConfig = ConfigManager.GetConfigEntity(abilityConfig);
-			string[] effects = _abilityConfig.abilityConfig.effects;
-			Dictionary<string, string>[] effectData = _abilityConfig.abilityConfig.effectData;
+			ConfigEntity abilityConfigEntity = ConfigManager.GetConfigEntity(abilityId);
+			string[] effects = abilityConfigEntity.abilityConfig.effects;
+			Dictionary<string, string>[] effectData = abilityConfigEntity.abilityConfig.effectData;
 			bool isStatsModification = effects[0].Equals("StatModify") ||
 									   effects[0].Equals("TempStatModify");
 
@@ -255,18 +255,18 @@ namespace BrataRen.RaidNation
 			{
 				if ((item.rarity > rarity || (item.rarity.Equals(rarity) && item.level > level)))
 				{
-					string _abilityConfig2 = ConfigManager.GetConfigEntity(item.id).itemConfig.abilityId;
-					ConfigEntity __abilityConfig2 = ConfigManager.GetConfigEntity(_abilityConfig2);
-					Dictionary<string, string>[] _effectData2 = __abilityConfig2.abilityConfig.effectData;
-					string[] _effects2 = __abilityConfig2.abilityConfig.effects;
+					string itemAbilityId = ConfigManager.GetConfigEntity(item.id).itemConfig.abilityId;
+					ConfigEntity itemAbilityConfigEntity = ConfigManager.GetConfigEntity(itemAbilityId);
+					Dictionary<string, string>[] itemEffectData = itemAbilityConfigEntity.abilityConfig.effectData;
+					string[] itemEffects = itemAbilityConfigEntity.abilityConfig.effects;
 					for (int i = 0; i < effectData.Length; i++)
 					{
-						if (!isStatsModification && effects[0].Equals(_effects2[0]))
+						if (!isStatsModification && effects[0].Equals(itemEffects[0]))
 						{
 							return true;
 						}
 
-						if (isStatsModification && i < _effectData2.Length && _effectData2[i].TryGetValue("attribute", out string attribute2)
+						if (isStatsModification && i < itemEffectData.Length && itemEffectData[i].TryGetValue("attribute", out string attribute2)
 							&& effectData[i]["attribute"].Equals(attribute2))
 						{
 							return true;
