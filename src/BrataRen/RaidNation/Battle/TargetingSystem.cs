@@ -47,9 +47,9 @@ namespace BrataRen.RaidNation.Battle
             Target(enemyUnits, allyUnits);
         }
 
-        void Target(GameEntity[] units1, GameEntity[] units2)
+        void Target(GameEntity[] units, GameEntity[] otherUnits)
         {
-            foreach (var unit in units1)
+            foreach (var unit in units)
             {
                 if (unit.target.entity != null)
                 {
@@ -60,7 +60,7 @@ namespace BrataRen.RaidNation.Battle
                         unit.target.entity = null;
                     }
                 }
-                GameEntity target = GetClosestEnemy(unit, units2);
+                GameEntity target = GetClosestEnemy(unit, otherUnits);
                 if (unit.target.entity != target)
                 {
                     unit.ReplaceTarget(target);
