@@ -178,8 +178,7 @@ namespace BrataRen.RaidNation.Battle
                 // LoadBattle holder.
                 entity.isEnterBattleCmd = false;
 
-                var val = AppServices.DB.GetBool("battle_speed_up", false);
-                entity.isSpeedUp = val;
+                entity.isSpeedUp = AppServices.DB.GetBool("battle_speed_up", false);
 
                 TrophyRewardConfig config = ConfigManager.GetConfigEntity("rewards").trophyRewardConfig;                
                 // Trophies are taken up front, clamped at zero, so a battle left unfinished still
