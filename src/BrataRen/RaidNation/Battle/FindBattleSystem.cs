@@ -157,7 +157,7 @@ namespace BrataRen.RaidNation.Battle
                 // FindMatch has returned.
                 await Task.Delay(1);
             }
-            else if (value <= 0.08f)
+            else if (value <= Constants.Game.CHEST_ENEMY_CHANCE)
             {
                 data = LoadNPC("chest");
                 await Task.Delay(1);
