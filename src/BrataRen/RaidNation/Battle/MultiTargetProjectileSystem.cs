@@ -43,7 +43,7 @@ namespace BrataRen.RaidNation.Battle
             projectileCollector = projectileGroup.CreateCollector(GroupEvent.Added);
 
             targetColliders = new Collider2D[10];
-            targetEntities = new GameEntity[3];
+            targetEntities = new GameEntity[Constants.Game.MULTI_TARGET_PROJECTILE_AMOUNT];
         }
 
         public void Execute()
@@ -64,7 +64,7 @@ namespace BrataRen.RaidNation.Battle
                     int colliderCount = Physics2D.OverlapCircleNonAlloc(tpos, 2f, targetColliders);
                     targetCounter = 0;
 
-                    for (int i = 0; i < 3; i++)
+                    for (int i = 0; i < Constants.Game.MULTI_TARGET_PROJECTILE_AMOUNT; i++)
                     {
                         targetEntities[i] = null;
                     }
@@ -80,12 +80,12 @@ namespace BrataRen.RaidNation.Battle
                             targetEntities[targetCounter] = entity;
                             targetCounter++;
 
-                            if (targetCounter >= 3)
+                            if (targetCounter >= Constants.Game.MULTI_TARGET_PROJECTILE_AMOUNT)
                                 break;
                         }
                     }
 
-                    for (int i = 0; i < 3; i++)
+                    for (int i = 0; i < Constants.Game.MULTI_TARGET_PROJECTILE_AMOUNT; i++)
                     {
                         Vector2 targetPos = tpos;
                         if (targetCounter > 0)
