@@ -83,14 +83,14 @@ namespace BrataRen.RaidNation.Battle
         {
             string[] types = new string[playerUnits.Count];
             float[] weights = new float[playerUnits.Count];
-            int divideIndex = 0;
+            int typeIndex = 0;
             bool playerUnitsHasNoAmount = true;
             foreach (var type in playerUnits)
             {
                 int countOfType = GetCountOfUnitType(playerUnits, type.Key);
-                types[divideIndex] = type.Key;
-                weights[divideIndex] = countOfType;
-                divideIndex++;
+                types[typeIndex] = type.Key;
+                weights[typeIndex] = countOfType;
+                typeIndex++;
                 if (type.Value.Count > 0)
                 {
                     playerUnitsHasNoAmount = false;
@@ -334,11 +334,11 @@ namespace BrataRen.RaidNation.Battle
 
                 ExtendLevels(playerUnits);
 
-                foreach (var u2 in playerUnits)
+                foreach (var type in playerUnits)
                 {
-                    Log(u2.Key);
+                    Log(type.Key);
                     Log(" | ");
-                    foreach (var item in u2.Value)
+                    foreach (var item in type.Value)
                     {
                         Log(item.level.ToString());
                         Log(" ");
