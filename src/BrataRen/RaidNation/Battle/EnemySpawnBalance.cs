@@ -54,9 +54,9 @@ namespace BrataRen.RaidNation.Battle
             float min = playerPower - difficultyPercentage * playerPower;
             float max = playerPower + difficultyPercentage * playerPower;
             Log($"Army Power Range | Min: {min} Max: {max}\n");
-            float unitTargetPower = UnityEngine.Random.Range(min, max);
-            Log($"Enemy Army Power: {unitTargetPower}\n");
-            return unitTargetPower;
+            float targetPower = UnityEngine.Random.Range(min, max);
+            Log($"Enemy Army Power: {targetPower}\n");
+            return targetPower;
         }
 
         private int GetMaxLevel(Dictionary<string, List<PlayerUnitData>> playerUnits)
