@@ -33,7 +33,7 @@ namespace BrataRen.RaidNation.Effect
             for (int i = 0; i < count; i++)
             {
                 // Units are 0.4 apart, centred on the place, as in a unit group's row.
-                Vector2 offset = new Vector2(0f, (i - (count - 1) * 0.5f) * 0.4f);
+                Vector2 offset = new Vector2(0f, (i - (count - 1) * 0.5f) * Constants.Game.UNITS_UNIT_SIZE);
                 EffectUnitHelper.CreateBattleUnit(gameContext, unitId, level, position + offset, effectorEntity);
             }
 
