@@ -83,7 +83,7 @@ namespace BrataRen.RaidNation.Services
         {
             double baseValue = GetUnitStat(unitId, level, attribute);
 
-            float pctSum = 1;
+            float pctProduct = 1;
             float addSum = 0;
             bool pctCheck = false;
             if (items != null)
@@ -103,7 +103,7 @@ namespace BrataRen.RaidNation.Services
                         if (itemEffect.hasPct)
                             pctCheck = itemEffect.hasPct;
 
-                        pctSum *= itemEffect.pct;
+                        pctProduct *= itemEffect.pct;
                         addSum += itemEffect.add;
                     }
                 }
@@ -112,7 +112,7 @@ namespace BrataRen.RaidNation.Services
             // The multiplier is applied only when some item set a percentage, even though neutral
             // items would multiply by 1 anyway.
             if (pctCheck)
-                baseValue *= pctSum;
+                baseValue *= pctProduct;
 
             baseValue += addSum;
 
@@ -399,7 +399,7 @@ namespace BrataRen.RaidNation.Services
                 if (!string.IsNullOrEmpty(abilityConfigEntity.info.description))
                 {
                     string description = abilityConfigEntity.info.description;
-                    Dictionary<string, Dictionary<string, string>> effectilityStats =
+                    Dictionary<string, Dictionary<string, string>> effectStats =
                         new Dictionary<string, Dictionary<string, string>>();
                     for (int j = 0; j < effects.Length; j++)
                     {
@@ -421,8 +421,8 @@ namespace BrataRen.RaidNation.Services
                             rarityModifierParam, rarityModifier, levelModifierParam, levelModifier);
                         // When the same effect name appears twice, only the first one's values
                         // fill the tags.
-                        if (!effectilityStats.ContainsKey(effects[j]))
-                            effectilityStats.Add(effects[j], finalEffectData);
+                        if (!effectStats.ContainsKey(effects[j]))
+                            effectStats.Add(effects[j], finalEffectData);
                     }
 
                     MatchCollection mc = Regex.Matches(description, @"\{([^\{]*)\}");
@@ -432,11 +432,11 @@ namespace BrataRen.RaidNation.Services
                         tag = tag.Trim('}');
                         // Each tag must contain a colon, and the effect and key it names must
                         // exist, or the lookup throws.
-                        string[] str = tag.Split(':');
-                        string functionName = str[0];
+                        string[] parts = tag.Split(':');
+                        string effectName = parts[0];
 
-                        string attributeName = str[1];
-                        string value = effectilityStats[functionName][attributeName];
+                        string attributeName = parts[1];
+                        string value = effectStats[effectName][attributeName];
                         description = description.Replace(match.Value, value);
                     }
 
