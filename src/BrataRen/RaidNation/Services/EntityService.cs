@@ -66,22 +66,22 @@ namespace BrataRen.RaidNation.Services
             // unit.
             List<Vector2> unitFormation = GetUnitFormation(count);
 
-            // Units are laid out in rows of five. For example, count 7 gives groupCount 2 and
-            // count2 2: a full row of five, then a row of two.
-            int groupCount = Mathf.CeilToInt(count / 5f);
-            int count2 = count % 5;
+            // Units are laid out in rows of five. For example, count 7 gives rows 2 and
+            // remainder 2: a full row of five, then a row of two.
+            int rows = Mathf.CeilToInt(count / 5f);
+            int remainder = count % 5;
 
             if (isDraggable)
             {
-                Vector2 coordinates = new Vector2(0, 0.1f);
+                Vector2 offset = new Vector2(0, 0.1f);
                 // Each unit cell is 0.4 with a 0.25 margin. For 7 units this gives height
                 // 2*0.4+0.25 = 1.05 and width 5*0.4+0.25 = 2.25. Only a single partial row narrows
                 // the width.
-                float height = groupCount * 0.4f + 0.25f;
-                float width = (groupCount == 1 && count2 > 0 ? count2 : 5) * 0.4f + 0.25f;
+                float height = rows * 0.4f + 0.25f;
+                float width = (rows == 1 && remainder > 0 ? remainder : 5) * 0.4f + 0.25f;
                 // The x component holds the height and the y component holds the width.
                 Vector2 dimension = new Vector2(height, width);
-                unitGroupEntity.AddDraggable(gameContext.campAreaEntity, coordinates, dimension);
+                unitGroupEntity.AddDraggable(gameContext.campAreaEntity, offset, dimension);
             }
 
             List<GameEntity> units = new List<GameEntity>();
@@ -107,13 +107,13 @@ namespace BrataRen.RaidNation.Services
         {
             List<Vector2> formation = new List<Vector2>();
             int rows = Mathf.CeilToInt(count / 5f);
-            int count2 = count % 5;
+            int remainder = count % 5;
 
             for (int i = 0; i < rows; i++)
             {
                 // Only the last row takes the remainder. A count that divides evenly by 5 has
-                // count2 0, so every row stays full.
-                int columns = (i == (rows - 1) && count2 > 0) ? count2 : 5;
+                // remainder 0, so every row stays full.
+                int columns = (i == (rows - 1) && remainder > 0) ? remainder : 5;
                 float yTranslate = GetPositionInGroup(i, 0f, 0.4f, rows);
                 for (int j = 0; j < columns; j++)
                 {
