@@ -68,8 +68,8 @@ namespace BrataRen.RaidNation.Services
 
             // Units are laid out in rows of five. For example, count 7 gives rows 2 and
             // remainder 2: a full row of five, then a row of two.
-            int rows = Mathf.CeilToInt(count / 5f);
-            int remainder = count % 5;
+            int rows = Mathf.CeilToInt(count / (float)Constants.Game.MAX_UNITS_PER_COLUMN);
+            int remainder = count % Constants.Game.MAX_UNITS_PER_COLUMN;
 
             if (isDraggable)
             {
@@ -77,8 +77,8 @@ namespace BrataRen.RaidNation.Services
                 // Each unit cell is 0.4 with a 0.25 margin. For 7 units this gives height
                 // 2*0.4+0.25 = 1.05 and width 5*0.4+0.25 = 2.25. Only a single partial row narrows
                 // the width.
-                float height = rows * 0.4f + 0.25f;
-                float width = (rows == 1 && remainder > 0 ? remainder : 5) * 0.4f + 0.25f;
+                float height = rows * Constants.Game.UNITS_UNIT_SIZE + Constants.Game.UNITS_BORDER_SIZE;
+                float width = (rows == 1 && remainder > 0 ? remainder : Constants.Game.MAX_UNITS_PER_COLUMN) * Constants.Game.UNITS_UNIT_SIZE + Constants.Game.UNITS_BORDER_SIZE;
                 // The x component holds the height and the y component holds the width.
                 Vector2 dimension = new Vector2(height, width);
                 unitGroupEntity.AddDraggable(gameContext.campAreaEntity, offset, dimension);
@@ -106,18 +106,18 @@ namespace BrataRen.RaidNation.Services
         private List<Vector2> GetUnitFormation(int count)
         {
             List<Vector2> formation = new List<Vector2>();
-            int rows = Mathf.CeilToInt(count / 5f);
-            int remainder = count % 5;
+            int rows = Mathf.CeilToInt(count / (float)Constants.Game.MAX_UNITS_PER_COLUMN);
+            int remainder = count % Constants.Game.MAX_UNITS_PER_COLUMN;
 
             for (int i = 0; i < rows; i++)
             {
                 // Only the last row takes the remainder. A count that divides evenly by 5 has
                 // remainder 0, so every row stays full.
-                int columns = (i == (rows - 1) && remainder > 0) ? remainder : 5;
-                float yTranslate = GetPositionInGroup(i, 0f, 0.4f, rows);
+                int columns = (i == (rows - 1) && remainder > 0) ? remainder : Constants.Game.MAX_UNITS_PER_COLUMN;
+                float yTranslate = GetPositionInGroup(i, Constants.Game.UNITS_SPACING, Constants.Game.UNITS_UNIT_SIZE, rows);
                 for (int j = 0; j < columns; j++)
                 {
-                    float xTranslate = GetPositionInGroup(j, 0f, 0.4f, columns);
+                    float xTranslate = GetPositionInGroup(j, Constants.Game.UNITS_SPACING, Constants.Game.UNITS_UNIT_SIZE, columns);
                     formation.Add(new Vector2(-yTranslate, xTranslate));
                 }
             }
