@@ -86,7 +86,7 @@ namespace BrataRen.RaidNation.Services.Backend
             if (session == null) return false;
             if (!session.Created) return true;
             Response response = await Rpc(Constants.Backend.RPC_INIT_PLAYER_DATA, "{}");
-            return response.statusCode == 0;
+            return response.statusCode == (int)UserStatus.OK;
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace BrataRen.RaidNation.Services.Backend
             DownloadPlayerDataRequest request = new DownloadPlayerDataRequest();
             request.keys = new string[] { SyncKeys.ARMY, SyncKeys.TROPHY, SyncKeys.LEVEL, SyncKeys.ITEM, SyncKeys.QUEST, SyncKeys.PLAYER_DATA, SyncKeys.UNITS, SyncKeys.WALLET };
             Response response = await Rpc(Constants.Backend.RPC_GET_PLAYER_DATA, JsonConvert.SerializeObject(request));
-            if (response.statusCode != 0 || response.payload == null)
+            if (response.statusCode != (int)UserStatus.OK || response.payload == null)
             {
                 throw new Exception($"Error occured: get_player_data {response.statusCode}");
             }
@@ -157,7 +157,7 @@ namespace BrataRen.RaidNation.Services.Backend
             try
             {
                 Response response = await Rpc(Constants.Backend.RPC_SYNC, JsonConvert.SerializeObject(sync));
-                return response.statusCode == 0;
+                return response.statusCode == (int)UserStatus.OK;
             }
             catch (Exception e)
             {
@@ -174,7 +174,7 @@ namespace BrataRen.RaidNation.Services.Backend
             try
             {
                 Response response = await Rpc(Constants.Backend.RPC_FIND_MATCH, JsonConvert.SerializeObject(new { opponent_name = forcedOpponentName }));
-                return response.statusCode == 0 ? JsonConvert.DeserializeObject<MatchData>(response.payload.ToString()) : null;
+                return response.statusCode == (int)UserStatus.OK ? JsonConvert.DeserializeObject<MatchData>(response.payload.ToString()) : null;
             }
             catch (Exception e)
             {
@@ -191,7 +191,7 @@ namespace BrataRen.RaidNation.Services.Backend
             try
             {
                 Response response = await Rpc(Constants.Backend.RPC_GET_LEADERBOARD, JsonConvert.SerializeObject(new { limit }));
-                return response.statusCode == 0 ? JsonConvert.DeserializeObject<List<LeaderboardRecord>>(response.payload.ToString()) : null;
+                return response.statusCode == (int)UserStatus.OK ? JsonConvert.DeserializeObject<List<LeaderboardRecord>>(response.payload.ToString()) : null;
             }
             catch (Exception e)
             {
