@@ -357,12 +357,12 @@ namespace BrataRen.RaidNation.Services.Tutorial
 				var unit = Contexts.sharedInstance.player.playerDataEntity.playerUnits.units[ unitUid ];
 				var unitId = unit.id;
 				var level = unit.level;
-				var count = ItemHelper.GetUnlockSlotCount( unitId, level );
+				var slotCount = ItemHelper.GetUnlockSlotCount( unitId, level );
 				var itemCount = unit.equipment.Count;
 
 				// Fires only when the upgrade unlocked the first item slot and that slot is still
 				// empty.
-				if( count == 1 && count > itemCount )
+				if( slotCount == 1 && slotCount > itemCount )
 				{
 					// Grants "item1" when the player has no usable item, so the group always has
 					// something to equip.
@@ -450,8 +450,8 @@ namespace BrataRen.RaidNation.Services.Tutorial
 				var equipmentDict = unit.equipment;
 				foreach( var kv2 in equipmentDict )
 				{
-					var itemId = kv2.Key;
-					if( ItemHelper.IsItemUpgradeable( itemId, true ) )
+					var itemKey = kv2.Key;
+					if( ItemHelper.IsItemUpgradeable( itemKey, true ) )
 					{
 						return true;
 					}
