@@ -53,7 +53,7 @@ public class CampDataLoader : IDataLoader
             }
 
             // The group's units are all flagged as heroes right after creation.
-            var unitGroupEntity = GameServices.Entity.CreateUnitGroup(unitUid, unitData.id, unitData.level, itemData, (Vector2)group.Value.position, true, true);
+            var unitGroupEntity = GameServices.Entity.CreateUnitGroup(unitUid, unitData.id, unitData.level, itemData, group.Value.position, true, true);
             var unitGroups = unitGroupEntity.unitGroup.units;
             foreach (var unitGroup in unitGroups)
             {
@@ -81,7 +81,7 @@ public class CampDataLoader : IDataLoader
             unitGroup.isHero = true;
         }
 
-        entity.camp.units.Add(Constants.Game.UNIT1_UID, new CampUnitData("foot_soldiers", 1, (Vector2Simplified)new Vector2(6.5f, -0.5f), new Dictionary<string, ItemData>(), unitGroupEntity));
+        entity.camp.units.Add(Constants.Game.UNIT1_UID, new CampUnitData("foot_soldiers", 1, new Vector2(6.5f, -0.5f), new Dictionary<string, ItemData>(), unitGroupEntity));
         entity.ReplaceCamp(entity.camp.units);
         GameServices.Sync.Add(new ArmySync());
     }

@@ -25,7 +25,7 @@ public class ChestDataLoader : IDataLoader
         var entityService = GameServices.Entity;
         foreach (var chest in data.playerData.chests)
         {
-            entityService.CreateMergeableChest(chest.type, (Vector2)chest.position, chest.goldAmount, true);
+            entityService.CreateMergeableChest(chest.type, chest.position, chest.goldAmount, true);
         }
     }
 }
