@@ -68,7 +68,7 @@ public static class ConfigManager
 				if (componentIndex != -1)
 				{
 					var componentData =
-						configContext.DeserializeComponent(componentIndex, component.Value) as IComponent;
+						configContext.DeserializeComponent(componentIndex, component.Value);
 					if (componentData != null)
 					{ 
 						// A second file supplying the same component for an id is logged as an

@@ -9,6 +9,6 @@ public static class ContextsExtensions {
     /// InitializeEntityIndices having registered the "Chest" index first.
     /// </summary>
     public static System.Collections.Generic.HashSet<GameEntity> GetEntitiesWithChest(this GameContext context, string type) {
-        return ((Entitas.EntityIndex<GameEntity, string>)(object)context.GetEntityIndex("Chest")).GetEntities(type);
+        return ((Entitas.EntityIndex<GameEntity, string>)context.GetEntityIndex("Chest")).GetEntities(type);
     }
 }

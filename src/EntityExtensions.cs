@@ -13,7 +13,7 @@ public static class EntityExtensions {
     /// GetComponents() and GetComponentIndices(), so the two arrays must stay parallel.
     /// </summary>
     public static Dictionary<string, IComponent> ToDict<TEntity>(this TEntity entity, params Type[] componentTypes) where TEntity : IEntity {
-        var componentsToAdd = new List<Type>((Type[])componentTypes);
+        var componentsToAdd = new List<Type>(componentTypes);
         var components = entity.GetComponents();
         var dict = new Dictionary<string, IComponent>();
         for (int i = 0, cLen = components.Length; i < cLen; i++) {

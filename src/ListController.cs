@@ -14,10 +14,10 @@ public class ListController : MonoBehaviour {
         if(pooledListElements.Count > 0){
             // Rows are reused from the front of the pool. Only new instances get their parent,
             // scale and position set, so a reused row keeps what it had from its last use.
-            element = pooledListElements[0] as GameObject;
+            element = pooledListElements[0];
             pooledListElements.RemoveAt(0);
         }else{
-            element = Instantiate(prefab) as GameObject;
+            element = Instantiate(prefab);
             element.transform.SetParent(this.transform);
             element.transform.localScale = Vector3.one;
             element.transform.localPosition = Vector3.zero;
