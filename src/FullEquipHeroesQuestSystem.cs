@@ -42,7 +42,7 @@ public class FullEquipHeroesQuestSystem : ReactiveSystem<PlayerEntity>
             {
                 // Only a count of exactly 3 counts as full. Heroes with more or fewer entries are
                 // not counted.
-                if (hero.Value.equipment.Count.Equals(3))
+                if (hero.Value.equipment.Count.Equals(Constants.Game.MAX_EQUIPMENT_SLOT))
                 {
                     heroesFull++;
                 }

@@ -187,7 +187,7 @@ public class UnitViewController : BaseViewController, IDeadListener, IGameStatio
                 sprite.GetPropertyBlock(propBlock);
                 // The flash fades linearly over 0.2 s, for example 0.1 s remaining gives 0.5 and
                 // it never drops below 0.
-                propBlock.SetFloat(Add, Mathf.Max(0, flashTimer / 0.2f));
+                propBlock.SetFloat(Add, Mathf.Max(0, flashTimer / Constants.Game.UNIT_DAMAGE_FLASH_TIME));
                 sprite.SetPropertyBlock(propBlock);
             }
 
@@ -221,7 +221,7 @@ public class UnitViewController : BaseViewController, IDeadListener, IGameStatio
         var f = (float)(newV / maxValue);
         if (!Mathf.Approximately(1f, f))
         {
-            flashTimer = .2f;
+            flashTimer = Constants.Game.UNIT_DAMAGE_FLASH_TIME;
             for (var i = 0; i < sprites.Length; i++)
             {
                 var sprite = sprites[i];

@@ -47,7 +47,7 @@ public class WalletService
 			// reports the full requested amount, not the capped gain.
 			if (id == "auto_battle_token")
 			{
-				dict[id] = Math.Min(dict[id], 30);
+				dict[id] = Math.Min(dict[id], Constants.Currencies.MAX_BATTLE_TOKEN);
 			}
             playerEntity.ReplaceCurrency(dict);
 			GameServices.Sync.Add(new WalletSync());
