@@ -64,9 +64,7 @@ public class DataService : AbstractService
 		}
 
 		logger.Info( string.Format( "Loaded: {0}", data ) );
-		SaveData save = JsonConvert.DeserializeObject<SaveData>( data );
-
-		return save;
+		return JsonConvert.DeserializeObject<SaveData>( data );
 	}
 	
 	public void SaveData()

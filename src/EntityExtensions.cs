@@ -67,9 +67,7 @@ public static class EntityExtensions {
         ContextInfo contextInfo = context.contextInfo;
         // data is turned back into JSON text with ToString, so it must be an object whose ToString
         // yields JSON, such as a Json.NET token.
-        var component = (IComponent)JsonConvert.DeserializeObject(data.ToString(), contextInfo.componentTypes[index]);
-
-        return component;
+        return (IComponent)JsonConvert.DeserializeObject(data.ToString(), contextInfo.componentTypes[index]);
     }
 
     /*

@@ -102,8 +102,7 @@ public class LevelSystem : ReactiveSystem<PlayerEntity>
         var maxMeatReward = configData.levelDataConfig.maxMeatsRewarded[playerLevelClamp - 1];
         var minMeatReward = configData.levelDataConfig.minMeatsRewarded[playerLevelClamp - 1];
         // Random.Range with ints excludes the max, hence +1 to make it inclusive.
-        var meatRewarded = Random.Range(minMeatReward, maxMeatReward + 1);
-        return meatRewarded;
+        return Random.Range(minMeatReward, maxMeatReward + 1);
     }
 
     private int GetRandomTokenForLevelUp()
@@ -114,8 +113,7 @@ public class LevelSystem : ReactiveSystem<PlayerEntity>
         var playerLevelClamp = Mathf.Min(25, playerLevel);
         var maxReward = configData.levelDataConfig.maxTokensRewarded[playerLevelClamp - 1];
         var minReward = configData.levelDataConfig.minTokensRewarded[playerLevelClamp - 1];
-        var tokenRewarded = Random.Range(minReward, maxReward + 1);
-        return tokenRewarded;
+        return Random.Range(minReward, maxReward + 1);
     }
 
     private int GetRandomGoldForLevelUp()
@@ -126,7 +124,6 @@ public class LevelSystem : ReactiveSystem<PlayerEntity>
         var playerLevelClamp = Mathf.Min(25, playerLevel);
         var maxReward = configData.levelDataConfig.maxGoldRewarded[playerLevelClamp - 1];
         var minReward = configData.levelDataConfig.minGoldRewarded[playerLevelClamp - 1];
-        var goldRewarded = Random.Range((int) minReward, (int) maxReward + 1);
-        return goldRewarded;
+        return Random.Range((int) minReward, (int) maxReward + 1);
     }
 }
