@@ -57,10 +57,9 @@ public class HealthBar : MonoBehaviour, IHealthListener, IDeadListener
 
     public void OnHealth(GameEntity entity, double maxValue, double value)
     {
-        var nVal = value;
         // Example: 30 of 120 gives 0.25, a quarter-width bar. A maxValue of 0 gives an infinite or
         // NaN scale.
-        var targetValue = nVal / maxValue;
+        var targetValue = value / maxValue;
         // Full health or death keeps the bar hidden.
         gameObject.SetActive(entity.hasHealth && entity.health.value > 0 && targetValue < 1);
         

@@ -214,12 +214,10 @@ public class UnitViewController : BaseViewController, IDeadListener, IGameStatio
 
     public void OnHealth(GameEntity entity, double maxValue, double value)
     {
-        var newV = value;
-
         // Any health other than full starts a flash, for example 80 of 100 gives 0.8; healing back
         // to full does not.
-        var f = (float)(newV / maxValue);
-        if (!Mathf.Approximately(1f, f))
+        var healthFraction = (float)(value / maxValue);
+        if (!Mathf.Approximately(1f, healthFraction))
         {
             flashTimer = Constants.Game.UNIT_DAMAGE_FLASH_TIME;
             for (var i = 0; i < sprites.Length; i++)
