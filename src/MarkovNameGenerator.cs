@@ -65,15 +65,13 @@ public class MarkovNameGenerator
         // map is empty and keys[0] throws.
         string cur = keys[UnityEngine.Random.Range(0, keys.Count)];
 
-        string start = cur;
-
-        string result = start;
+        string result = cur;
 
         float[] lengths = lengthMap.Values.ToArray();
-        int length = RandomUtils.GetWeightedRandomIndex(lengths);
+        int lengthIndex = RandomUtils.GetWeightedRandomIndex(lengths);
 
-        int[] assoc = lengthMap.Keys.ToArray();
-        length = assoc[length];
+        int[] lengthKeys = lengthMap.Keys.ToArray();
+        int length = lengthKeys[lengthIndex];
 
         // length counts appended letters, not total letters. With order 3 and length 6, a name has
         // up to 9 letters, and it stops early when the last key has no transitions.
@@ -84,10 +82,10 @@ public class MarkovNameGenerator
 
             Dictionary<string, float> nextMap = map[cur];
 
-            int next = RandomUtils.GetWeightedRandomIndex(nextMap.Values.ToArray());
-            string n = nextMap.Keys.ToArray()[next];
+            int nextIndex = RandomUtils.GetWeightedRandomIndex(nextMap.Values.ToArray());
+            string letter = nextMap.Keys.ToArray()[nextIndex];
 
-            result += n;
+            result += letter;
             // The next key is always the last order letters of the result so far.
             cur = result.Substring(result.Length - order, order);
         }
