@@ -183,8 +183,7 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
 
         CampData campData = new CampData();
         campData.units = unitDataList;
-        string s = Newtonsoft.Json.JsonConvert.SerializeObject(campData);
-        userData.userArmy = s;
+        userData.userArmy = Newtonsoft.Json.JsonConvert.SerializeObject(campData);
         
         int result = await Game.Editor.Instance.UpdateUserData(userData);
         bool canWrite = false;
@@ -223,8 +222,7 @@ public class EditorMenu : Menu, IUpgradePopupUiListener
         TextAsset[] assets = Resources.LoadAll<TextAsset>("BotData");
         foreach (TextAsset asset in assets)
         {
-            UserData userData = new UserData();
-            userData = Newtonsoft.Json.JsonConvert.DeserializeObject<UserData>(asset.text);
+            UserData userData = Newtonsoft.Json.JsonConvert.DeserializeObject<UserData>(asset.text);
             int result = await Game.Editor.Instance.UpdateUserData(userData);
             switch (result)
             {
