@@ -19,7 +19,6 @@ public static class AppServices
 
     public static void Initialize(Action i_callback)
     {
-        callback = null;
         callback = i_callback;
 
         // Subscribed before GGApp.Init so the completion event cannot be raised while no listener
