@@ -88,20 +88,20 @@ public class GameController : MonoBehaviour
             if (data == null) return;
             // Offline seconds are the current epoch time minus the timestamp in the save made when
             // the app was paused, e.g. 1000 minus 940 gives 60.
-            long t = BrataRen.Framework.Core.TimeUtils.GetEpochTimestamp() - data.timeStamp;
+            long offlineSeconds = BrataRen.Framework.Core.TimeUtils.GetEpochTimestamp() - data.timeStamp;
 
-            Debug.Log("offline seconds "+t);
+            Debug.Log("offline seconds "+offlineSeconds);
             // check factory
             var factories = Contexts.sharedInstance.game.GetGroup(GameMatcher.ResourceFactory);
-            foreach (var item in factories) {
+            foreach (var factory in factories) {
                 // Each resource factory is advanced by the whole offline span, so production keeps
                 // running while the app is in the background.
-                item.resourceFactory.time += t;
+                factory.resourceFactory.time += offlineSeconds;
             }
             // check battle
-            var ec = Contexts.sharedInstance.player.battleKeyTimeEntity;
+            var keyTimeEntity = Contexts.sharedInstance.player.battleKeyTimeEntity;
             // The offline span is added to the stored battle key time rather than replacing it.
-            ec.ReplaceBattleKeyTime(t+ec.battleKeyTime.time);
+            keyTimeEntity.ReplaceBattleKeyTime(offlineSeconds+keyTimeEntity.battleKeyTime.time);
         }
     }
 
