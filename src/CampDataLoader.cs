@@ -54,10 +54,10 @@ public class CampDataLoader : IDataLoader
 
             // The group's units are all flagged as heroes right after creation.
             var unitGroupEntity = GameServices.Entity.CreateUnitGroup(unitUid, unitData.id, unitData.level, itemData, group.Value.position, true, true);
-            var unitGroups = unitGroupEntity.unitGroup.units;
-            foreach (var unitGroup in unitGroups)
+            var units = unitGroupEntity.unitGroup.units;
+            foreach (var unit in units)
             {
-                unitGroup.isHero = true;
+                unit.isHero = true;
             }
 
             // Adding a uid that is already present throws. Replace is used so camp listeners are
@@ -75,10 +75,10 @@ public class CampDataLoader : IDataLoader
     {
         var entity = Contexts.sharedInstance.player.playerDataEntity;
         var unitGroupEntity = GameServices.Entity.CreateUnitGroup(Constants.Game.UNIT1_UID, "foot_soldiers", 1, new Dictionary<string, ItemData>(), new Vector2(6.5f, -0.5f), true, true);
-        var unitGroups = unitGroupEntity.unitGroup.units;
-        foreach (var unitGroup in unitGroups)
+        var units = unitGroupEntity.unitGroup.units;
+        foreach (var unit in units)
         {
-            unitGroup.isHero = true;
+            unit.isHero = true;
         }
 
         entity.camp.units.Add(Constants.Game.UNIT1_UID, new CampUnitData("foot_soldiers", 1, new Vector2(6.5f, -0.5f), new Dictionary<string, ItemData>(), unitGroupEntity));
