@@ -26,11 +26,11 @@ public class ListController : MonoBehaviour {
         return element;
     }
 
-    void ReturnElement(GameObject i)
+    void ReturnElement(GameObject element)
     {
-        i.SetActive(false);
-        pooledListElements.Add(i);
-        i.transform.SetAsLastSibling();
+        element.SetActive(false);
+        pooledListElements.Add(element);
+        element.transform.SetAsLastSibling();
     }
 
     public List<GameObject> GetElements(){
