@@ -106,7 +106,7 @@ public class QuestCollectSystem : ReactiveSystem<QuestEntity>
         {
             QuestConfigComponent nextQuestConfig = ConfigManager.GetConfigEntity(nextQuestId).questConfig;
 
-            QuestData configData = new QuestData()
+            QuestData nextQuestData = new QuestData()
             {
                 questType = nextQuestConfig.questType,
                 current = count,
@@ -118,7 +118,7 @@ public class QuestCollectSystem : ReactiveSystem<QuestEntity>
             QuestEntity nextQuest = _questContext.CreateEntity();
 
             nextQuest.AddId(nextQuestId);
-            nextQuest.AddQuest(configData);
+            nextQuest.AddQuest(nextQuestData);
         }
 
         return nextQuestId;
