@@ -178,10 +178,9 @@ public class Easing {
     /// Quadratic Bezier with t=0 at c and t=1 at a. For example, t=0.5 gives 0.25c + 0.5b + 0.25a.
     /// </summary>
     static Vector2 Bezier(float t, Vector2 a, Vector2 b, Vector2 c) {
-        Vector2 ac = Vector2.Lerp(c, b, t);
-        Vector2 ab = Vector2.Lerp(b, a, t);
-        Vector2 bc = Vector2.Lerp(ac, ab, t);
-        return bc;
+        Vector2 cb = Vector2.Lerp(c, b, t);
+        Vector2 ba = Vector2.Lerp(b, a, t);
+        return Vector2.Lerp(cb, ba, t);
     }
     /* 
     * Quadratically accelerating easing (t^2)
