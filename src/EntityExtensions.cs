@@ -13,7 +13,7 @@ public static class EntityExtensions {
     /// GetComponents() and GetComponentIndices(), so the two arrays must stay parallel.
     /// </summary>
     public static Dictionary<string, IComponent> ToDict<TEntity>(this TEntity entity, params Type[] componentTypes) where TEntity : IEntity {
-        var componentsToAdd = new List<Type>((Type[])componentTypes);
+        var componentsToAdd = new List<Type>(componentTypes);
         var components = entity.GetComponents();
         var dict = new Dictionary<string, IComponent>();
         for (int i = 0, cLen = components.Length; i < cLen; i++) {
@@ -67,9 +67,7 @@ public static class EntityExtensions {
         ContextInfo contextInfo = context.contextInfo;
         // data is turned back into JSON text with ToString, so it must be an object whose ToString
         // yields JSON, such as a Json.NET token.
-        var component = (IComponent)JsonConvert.DeserializeObject(data.ToString(), contextInfo.componentTypes[index]);
-
-        return component;
+        return (IComponent)JsonConvert.DeserializeObject(data.ToString(), contextInfo.componentTypes[index]);
     }
 
     /*
