@@ -160,7 +160,7 @@ namespace Game
             // Only reports whether the current session was newly created: a session restored from
             // the saved token, not just authenticated, gives false. A failed login or account
             // fetch throws before this line, so callers never see false for a failure.
-            return _session.Created ? true : false;
+            return _session.Created;
         }
 
         private async Task<ISession> Login()
