@@ -141,9 +141,7 @@ namespace Game
                 menuManager.Initialize();
                 menuManager.Present<EditorMenu>();
                 CreateGame();
-                RemoteData data = 
-                    await DownloadPlayerData("demo_user");
-                downloadedPlayerData = data;
+                downloadedPlayerData = await DownloadPlayerData("demo_user");
             }
             catch (Exception e)
             {
@@ -235,9 +233,7 @@ namespace Game
             {
                 Dictionary<string, string> campUnitsPayload = JsonConvert.DeserializeObject<Dictionary<string, string>>(response.payload.ToString());
 
-                var data = new RemoteData();
-
-                return data;
+                return new RemoteData();
             }
             else
             {
@@ -261,9 +257,7 @@ namespace Game
                 // caller cannot tell a server refusal from a transport failure.
                 if (response.statusCode == (int) UserStatus.OK)
                 {
-                    UserData userData = JsonConvert.DeserializeObject<UserData>(response.payload.ToString());
-
-                    return userData;
+                    return JsonConvert.DeserializeObject<UserData>(response.payload.ToString());
                 }
                 else
                 {
