@@ -35,7 +35,7 @@ namespace Game
 
         private const string PERSISTENCY__AUTH_TOKEN = "nakama.session";
 
-        private readonly IClient _client = new Client(BackendService.ServerUri(true, "game-server.example", 443), "<SERVER_KEY>");
+        private readonly IClient _client = new Client(BackendService.ServerUri(true, "game-server.example", Constants.Backend.SERVER_PORT), "<SERVER_KEY>");
 
         private ISession _session;
 
