@@ -73,7 +73,6 @@ namespace DefaultNamespace
             collectTypeImage.sprite = collectTypeSprite;
             
             int goalAmount = configEntity.questConfig.goalAmount;
-            var questEntities = _questContext.GetEntities(QuestMatcher.Quest);
             var questEntity = QuestHelper.GetQuestEntity(_questId);
             // With no quest entity only reward, description and icon are updated; progress and
             // button keep their previous state.
