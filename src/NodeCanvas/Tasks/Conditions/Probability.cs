@@ -22,8 +22,7 @@ namespace NodeCanvas.Tasks.Conditions
             var randomValue = Random.Range(0f, maxValue.value);
             // Random.Range with floats can return maxValue itself, so a probability equal to
             // maxValue always passes.
-            var outcome = randomValue <= probability.value;
-            return outcome;
+            return randomValue <= probability.value;
         }
     }
 }
