@@ -51,7 +51,7 @@ namespace UnityEngine
             }
             if (original is ScriptableObject so)
             {
-                var c = (ScriptableObject)ScriptableObject.CreateInstance(so.GetType());
+                var c = ScriptableObject.CreateInstance(so.GetType());
                 CopySerialized(so, c, null);
                 c.name = so.name + "(Clone)";
                 return c;
