@@ -225,8 +225,8 @@ namespace StartProgram
                 foreach (IEntity e in entities)
                 {
                     if (index < 0) { Console.WriteLine(e); continue; }
-                    if (!((Entity)e).HasComponent(index)) continue;
-                    IComponent value = ((Entity)e).GetComponent(index);
+                    if (!e.HasComponent(index)) continue;
+                    IComponent value = e.GetComponent(index);
                     var fields = new List<string>();
                     foreach (FieldInfo f in value.GetType().GetFields()) fields.Add(f.Name + "=" + Show(f.GetValue(value)));
                     Console.WriteLine(e.ToString().Split('(')[0] + " " + component + " " + string.Join(" ", fields));
