@@ -35,7 +35,7 @@ namespace Game
 
         private const string PERSISTENCY__AUTH_TOKEN = "nakama.session";
 
-        private readonly IClient _client = new Client(BackendService.ServerUri(true, "game-server.example", 443), "<SERVER_KEY>");
+        private readonly IClient _client = new Client(BackendService.ServerUri(true, "game-server.example", Constants.Backend.SERVER_PORT), "<SERVER_KEY>");
 
         private ISession _session;
 
@@ -141,9 +141,7 @@ namespace Game
                 menuManager.Initialize();
                 menuManager.Present<EditorMenu>();
                 CreateGame();
-                RemoteData data = 
-                    await DownloadPlayerData("demo_user");
-                downloadedPlayerData = data;
+                downloadedPlayerData = await DownloadPlayerData("demo_user");
             }
             catch (Exception e)
             {
@@ -160,7 +158,7 @@ namespace Game
             // Only reports whether the current session was newly created: a session restored from
             // the saved token, not just authenticated, gives false. A failed login or account
             // fetch throws before this line, so callers never see false for a failure.
-            return _session.Created ? true : false;
+            return _session.Created;
         }
 
         private async Task<ISession> Login()
@@ -235,9 +233,7 @@ namespace Game
             {
                 Dictionary<string, string> campUnitsPayload = JsonConvert.DeserializeObject<Dictionary<string, string>>(response.payload.ToString());
 
-                var data = new RemoteData();
-
-                return data;
+                return new RemoteData();
             }
             else
             {
@@ -261,9 +257,7 @@ namespace Game
                 // caller cannot tell a server refusal from a transport failure.
                 if (response.statusCode == (int) UserStatus.OK)
                 {
-                    UserData userData = JsonConvert.DeserializeObject<UserData>(response.payload.ToString());
-
-                    return userData;
+                    return JsonConvert.DeserializeObject<UserData>(response.payload.ToString());
                 }
                 else
                 {
