@@ -18,7 +18,7 @@ using System.Collections.Generic;
 public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
 
     public ConfigContext() : base(
-        44,
+        ConfigComponentsLookup.TotalComponents,
         0,
         new Entitas.ContextInfo(
             "Config",

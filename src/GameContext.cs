@@ -11,7 +11,7 @@ public sealed class GameContext : Entitas.Context<GameEntity> {
     /// </summary>
     public GameContext()
         : base(
-            186,
+            GameComponentsLookup.TotalComponents,
             0,
             new Entitas.ContextInfo(
                 "Game",
