@@ -20,7 +20,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> AbilityConfig {
         get {
             if (_matcherAbilityConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(16);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.AbilityConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherAbilityConfig = matcher;
             }
@@ -34,7 +34,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> AcademyLevelDataConfig {
         get {
             if (_matcherAcademyLevelDataConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(9);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.AcademyLevelDataConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherAcademyLevelDataConfig = matcher;
             }
@@ -48,7 +48,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ArenaConfig {
         get {
             if (_matcherArenaConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(0);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ArenaConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherArenaConfig = matcher;
             }
@@ -62,7 +62,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> AttackConfig {
         get {
             if (_matcherAttackConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(23);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.AttackConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherAttackConfig = matcher;
             }
@@ -76,7 +76,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Barrack {
         get {
             if (_matcherBarrack == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(17);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Barrack);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherBarrack = matcher;
             }
@@ -90,7 +90,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> BuildingConfig {
         get {
             if (_matcherBuildingConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(21);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.BuildingConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherBuildingConfig = matcher;
             }
@@ -104,7 +104,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> CampDataConfig {
         get {
             if (_matcherCampDataConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(1);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.CampDataConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherCampDataConfig = matcher;
             }
@@ -118,7 +118,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ChestChance {
         get {
             if (_matcherChestChance == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(22);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ChestChance);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherChestChance = matcher;
             }
@@ -132,7 +132,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ChestDataConfig {
         get {
             if (_matcherChestDataConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(2);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ChestDataConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherChestDataConfig = matcher;
             }
@@ -146,7 +146,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Config {
         get {
             if (_matcherConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(3);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Config);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherConfig = matcher;
             }
@@ -160,7 +160,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ConfigStationaryListener {
         get {
             if (_matcherConfigStationaryListener == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(4);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ConfigStationaryListener);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherConfigStationaryListener = matcher;
             }
@@ -174,7 +174,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ConfigStationaryRemovedListener {
         get {
             if (_matcherConfigStationaryRemovedListener == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(5);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ConfigStationaryRemovedListener);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherConfigStationaryRemovedListener = matcher;
             }
@@ -188,7 +188,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Cost {
         get {
             if (_matcherCost == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(6);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Cost);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherCost = matcher;
             }
@@ -202,7 +202,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> DropGoldConfig {
         get {
             if (_matcherDropGoldConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(18);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.DropGoldConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherDropGoldConfig = matcher;
             }
@@ -216,7 +216,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ElixirRewardConfig {
         get {
             if (_matcherElixirRewardConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(10);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ElixirRewardConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherElixirRewardConfig = matcher;
             }
@@ -230,7 +230,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> EnemyData {
         get {
             if (_matcherEnemyData == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(7);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.EnemyData);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherEnemyData = matcher;
             }
@@ -244,7 +244,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> EnemySpawnCfg {
         get {
             if (_matcherEnemySpawnCfg == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(8);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.EnemySpawnCfg);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherEnemySpawnCfg = matcher;
             }
@@ -258,7 +258,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> FactoryConfig {
         get {
             if (_matcherFactoryConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(31);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.FactoryConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherFactoryConfig = matcher;
             }
@@ -272,7 +272,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Farm {
         get {
             if (_matcherFarm == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(32);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Farm);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherFarm = matcher;
             }
@@ -286,7 +286,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> FarmTileCostConfig {
         get {
             if (_matcherFarmTileCostConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(33);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.FarmTileCostConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherFarmTileCostConfig = matcher;
             }
@@ -300,7 +300,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> GoldRewardConfig {
         get {
             if (_matcherGoldRewardConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(15);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.GoldRewardConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherGoldRewardConfig = matcher;
             }
@@ -314,7 +314,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> HealthConfig {
         get {
             if (_matcherHealthConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(24);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.HealthConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherHealthConfig = matcher;
             }
@@ -328,7 +328,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Hero {
         get {
             if (_matcherHero == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(38);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Hero);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherHero = matcher;
             }
@@ -342,7 +342,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> HeroCurrencyRewardConfig {
         get {
             if (_matcherHeroCurrencyRewardConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(11);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.HeroCurrencyRewardConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherHeroCurrencyRewardConfig = matcher;
             }
@@ -356,7 +356,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Id {
         get {
             if (_matcherId == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(39);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Id);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherId = matcher;
             }
@@ -370,7 +370,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Info {
         get {
             if (_matcherInfo == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(25);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Info);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherInfo = matcher;
             }
@@ -384,7 +384,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ItemConfig {
         get {
             if (_matcherItemConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(34);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ItemConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherItemConfig = matcher;
             }
@@ -398,7 +398,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ItemRewardConfig {
         get {
             if (_matcherItemRewardConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(12);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ItemRewardConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherItemRewardConfig = matcher;
             }
@@ -412,7 +412,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> LevelDataConfig {
         get {
             if (_matcherLevelDataConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(40);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.LevelDataConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherLevelDataConfig = matcher;
             }
@@ -426,7 +426,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> MoveConfig {
         get {
             if (_matcherMoveConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(26);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.MoveConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherMoveConfig = matcher;
             }
@@ -440,7 +440,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> PhysicConfig {
         get {
             if (_matcherPhysicConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(27);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.PhysicConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherPhysicConfig = matcher;
             }
@@ -454,7 +454,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Prefab {
         get {
             if (_matcherPrefab == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(41);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Prefab);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherPrefab = matcher;
             }
@@ -468,7 +468,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> ProfileImageDataConfig {
         get {
             if (_matcherProfileImageDataConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(13);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.ProfileImageDataConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherProfileImageDataConfig = matcher;
             }
@@ -482,7 +482,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> QuestConfig {
         get {
             if (_matcherQuestConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(14);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.QuestConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherQuestConfig = matcher;
             }
@@ -496,7 +496,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> RangedAttackConfig {
         get {
             if (_matcherRangedAttackConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(19);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.RangedAttackConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherRangedAttackConfig = matcher;
             }
@@ -510,7 +510,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Stationary {
         get {
             if (_matcherStationary == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(20);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Stationary);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherStationary = matcher;
             }
@@ -524,7 +524,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> SummonCostConfig {
         get {
             if (_matcherSummonCostConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(35);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.SummonCostConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherSummonCostConfig = matcher;
             }
@@ -538,7 +538,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> Summoner {
         get {
             if (_matcherSummoner == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(36);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.Summoner);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherSummoner = matcher;
             }
@@ -552,7 +552,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> TokenRewardConfig {
         get {
             if (_matcherTokenRewardConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(42);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.TokenRewardConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherTokenRewardConfig = matcher;
             }
@@ -566,7 +566,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> TreasureConfig {
         get {
             if (_matcherTreasureConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(37);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.TreasureConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherTreasureConfig = matcher;
             }
@@ -580,7 +580,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> TrophyRewardConfig {
         get {
             if (_matcherTrophyRewardConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(43);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.TrophyRewardConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherTrophyRewardConfig = matcher;
             }
@@ -594,7 +594,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> UnitConfig {
         get {
             if (_matcherUnitConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(28);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.UnitConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherUnitConfig = matcher;
             }
@@ -608,7 +608,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> UnitVfxConfig {
         get {
             if (_matcherUnitVfxConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(29);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.UnitVfxConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherUnitVfxConfig = matcher;
             }
@@ -622,7 +622,7 @@ public sealed class ConfigMatcher {
     public static Entitas.IMatcher<ConfigEntity> UpgradeConfig {
         get {
             if (_matcherUpgradeConfig == null) {
-                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(30);
+                var matcher = (Entitas.Matcher<ConfigEntity>)Entitas.Matcher<ConfigEntity>.AllOf(ConfigComponentsLookup.UpgradeConfig);
                 matcher.componentNames = ConfigComponentsLookup.componentNames;
                 _matcherUpgradeConfig = matcher;
             }
