@@ -7,49 +7,49 @@ using BrataRen.RaidNation.Data;
 
 public sealed partial class GameEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, IHeroEntity, IIdEntity, IPrefabEntity, IStationaryEntity, ISummonerEntity {
 
-    public AcademyHeroSelectComponent academyHeroSelect { get { return (AcademyHeroSelectComponent)GetComponent(0); } }
-    public bool hasAcademyHeroSelect { get { return HasComponent(0); } }
+    public AcademyHeroSelectComponent academyHeroSelect { get { return (AcademyHeroSelectComponent)GetComponent(GameComponentsLookup.AcademyHeroSelect); } }
+    public bool hasAcademyHeroSelect { get { return HasComponent(GameComponentsLookup.AcademyHeroSelect); } }
 
     public void AddAcademyHeroSelect(string newType) {
-        var index = 0;
+        var index = GameComponentsLookup.AcademyHeroSelect;
         var component = CreateComponent<AcademyHeroSelectComponent>(index);
         component.type = newType;
         AddComponent(index, component);
     }
 
     public void ReplaceAcademyHeroSelect(string newType) {
-        var index = 0;
+        var index = GameComponentsLookup.AcademyHeroSelect;
         var component = CreateComponent<AcademyHeroSelectComponent>(index);
         component.type = newType;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAcademyHeroSelect() {
-        RemoveComponent(0);
+        RemoveComponent(GameComponentsLookup.AcademyHeroSelect);
     }
 }
 
 public partial class GameEntity {
 
-    public AcademyHeroSelectListenerComponent academyHeroSelectListener { get { return (AcademyHeroSelectListenerComponent)GetComponent(1); } }
-    public bool hasAcademyHeroSelectListener { get { return HasComponent(1); } }
+    public AcademyHeroSelectListenerComponent academyHeroSelectListener { get { return (AcademyHeroSelectListenerComponent)GetComponent(GameComponentsLookup.AcademyHeroSelectListener); } }
+    public bool hasAcademyHeroSelectListener { get { return HasComponent(GameComponentsLookup.AcademyHeroSelectListener); } }
 
     public void AddAcademyHeroSelectListener(System.Collections.Generic.List<IAcademyHeroSelectListener> newValue) {
-        var index = 1;
+        var index = GameComponentsLookup.AcademyHeroSelectListener;
         var component = CreateComponent<AcademyHeroSelectListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAcademyHeroSelectListener(System.Collections.Generic.List<IAcademyHeroSelectListener> newValue) {
-        var index = 1;
+        var index = GameComponentsLookup.AcademyHeroSelectListener;
         var component = CreateComponent<AcademyHeroSelectListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAcademyHeroSelectListener() {
-        RemoveComponent(1);
+        RemoveComponent(GameComponentsLookup.AcademyHeroSelectListener);
     }
 
     public void AddAcademyHeroSelectListener(IAcademyHeroSelectListener value) {
@@ -73,11 +73,11 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.Ability.AddAbilityCmd addAbilityCmd { get { return (BrataRen.RaidNation.Ability.AddAbilityCmd)GetComponent(51); } }
-    public bool hasAddAbilityCmd { get { return HasComponent(51); } }
+    public BrataRen.RaidNation.Ability.AddAbilityCmd addAbilityCmd { get { return (BrataRen.RaidNation.Ability.AddAbilityCmd)GetComponent(GameComponentsLookup.AddAbilityCmd); } }
+    public bool hasAddAbilityCmd { get { return HasComponent(GameComponentsLookup.AddAbilityCmd); } }
 
     public void AddAddAbilityCmd(GameEntity newOwner, string newId, int newLevel, int newRarity) {
-        var index = 51;
+        var index = GameComponentsLookup.AddAbilityCmd;
         var component = CreateComponent<BrataRen.RaidNation.Ability.AddAbilityCmd>(index);
         component.owner = newOwner;
         component.id = newId;
@@ -87,7 +87,7 @@ public partial class GameEntity {
     }
 
     public void ReplaceAddAbilityCmd(GameEntity newOwner, string newId, int newLevel, int newRarity) {
-        var index = 51;
+        var index = GameComponentsLookup.AddAbilityCmd;
         var component = CreateComponent<BrataRen.RaidNation.Ability.AddAbilityCmd>(index);
         component.owner = newOwner;
         component.id = newId;
@@ -97,17 +97,17 @@ public partial class GameEntity {
     }
 
     public void RemoveAddAbilityCmd() {
-        RemoveComponent(51);
+        RemoveComponent(GameComponentsLookup.AddAbilityCmd);
     }
 }
 
 public partial class GameEntity {
 
     public bool isAlly {
-        get { return HasComponent(62); }
+        get { return HasComponent(GameComponentsLookup.Ally); }
         set {
             if (value != isAlly) {
-                var index = 62;
+                var index = GameComponentsLookup.Ally;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -125,25 +125,25 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public AllyListenerComponent allyListener { get { return (AllyListenerComponent)GetComponent(2); } }
-    public bool hasAllyListener { get { return HasComponent(2); } }
+    public AllyListenerComponent allyListener { get { return (AllyListenerComponent)GetComponent(GameComponentsLookup.AllyListener); } }
+    public bool hasAllyListener { get { return HasComponent(GameComponentsLookup.AllyListener); } }
 
     public void AddAllyListener(System.Collections.Generic.List<IAllyListener> newValue) {
-        var index = 2;
+        var index = GameComponentsLookup.AllyListener;
         var component = CreateComponent<AllyListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAllyListener(System.Collections.Generic.List<IAllyListener> newValue) {
-        var index = 2;
+        var index = GameComponentsLookup.AllyListener;
         var component = CreateComponent<AllyListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAllyListener() {
-        RemoveComponent(2);
+        RemoveComponent(GameComponentsLookup.AllyListener);
     }
 
     public void AddAllyListener(IAllyListener value) {
@@ -167,49 +167,49 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public AreaComponent area { get { return (AreaComponent)GetComponent(3); } }
-    public bool hasArea { get { return HasComponent(3); } }
+    public AreaComponent area { get { return (AreaComponent)GetComponent(GameComponentsLookup.Area); } }
+    public bool hasArea { get { return HasComponent(GameComponentsLookup.Area); } }
 
     public void AddArea(UnityEngine.Vector2 newSize) {
-        var index = 3;
+        var index = GameComponentsLookup.Area;
         var component = CreateComponent<AreaComponent>(index);
         component.size = newSize;
         AddComponent(index, component);
     }
 
     public void ReplaceArea(UnityEngine.Vector2 newSize) {
-        var index = 3;
+        var index = GameComponentsLookup.Area;
         var component = CreateComponent<AreaComponent>(index);
         component.size = newSize;
         ReplaceComponent(index, component);
     }
 
     public void RemoveArea() {
-        RemoveComponent(3);
+        RemoveComponent(GameComponentsLookup.Area);
     }
 }
 
 public partial class GameEntity {
 
-    public AreaListenerComponent areaListener { get { return (AreaListenerComponent)GetComponent(4); } }
-    public bool hasAreaListener { get { return HasComponent(4); } }
+    public AreaListenerComponent areaListener { get { return (AreaListenerComponent)GetComponent(GameComponentsLookup.AreaListener); } }
+    public bool hasAreaListener { get { return HasComponent(GameComponentsLookup.AreaListener); } }
 
     public void AddAreaListener(System.Collections.Generic.List<IAreaListener> newValue) {
-        var index = 4;
+        var index = GameComponentsLookup.AreaListener;
         var component = CreateComponent<AreaListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAreaListener(System.Collections.Generic.List<IAreaListener> newValue) {
-        var index = 4;
+        var index = GameComponentsLookup.AreaListener;
         var component = CreateComponent<AreaListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAreaListener() {
-        RemoveComponent(4);
+        RemoveComponent(GameComponentsLookup.AreaListener);
     }
 
     public void AddAreaListener(IAreaListener value) {
@@ -233,11 +233,11 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public ArenaComponent arena { get { return (ArenaComponent)GetComponent(5); } }
-    public bool hasArena { get { return HasComponent(5); } }
+    public ArenaComponent arena { get { return (ArenaComponent)GetComponent(GameComponentsLookup.Arena); } }
+    public bool hasArena { get { return HasComponent(GameComponentsLookup.Arena); } }
 
     public void AddArena(string newCurrentId, int newCurrentLevel, int newRequiredTrophyForNextLevel) {
-        var index = 5;
+        var index = GameComponentsLookup.Arena;
         var component = CreateComponent<ArenaComponent>(index);
         component.currentId = newCurrentId;
         component.currentLevel = newCurrentLevel;
@@ -246,7 +246,7 @@ public partial class GameEntity {
     }
 
     public void ReplaceArena(string newCurrentId, int newCurrentLevel, int newRequiredTrophyForNextLevel) {
-        var index = 5;
+        var index = GameComponentsLookup.Arena;
         var component = CreateComponent<ArenaComponent>(index);
         component.currentId = newCurrentId;
         component.currentLevel = newCurrentLevel;
@@ -255,31 +255,31 @@ public partial class GameEntity {
     }
 
     public void RemoveArena() {
-        RemoveComponent(5);
+        RemoveComponent(GameComponentsLookup.Arena);
     }
 }
 
 public partial class GameEntity {
 
-    public ArenaListenerComponent arenaListener { get { return (ArenaListenerComponent)GetComponent(6); } }
-    public bool hasArenaListener { get { return HasComponent(6); } }
+    public ArenaListenerComponent arenaListener { get { return (ArenaListenerComponent)GetComponent(GameComponentsLookup.ArenaListener); } }
+    public bool hasArenaListener { get { return HasComponent(GameComponentsLookup.ArenaListener); } }
 
     public void AddArenaListener(System.Collections.Generic.List<IArenaListener> newValue) {
-        var index = 6;
+        var index = GameComponentsLookup.ArenaListener;
         var component = CreateComponent<ArenaListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceArenaListener(System.Collections.Generic.List<IArenaListener> newValue) {
-        var index = 6;
+        var index = GameComponentsLookup.ArenaListener;
         var component = CreateComponent<ArenaListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveArenaListener() {
-        RemoveComponent(6);
+        RemoveComponent(GameComponentsLookup.ArenaListener);
     }
 
     public void AddArenaListener(IArenaListener value) {
@@ -303,11 +303,11 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.AssignedGroupComponent assignedGroup { get { return (BrataRen.RaidNation.AssignedGroupComponent)GetComponent(60); } }
-    public bool hasAssignedGroup { get { return HasComponent(60); } }
+    public BrataRen.RaidNation.AssignedGroupComponent assignedGroup { get { return (BrataRen.RaidNation.AssignedGroupComponent)GetComponent(GameComponentsLookup.AssignedGroup); } }
+    public bool hasAssignedGroup { get { return HasComponent(GameComponentsLookup.AssignedGroup); } }
 
     public void AddAssignedGroup(UnityEngine.Vector2 newPosition, GameEntity newGroup) {
-        var index = 60;
+        var index = GameComponentsLookup.AssignedGroup;
         var component = CreateComponent<BrataRen.RaidNation.AssignedGroupComponent>(index);
         component.position = newPosition;
         component.group = newGroup;
@@ -315,7 +315,7 @@ public partial class GameEntity {
     }
 
     public void ReplaceAssignedGroup(UnityEngine.Vector2 newPosition, GameEntity newGroup) {
-        var index = 60;
+        var index = GameComponentsLookup.AssignedGroup;
         var component = CreateComponent<BrataRen.RaidNation.AssignedGroupComponent>(index);
         component.position = newPosition;
         component.group = newGroup;
@@ -323,31 +323,31 @@ public partial class GameEntity {
     }
 
     public void RemoveAssignedGroup() {
-        RemoveComponent(60);
+        RemoveComponent(GameComponentsLookup.AssignedGroup);
     }
 }
 
 public partial class GameEntity {
 
-    public AssignedGroupListenerComponent assignedGroupListener { get { return (AssignedGroupListenerComponent)GetComponent(7); } }
-    public bool hasAssignedGroupListener { get { return HasComponent(7); } }
+    public AssignedGroupListenerComponent assignedGroupListener { get { return (AssignedGroupListenerComponent)GetComponent(GameComponentsLookup.AssignedGroupListener); } }
+    public bool hasAssignedGroupListener { get { return HasComponent(GameComponentsLookup.AssignedGroupListener); } }
 
     public void AddAssignedGroupListener(System.Collections.Generic.List<IAssignedGroupListener> newValue) {
-        var index = 7;
+        var index = GameComponentsLookup.AssignedGroupListener;
         var component = CreateComponent<AssignedGroupListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAssignedGroupListener(System.Collections.Generic.List<IAssignedGroupListener> newValue) {
-        var index = 7;
+        var index = GameComponentsLookup.AssignedGroupListener;
         var component = CreateComponent<AssignedGroupListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAssignedGroupListener() {
-        RemoveComponent(7);
+        RemoveComponent(GameComponentsLookup.AssignedGroupListener);
     }
 
     public void AddAssignedGroupListener(IAssignedGroupListener value) {
@@ -371,25 +371,25 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public AssignedGroupRemovedListenerComponent assignedGroupRemovedListener { get { return (AssignedGroupRemovedListenerComponent)GetComponent(8); } }
-    public bool hasAssignedGroupRemovedListener { get { return HasComponent(8); } }
+    public AssignedGroupRemovedListenerComponent assignedGroupRemovedListener { get { return (AssignedGroupRemovedListenerComponent)GetComponent(GameComponentsLookup.AssignedGroupRemovedListener); } }
+    public bool hasAssignedGroupRemovedListener { get { return HasComponent(GameComponentsLookup.AssignedGroupRemovedListener); } }
 
     public void AddAssignedGroupRemovedListener(System.Collections.Generic.List<IAssignedGroupRemovedListener> newValue) {
-        var index = 8;
+        var index = GameComponentsLookup.AssignedGroupRemovedListener;
         var component = CreateComponent<AssignedGroupRemovedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAssignedGroupRemovedListener(System.Collections.Generic.List<IAssignedGroupRemovedListener> newValue) {
-        var index = 8;
+        var index = GameComponentsLookup.AssignedGroupRemovedListener;
         var component = CreateComponent<AssignedGroupRemovedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAssignedGroupRemovedListener() {
-        RemoveComponent(8);
+        RemoveComponent(GameComponentsLookup.AssignedGroupRemovedListener);
     }
 
     public void AddAssignedGroupRemovedListener(IAssignedGroupRemovedListener value) {
@@ -414,10 +414,10 @@ public partial class GameEntity {
 public partial class GameEntity {
 
     public bool isAttack {
-        get { return HasComponent(63); }
+        get { return HasComponent(GameComponentsLookup.Attack); }
         set {
             if (value != isAttack) {
-                var index = 63;
+                var index = GameComponentsLookup.Attack;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -435,11 +435,11 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.Battle.AttackerComponent attacker { get { return (BrataRen.RaidNation.Battle.AttackerComponent)GetComponent(64); } }
-    public bool hasAttacker { get { return HasComponent(64); } }
+    public BrataRen.RaidNation.Battle.AttackerComponent attacker { get { return (BrataRen.RaidNation.Battle.AttackerComponent)GetComponent(GameComponentsLookup.Attacker); } }
+    public bool hasAttacker { get { return HasComponent(GameComponentsLookup.Attacker); } }
 
     public void AddAttacker(double newDamage, float newAttackTime, float newRange) {
-        var index = 64;
+        var index = GameComponentsLookup.Attacker;
         var component = CreateComponent<BrataRen.RaidNation.Battle.AttackerComponent>(index);
         component.damage = newDamage;
         component.attackTime = newAttackTime;
@@ -448,7 +448,7 @@ public partial class GameEntity {
     }
 
     public void ReplaceAttacker(double newDamage, float newAttackTime, float newRange) {
-        var index = 64;
+        var index = GameComponentsLookup.Attacker;
         var component = CreateComponent<BrataRen.RaidNation.Battle.AttackerComponent>(index);
         component.damage = newDamage;
         component.attackTime = newAttackTime;
@@ -457,17 +457,17 @@ public partial class GameEntity {
     }
 
     public void RemoveAttacker() {
-        RemoveComponent(64);
+        RemoveComponent(GameComponentsLookup.Attacker);
     }
 }
 
 public partial class GameEntity {
 
     public bool isAttacking {
-        get { return HasComponent(65); }
+        get { return HasComponent(GameComponentsLookup.Attacking); }
         set {
             if (value != isAttacking) {
-                var index = 65;
+                var index = GameComponentsLookup.Attacking;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -485,25 +485,25 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public AttackingListenerComponent attackingListener { get { return (AttackingListenerComponent)GetComponent(9); } }
-    public bool hasAttackingListener { get { return HasComponent(9); } }
+    public AttackingListenerComponent attackingListener { get { return (AttackingListenerComponent)GetComponent(GameComponentsLookup.AttackingListener); } }
+    public bool hasAttackingListener { get { return HasComponent(GameComponentsLookup.AttackingListener); } }
 
     public void AddAttackingListener(System.Collections.Generic.List<IAttackingListener> newValue) {
-        var index = 9;
+        var index = GameComponentsLookup.AttackingListener;
         var component = CreateComponent<AttackingListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAttackingListener(System.Collections.Generic.List<IAttackingListener> newValue) {
-        var index = 9;
+        var index = GameComponentsLookup.AttackingListener;
         var component = CreateComponent<AttackingListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAttackingListener() {
-        RemoveComponent(9);
+        RemoveComponent(GameComponentsLookup.AttackingListener);
     }
 
     public void AddAttackingListener(IAttackingListener value) {
@@ -527,25 +527,25 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public AttackingRemovedListenerComponent attackingRemovedListener { get { return (AttackingRemovedListenerComponent)GetComponent(10); } }
-    public bool hasAttackingRemovedListener { get { return HasComponent(10); } }
+    public AttackingRemovedListenerComponent attackingRemovedListener { get { return (AttackingRemovedListenerComponent)GetComponent(GameComponentsLookup.AttackingRemovedListener); } }
+    public bool hasAttackingRemovedListener { get { return HasComponent(GameComponentsLookup.AttackingRemovedListener); } }
 
     public void AddAttackingRemovedListener(System.Collections.Generic.List<IAttackingRemovedListener> newValue) {
-        var index = 10;
+        var index = GameComponentsLookup.AttackingRemovedListener;
         var component = CreateComponent<AttackingRemovedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAttackingRemovedListener(System.Collections.Generic.List<IAttackingRemovedListener> newValue) {
-        var index = 10;
+        var index = GameComponentsLookup.AttackingRemovedListener;
         var component = CreateComponent<AttackingRemovedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAttackingRemovedListener() {
-        RemoveComponent(10);
+        RemoveComponent(GameComponentsLookup.AttackingRemovedListener);
     }
 
     public void AddAttackingRemovedListener(IAttackingRemovedListener value) {
@@ -569,25 +569,25 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public AttackListenerComponent attackListener { get { return (AttackListenerComponent)GetComponent(11); } }
-    public bool hasAttackListener { get { return HasComponent(11); } }
+    public AttackListenerComponent attackListener { get { return (AttackListenerComponent)GetComponent(GameComponentsLookup.AttackListener); } }
+    public bool hasAttackListener { get { return HasComponent(GameComponentsLookup.AttackListener); } }
 
     public void AddAttackListener(System.Collections.Generic.List<IAttackListener> newValue) {
-        var index = 11;
+        var index = GameComponentsLookup.AttackListener;
         var component = CreateComponent<AttackListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAttackListener(System.Collections.Generic.List<IAttackListener> newValue) {
-        var index = 11;
+        var index = GameComponentsLookup.AttackListener;
         var component = CreateComponent<AttackListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAttackListener() {
-        RemoveComponent(11);
+        RemoveComponent(GameComponentsLookup.AttackListener);
     }
 
     public void AddAttackListener(IAttackListener value) {
@@ -611,11 +611,11 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public AttackSpeedModifier attackSpeedModifier { get { return (AttackSpeedModifier)GetComponent(12); } }
-    public bool hasAttackSpeedModifier { get { return HasComponent(12); } }
+    public AttackSpeedModifier attackSpeedModifier { get { return (AttackSpeedModifier)GetComponent(GameComponentsLookup.AttackSpeedModifier); } }
+    public bool hasAttackSpeedModifier { get { return HasComponent(GameComponentsLookup.AttackSpeedModifier); } }
 
     public void AddAttackSpeedModifier(float newMultiplier, float newAdd) {
-        var index = 12;
+        var index = GameComponentsLookup.AttackSpeedModifier;
         var component = CreateComponent<AttackSpeedModifier>(index);
         component.multiplier = newMultiplier;
         component.add = newAdd;
@@ -623,7 +623,7 @@ public partial class GameEntity {
     }
 
     public void ReplaceAttackSpeedModifier(float newMultiplier, float newAdd) {
-        var index = 12;
+        var index = GameComponentsLookup.AttackSpeedModifier;
         var component = CreateComponent<AttackSpeedModifier>(index);
         component.multiplier = newMultiplier;
         component.add = newAdd;
@@ -631,41 +631,41 @@ public partial class GameEntity {
     }
 
     public void RemoveAttackSpeedModifier() {
-        RemoveComponent(12);
+        RemoveComponent(GameComponentsLookup.AttackSpeedModifier);
     }
 }
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.Battle.AttackTimerComponent attackTimer { get { return (BrataRen.RaidNation.Battle.AttackTimerComponent)GetComponent(66); } }
-    public bool hasAttackTimer { get { return HasComponent(66); } }
+    public BrataRen.RaidNation.Battle.AttackTimerComponent attackTimer { get { return (BrataRen.RaidNation.Battle.AttackTimerComponent)GetComponent(GameComponentsLookup.AttackTimer); } }
+    public bool hasAttackTimer { get { return HasComponent(GameComponentsLookup.AttackTimer); } }
 
     public void AddAttackTimer(float newValue) {
-        var index = 66;
+        var index = GameComponentsLookup.AttackTimer;
         var component = CreateComponent<BrataRen.RaidNation.Battle.AttackTimerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAttackTimer(float newValue) {
-        var index = 66;
+        var index = GameComponentsLookup.AttackTimer;
         var component = CreateComponent<BrataRen.RaidNation.Battle.AttackTimerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAttackTimer() {
-        RemoveComponent(66);
+        RemoveComponent(GameComponentsLookup.AttackTimer);
     }
 }
 
 public partial class GameEntity {
 
     public bool isAutoBattled {
-        get { return HasComponent(67); }
+        get { return HasComponent(GameComponentsLookup.AutoBattled); }
         set {
             if (value != isAutoBattled) {
-                var index = 67;
+                var index = GameComponentsLookup.AutoBattled;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -683,35 +683,35 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.Features.Item.Components.AutoEquipCmdComponent autoEquipCmd { get { return (BrataRen.RaidNation.Features.Item.Components.AutoEquipCmdComponent)GetComponent(118); } }
-    public bool hasAutoEquipCmd { get { return HasComponent(118); } }
+    public BrataRen.RaidNation.Features.Item.Components.AutoEquipCmdComponent autoEquipCmd { get { return (BrataRen.RaidNation.Features.Item.Components.AutoEquipCmdComponent)GetComponent(GameComponentsLookup.AutoEquipCmd); } }
+    public bool hasAutoEquipCmd { get { return HasComponent(GameComponentsLookup.AutoEquipCmd); } }
 
     public void AddAutoEquipCmd(string newUnitUid) {
-        var index = 118;
+        var index = GameComponentsLookup.AutoEquipCmd;
         var component = CreateComponent<BrataRen.RaidNation.Features.Item.Components.AutoEquipCmdComponent>(index);
         component.unitUid = newUnitUid;
         AddComponent(index, component);
     }
 
     public void ReplaceAutoEquipCmd(string newUnitUid) {
-        var index = 118;
+        var index = GameComponentsLookup.AutoEquipCmd;
         var component = CreateComponent<BrataRen.RaidNation.Features.Item.Components.AutoEquipCmdComponent>(index);
         component.unitUid = newUnitUid;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAutoEquipCmd() {
-        RemoveComponent(118);
+        RemoveComponent(GameComponentsLookup.AutoEquipCmd);
     }
 }
 
 public sealed partial class GameEntity : IBarrackEntity {
 
     public bool isBarrack {
-        get { return HasComponent(61); }
+        get { return HasComponent(GameComponentsLookup.Barrack); }
         set {
             if (value != isBarrack) {
-                var index = 61;
+                var index = GameComponentsLookup.Barrack;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -730,10 +730,10 @@ public sealed partial class GameEntity : IBarrackEntity {
 public sealed partial class GameEntity {
 
     public bool isBattleActive {
-        get { return HasComponent(68); }
+        get { return HasComponent(GameComponentsLookup.BattleActive); }
         set {
             if (value != isBattleActive) {
-                var index = 68;
+                var index = GameComponentsLookup.BattleActive;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -751,49 +751,49 @@ public sealed partial class GameEntity {
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.Battle.BattleCompletedComponent battleCompleted { get { return (BrataRen.RaidNation.Battle.BattleCompletedComponent)GetComponent(69); } }
-    public bool hasBattleCompleted { get { return HasComponent(69); } }
+    public BrataRen.RaidNation.Battle.BattleCompletedComponent battleCompleted { get { return (BrataRen.RaidNation.Battle.BattleCompletedComponent)GetComponent(GameComponentsLookup.BattleCompleted); } }
+    public bool hasBattleCompleted { get { return HasComponent(GameComponentsLookup.BattleCompleted); } }
 
     public void AddBattleCompleted(bool newIsWin) {
-        var index = 69;
+        var index = GameComponentsLookup.BattleCompleted;
         var component = CreateComponent<BrataRen.RaidNation.Battle.BattleCompletedComponent>(index);
         component.isWin = newIsWin;
         AddComponent(index, component);
     }
 
     public void ReplaceBattleCompleted(bool newIsWin) {
-        var index = 69;
+        var index = GameComponentsLookup.BattleCompleted;
         var component = CreateComponent<BrataRen.RaidNation.Battle.BattleCompletedComponent>(index);
         component.isWin = newIsWin;
         ReplaceComponent(index, component);
     }
 
     public void RemoveBattleCompleted() {
-        RemoveComponent(69);
+        RemoveComponent(GameComponentsLookup.BattleCompleted);
     }
 }
 
 public partial class GameEntity {
 
-    public BattleCompletedListenerComponent battleCompletedListener { get { return (BattleCompletedListenerComponent)GetComponent(13); } }
-    public bool hasBattleCompletedListener { get { return HasComponent(13); } }
+    public BattleCompletedListenerComponent battleCompletedListener { get { return (BattleCompletedListenerComponent)GetComponent(GameComponentsLookup.BattleCompletedListener); } }
+    public bool hasBattleCompletedListener { get { return HasComponent(GameComponentsLookup.BattleCompletedListener); } }
 
     public void AddBattleCompletedListener(System.Collections.Generic.List<IBattleCompletedListener> newValue) {
-        var index = 13;
+        var index = GameComponentsLookup.BattleCompletedListener;
         var component = CreateComponent<BattleCompletedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceBattleCompletedListener(System.Collections.Generic.List<IBattleCompletedListener> newValue) {
-        var index = 13;
+        var index = GameComponentsLookup.BattleCompletedListener;
         var component = CreateComponent<BattleCompletedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveBattleCompletedListener() {
-        RemoveComponent(13);
+        RemoveComponent(GameComponentsLookup.BattleCompletedListener);
     }
 
     public void AddBattleCompletedListener(IBattleCompletedListener value) {
@@ -817,35 +817,35 @@ public partial class GameEntity {
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.BattleGroupComponent battleGroup { get { return (BrataRen.RaidNation.BattleGroupComponent)GetComponent(103); } }
-    public bool hasBattleGroup { get { return HasComponent(103); } }
+    public BrataRen.RaidNation.BattleGroupComponent battleGroup { get { return (BrataRen.RaidNation.BattleGroupComponent)GetComponent(GameComponentsLookup.BattleGroup); } }
+    public bool hasBattleGroup { get { return HasComponent(GameComponentsLookup.BattleGroup); } }
 
     public void AddBattleGroup(int newAliveAmount) {
-        var index = 103;
+        var index = GameComponentsLookup.BattleGroup;
         var component = CreateComponent<BrataRen.RaidNation.BattleGroupComponent>(index);
         component.aliveAmount = newAliveAmount;
         AddComponent(index, component);
     }
 
     public void ReplaceBattleGroup(int newAliveAmount) {
-        var index = 103;
+        var index = GameComponentsLookup.BattleGroup;
         var component = CreateComponent<BrataRen.RaidNation.BattleGroupComponent>(index);
         component.aliveAmount = newAliveAmount;
         ReplaceComponent(index, component);
     }
 
     public void RemoveBattleGroup() {
-        RemoveComponent(103);
+        RemoveComponent(GameComponentsLookup.BattleGroup);
     }
 }
 
 public partial class GameEntity {
 
-    public BrataRen.RaidNation.BattleGroupMemberComponent battleGroupMember { get { return (BrataRen.RaidNation.BattleGroupMemberComponent)GetComponent(104); } }
-    public bool hasBattleGroupMember { get { return HasComponent(104); } }
+    public BrataRen.RaidNation.BattleGroupMemberComponent battleGroupMember { get { return (BrataRen.RaidNation.BattleGroupMemberComponent)GetComponent(GameComponentsLookup.BattleGroupMember); } }
+    public bool hasBattleGroupMember { get { return HasComponent(GameComponentsLookup.BattleGroupMember); } }
 
     public void AddBattleGroupMember(GameEntity newGroupEntity) {
-        var index = 104;
+        var index = GameComponentsLookup.BattleGroupMember;
         var component = CreateComponent<BrataRen.RaidNation.BattleGroupMemberComponent>(index);
         component.groupEntity = newGroupEntity;
         AddComponent(index, component);
