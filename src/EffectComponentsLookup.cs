@@ -1,6 +1,6 @@
 /// <summary>
 /// Slot indices of the Effect components. EffectEntity reads and writes these slots through
-/// the literals 0 to 19, so the order here is fixed by that file.
+/// these constants.
 /// </summary>
 public static class EffectComponentsLookup {
 

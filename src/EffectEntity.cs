@@ -24,15 +24,15 @@ public sealed class EffectEntity: Entity {
     private static readonly StunEffectComponent stunEffectComponent = new StunEffectComponent();
     private static readonly SummonDeadComponent summonDeadComponent = new SummonDeadComponent();
 
-    public BrataRen.RaidNation.Effect.AttackSpeedBuffComponent attackSpeedBuff { get { return (BrataRen.RaidNation.Effect.AttackSpeedBuffComponent)GetComponent(0); } }
-    public bool hasAttackSpeedBuff { get { return HasComponent(0); } }
+    public BrataRen.RaidNation.Effect.AttackSpeedBuffComponent attackSpeedBuff { get { return (BrataRen.RaidNation.Effect.AttackSpeedBuffComponent)GetComponent(EffectComponentsLookup.AttackSpeedBuff); } }
+    public bool hasAttackSpeedBuff { get { return HasComponent(EffectComponentsLookup.AttackSpeedBuff); } }
 
     /// <summary>
     /// AddComponent fails if the slot is already filled. Use ReplaceAttackSpeedBuff to overwrite an
     /// existing buff.
     /// </summary>
     public void AddAttackSpeedBuff(float newMultiplier, float newAddition) {
-        var index = 0;
+        var index = EffectComponentsLookup.AttackSpeedBuff;
         // CreateComponent may return a pooled instance, so every field is assigned here rather
         // than relying on defaults.
         var component = CreateComponent<BrataRen.RaidNation.Effect.AttackSpeedBuffComponent>(index);
@@ -46,7 +46,7 @@ public sealed class EffectEntity: Entity {
     /// replace event either way.
     /// </summary>
     public void ReplaceAttackSpeedBuff(float newMultiplier, float newAddition) {
-        var index = 0;
+        var index = EffectComponentsLookup.AttackSpeedBuff;
         var component = CreateComponent<BrataRen.RaidNation.Effect.AttackSpeedBuffComponent>(index);
         component.multiplier = newMultiplier;
         component.addition = newAddition;
@@ -57,18 +57,18 @@ public sealed class EffectEntity: Entity {
     /// Fails if the entity has no attack speed buff; check hasAttackSpeedBuff first.
     /// </summary>
     public void RemoveAttackSpeedBuff() {
-        RemoveComponent(0);
+        RemoveComponent(EffectComponentsLookup.AttackSpeedBuff);
     }
 
-    public BrataRen.RaidNation.Effect.BurnComponent burn { get { return (BrataRen.RaidNation.Effect.BurnComponent)GetComponent(1); } }
-    public bool hasBurn { get { return HasComponent(1); } }
+    public BrataRen.RaidNation.Effect.BurnComponent burn { get { return (BrataRen.RaidNation.Effect.BurnComponent)GetComponent(EffectComponentsLookup.Burn); } }
+    public bool hasBurn { get { return HasComponent(EffectComponentsLookup.Burn); } }
 
     /// <summary>
     /// Damage is a double while both rates are floats. Callers must pass all three values because a
     /// pooled instance keeps its old field values.
     /// </summary>
     public void AddBurn(float newBaseRate, float newRate, double newDamage) {
-        var index = 1;
+        var index = EffectComponentsLookup.Burn;
         var component = CreateComponent<BrataRen.RaidNation.Effect.BurnComponent>(index);
         component.baseRate = newBaseRate;
         component.rate = newRate;
@@ -77,7 +77,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplaceBurn(float newBaseRate, float newRate, double newDamage) {
-        var index = 1;
+        var index = EffectComponentsLookup.Burn;
         var component = CreateComponent<BrataRen.RaidNation.Effect.BurnComponent>(index);
         component.baseRate = newBaseRate;
         component.rate = newRate;
@@ -86,14 +86,14 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveBurn() {
-        RemoveComponent(1);
+        RemoveComponent(EffectComponentsLookup.Burn);
     }
 
-    public BrataRen.RaidNation.Effect.DamageBuffComponent damageBuff { get { return (BrataRen.RaidNation.Effect.DamageBuffComponent)GetComponent(2); } }
-    public bool hasDamageBuff { get { return HasComponent(2); } }
+    public BrataRen.RaidNation.Effect.DamageBuffComponent damageBuff { get { return (BrataRen.RaidNation.Effect.DamageBuffComponent)GetComponent(EffectComponentsLookup.DamageBuff); } }
+    public bool hasDamageBuff { get { return HasComponent(EffectComponentsLookup.DamageBuff); } }
 
     public void AddDamageBuff(float newMultiplier, float newAddition) {
-        var index = 2;
+        var index = EffectComponentsLookup.DamageBuff;
         var component = CreateComponent<BrataRen.RaidNation.Effect.DamageBuffComponent>(index);
         component.multiplier = newMultiplier;
         component.addition = newAddition;
@@ -101,7 +101,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplaceDamageBuff(float newMultiplier, float newAddition) {
-        var index = 2;
+        var index = EffectComponentsLookup.DamageBuff;
         var component = CreateComponent<BrataRen.RaidNation.Effect.DamageBuffComponent>(index);
         component.multiplier = newMultiplier;
         component.addition = newAddition;
@@ -109,7 +109,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveDamageBuff() {
-        RemoveComponent(2);
+        RemoveComponent(EffectComponentsLookup.DamageBuff);
     }
 
     /// <summary>
@@ -117,10 +117,10 @@ public sealed class EffectEntity: Entity {
     /// does not throw and setting false when the flag is absent does not call RemoveComponent.
     /// </summary>
     public bool isDamageEffect {
-        get { return HasComponent(3); }
+        get { return HasComponent(EffectComponentsLookup.DamageEffect); }
         set {
             if (value != isDamageEffect) {
-                var index = 3;
+                var index = EffectComponentsLookup.DamageEffect;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     // Reuses a pooled instance when one exists; otherwise it falls back to the
@@ -138,10 +138,10 @@ public sealed class EffectEntity: Entity {
     }
 
     public bool isEffectActivated {
-        get { return HasComponent(4); }
+        get { return HasComponent(EffectComponentsLookup.EffectActivated); }
         set {
             if (value != isEffectActivated) {
-                var index = 4;
+                var index = EffectComponentsLookup.EffectActivated;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -156,15 +156,15 @@ public sealed class EffectEntity: Entity {
         }
     }
 
-    public BrataRen.RaidNation.Effect.EffectComponent effect { get { return (BrataRen.RaidNation.Effect.EffectComponent)GetComponent(5); } }
-    public bool hasEffect { get { return HasComponent(5); } }
+    public BrataRen.RaidNation.Effect.EffectComponent effect { get { return (BrataRen.RaidNation.Effect.EffectComponent)GetComponent(EffectComponentsLookup.Effect); } }
+    public bool hasEffect { get { return HasComponent(EffectComponentsLookup.Effect); } }
 
     /// <summary>
     /// effectData is stored by reference, not copied. Changes the caller makes to the dictionary
     /// afterward are visible through this component.
     /// </summary>
     public void AddEffect(GameEntity newEffectorEntity, GameEntity newEffectedEntity, System.Collections.Generic.Dictionary<string,string> newEffectData, bool newWillBeRemoved, string newAffectorVfx, string newAffectedVfx) {
-        var index = 5;
+        var index = EffectComponentsLookup.Effect;
         var component = CreateComponent<BrataRen.RaidNation.Effect.EffectComponent>(index);
         component.effectorEntity = newEffectorEntity;
         component.effectedEntity = newEffectedEntity;
@@ -180,7 +180,7 @@ public sealed class EffectEntity: Entity {
     /// values back in.
     /// </summary>
     public void ReplaceEffect(GameEntity newEffectorEntity, GameEntity newEffectedEntity, System.Collections.Generic.Dictionary<string,string> newEffectData, bool newWillBeRemoved, string newAffectorVfx, string newAffectedVfx) {
-        var index = 5;
+        var index = EffectComponentsLookup.Effect;
         var component = CreateComponent<BrataRen.RaidNation.Effect.EffectComponent>(index);
         component.effectorEntity = newEffectorEntity;
         component.effectedEntity = newEffectedEntity;
@@ -192,14 +192,14 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveEffect() {
-        RemoveComponent(5);
+        RemoveComponent(EffectComponentsLookup.Effect);
     }
 
     public bool isEffectDeactivated {
-        get { return HasComponent(6); }
+        get { return HasComponent(EffectComponentsLookup.EffectDeactivated); }
         set {
             if (value != isEffectDeactivated) {
-                var index = 6;
+                var index = EffectComponentsLookup.EffectDeactivated;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -215,10 +215,10 @@ public sealed class EffectEntity: Entity {
     }
 
     public bool isEffectExecuting {
-        get { return HasComponent(7); }
+        get { return HasComponent(EffectComponentsLookup.EffectExecuting); }
         set {
             if (value != isEffectExecuting) {
-                var index = 7;
+                var index = EffectComponentsLookup.EffectExecuting;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -233,15 +233,15 @@ public sealed class EffectEntity: Entity {
         }
     }
 
-    public BrataRen.RaidNation.Effect.EffectTimerComponent effectTimer { get { return (BrataRen.RaidNation.Effect.EffectTimerComponent)GetComponent(8); } }
-    public bool hasEffectTimer { get { return HasComponent(8); } }
+    public BrataRen.RaidNation.Effect.EffectTimerComponent effectTimer { get { return (BrataRen.RaidNation.Effect.EffectTimerComponent)GetComponent(EffectComponentsLookup.EffectTimer); } }
+    public bool hasEffectTimer { get { return HasComponent(EffectComponentsLookup.EffectTimer); } }
 
     /// <summary>
     /// Both duration and current are stored exactly as passed; nothing here clamps current to
     /// duration.
     /// </summary>
     public void AddEffectTimer(float newDuration, float newCurrent) {
-        var index = 8;
+        var index = EffectComponentsLookup.EffectTimer;
         var component = CreateComponent<BrataRen.RaidNation.Effect.EffectTimerComponent>(index);
         component.duration = newDuration;
         component.current = newCurrent;
@@ -249,7 +249,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplaceEffectTimer(float newDuration, float newCurrent) {
-        var index = 8;
+        var index = EffectComponentsLookup.EffectTimer;
         var component = CreateComponent<BrataRen.RaidNation.Effect.EffectTimerComponent>(index);
         component.duration = newDuration;
         component.current = newCurrent;
@@ -257,14 +257,14 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveEffectTimer() {
-        RemoveComponent(8);
+        RemoveComponent(EffectComponentsLookup.EffectTimer);
     }
 
     public bool isHeal {
-        get { return HasComponent(9); }
+        get { return HasComponent(EffectComponentsLookup.Heal); }
         set {
             if (value != isHeal) {
-                var index = 9;
+                var index = EffectComponentsLookup.Heal;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -279,35 +279,35 @@ public sealed class EffectEntity: Entity {
         }
     }
 
-    public BrataRen.RaidNation.Effect.HealthResistanceEffectComponent healthResistanceEffect { get { return (BrataRen.RaidNation.Effect.HealthResistanceEffectComponent)GetComponent(10); } }
-    public bool hasHealthResistanceEffect { get { return HasComponent(10); } }
+    public BrataRen.RaidNation.Effect.HealthResistanceEffectComponent healthResistanceEffect { get { return (BrataRen.RaidNation.Effect.HealthResistanceEffectComponent)GetComponent(EffectComponentsLookup.HealthResistanceEffect); } }
+    public bool hasHealthResistanceEffect { get { return HasComponent(EffectComponentsLookup.HealthResistanceEffect); } }
 
     public void AddHealthResistanceEffect(float newResistance) {
-        var index = 10;
+        var index = EffectComponentsLookup.HealthResistanceEffect;
         var component = CreateComponent<BrataRen.RaidNation.Effect.HealthResistanceEffectComponent>(index);
         component.resistance = newResistance;
         AddComponent(index, component);
     }
 
     public void ReplaceHealthResistanceEffect(float newResistance) {
-        var index = 10;
+        var index = EffectComponentsLookup.HealthResistanceEffect;
         var component = CreateComponent<BrataRen.RaidNation.Effect.HealthResistanceEffectComponent>(index);
         component.resistance = newResistance;
         ReplaceComponent(index, component);
     }
 
     public void RemoveHealthResistanceEffect() {
-        RemoveComponent(10);
+        RemoveComponent(EffectComponentsLookup.HealthResistanceEffect);
     }
 
-    public BrataRen.RaidNation.Effect.KnockbackComponent knockback { get { return (BrataRen.RaidNation.Effect.KnockbackComponent)GetComponent(11); } }
-    public bool hasKnockback { get { return HasComponent(11); } }
+    public BrataRen.RaidNation.Effect.KnockbackComponent knockback { get { return (BrataRen.RaidNation.Effect.KnockbackComponent)GetComponent(EffectComponentsLookup.Knockback); } }
+    public bool hasKnockback { get { return HasComponent(EffectComponentsLookup.Knockback); } }
 
     /// <summary>
     /// baseDirection is stored as given; no normalization happens here.
     /// </summary>
     public void AddKnockback(float newForce, UnityEngine.Vector2 newBaseDirection) {
-        var index = 11;
+        var index = EffectComponentsLookup.Knockback;
         var component = CreateComponent<BrataRen.RaidNation.Effect.KnockbackComponent>(index);
         component.force = newForce;
         component.baseDirection = newBaseDirection;
@@ -315,7 +315,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplaceKnockback(float newForce, UnityEngine.Vector2 newBaseDirection) {
-        var index = 11;
+        var index = EffectComponentsLookup.Knockback;
         var component = CreateComponent<BrataRen.RaidNation.Effect.KnockbackComponent>(index);
         component.force = newForce;
         component.baseDirection = newBaseDirection;
@@ -323,17 +323,17 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveKnockback() {
-        RemoveComponent(11);
+        RemoveComponent(EffectComponentsLookup.Knockback);
     }
 
-    public BrataRen.RaidNation.Effect.MoveEffectComponent moveEffect { get { return (BrataRen.RaidNation.Effect.MoveEffectComponent)GetComponent(12); } }
-    public bool hasMoveEffect { get { return HasComponent(12); } }
+    public BrataRen.RaidNation.Effect.MoveEffectComponent moveEffect { get { return (BrataRen.RaidNation.Effect.MoveEffectComponent)GetComponent(EffectComponentsLookup.MoveEffect); } }
+    public bool hasMoveEffect { get { return HasComponent(EffectComponentsLookup.MoveEffect); } }
 
     /// <summary>
     /// Only the from and to points are stored, with no interpolation state.
     /// </summary>
     public void AddMoveEffect(UnityEngine.Vector2 newFrom, UnityEngine.Vector2 newTo) {
-        var index = 12;
+        var index = EffectComponentsLookup.MoveEffect;
         var component = CreateComponent<BrataRen.RaidNation.Effect.MoveEffectComponent>(index);
         component.from = newFrom;
         component.to = newTo;
@@ -341,7 +341,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplaceMoveEffect(UnityEngine.Vector2 newFrom, UnityEngine.Vector2 newTo) {
-        var index = 12;
+        var index = EffectComponentsLookup.MoveEffect;
         var component = CreateComponent<BrataRen.RaidNation.Effect.MoveEffectComponent>(index);
         component.from = newFrom;
         component.to = newTo;
@@ -349,17 +349,17 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveMoveEffect() {
-        RemoveComponent(12);
+        RemoveComponent(EffectComponentsLookup.MoveEffect);
     }
 
-    public BrataRen.RaidNation.Effect.PoisonComponent poison { get { return (BrataRen.RaidNation.Effect.PoisonComponent)GetComponent(13); } }
-    public bool hasPoison { get { return HasComponent(13); } }
+    public BrataRen.RaidNation.Effect.PoisonComponent poison { get { return (BrataRen.RaidNation.Effect.PoisonComponent)GetComponent(EffectComponentsLookup.Poison); } }
+    public bool hasPoison { get { return HasComponent(EffectComponentsLookup.Poison); } }
 
     /// <summary>
     /// Unlike AddBurn, poison carries no damage value, only the two rates.
     /// </summary>
     public void AddPoison(float newBaseRate, float newRate) {
-        var index = 13;
+        var index = EffectComponentsLookup.Poison;
         var component = CreateComponent<BrataRen.RaidNation.Effect.PoisonComponent>(index);
         component.baseRate = newBaseRate;
         component.rate = newRate;
@@ -367,7 +367,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplacePoison(float newBaseRate, float newRate) {
-        var index = 13;
+        var index = EffectComponentsLookup.Poison;
         var component = CreateComponent<BrataRen.RaidNation.Effect.PoisonComponent>(index);
         component.baseRate = newBaseRate;
         component.rate = newRate;
@@ -375,14 +375,14 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemovePoison() {
-        RemoveComponent(13);
+        RemoveComponent(EffectComponentsLookup.Poison);
     }
 
     public bool isSpawnUnit {
-        get { return HasComponent(14); }
+        get { return HasComponent(EffectComponentsLookup.SpawnUnit); }
         set {
             if (value != isSpawnUnit) {
-                var index = 14;
+                var index = EffectComponentsLookup.SpawnUnit;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -397,11 +397,11 @@ public sealed class EffectEntity: Entity {
         }
     }
 
-    public BrataRen.RaidNation.Effect.SpeedBuffComponent speedBuff { get { return (BrataRen.RaidNation.Effect.SpeedBuffComponent)GetComponent(15); } }
-    public bool hasSpeedBuff { get { return HasComponent(15); } }
+    public BrataRen.RaidNation.Effect.SpeedBuffComponent speedBuff { get { return (BrataRen.RaidNation.Effect.SpeedBuffComponent)GetComponent(EffectComponentsLookup.SpeedBuff); } }
+    public bool hasSpeedBuff { get { return HasComponent(EffectComponentsLookup.SpeedBuff); } }
 
     public void AddSpeedBuff(float newMultiplier, float newAddition) {
-        var index = 15;
+        var index = EffectComponentsLookup.SpeedBuff;
         var component = CreateComponent<BrataRen.RaidNation.Effect.SpeedBuffComponent>(index);
         component.multiplier = newMultiplier;
         component.addition = newAddition;
@@ -409,7 +409,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplaceSpeedBuff(float newMultiplier, float newAddition) {
-        var index = 15;
+        var index = EffectComponentsLookup.SpeedBuff;
         var component = CreateComponent<BrataRen.RaidNation.Effect.SpeedBuffComponent>(index);
         component.multiplier = newMultiplier;
         component.addition = newAddition;
@@ -417,14 +417,14 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveSpeedBuff() {
-        RemoveComponent(15);
+        RemoveComponent(EffectComponentsLookup.SpeedBuff);
     }
 
     public bool isStunEffect {
-        get { return HasComponent(16); }
+        get { return HasComponent(EffectComponentsLookup.StunEffect); }
         set {
             if (value != isStunEffect) {
-                var index = 16;
+                var index = EffectComponentsLookup.StunEffect;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -440,10 +440,10 @@ public sealed class EffectEntity: Entity {
     }
 
     public bool isSummonDead {
-        get { return HasComponent(17); }
+        get { return HasComponent(EffectComponentsLookup.SummonDead); }
         set {
             if (value != isSummonDead) {
-                var index = 17;
+                var index = EffectComponentsLookup.SummonDead;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -458,40 +458,40 @@ public sealed class EffectEntity: Entity {
         }
     }
 
-    public BrataRen.RaidNation.Effect.TeleportComponent teleport { get { return (BrataRen.RaidNation.Effect.TeleportComponent)GetComponent(18); } }
-    public bool hasTeleport { get { return HasComponent(18); } }
+    public BrataRen.RaidNation.Effect.TeleportComponent teleport { get { return (BrataRen.RaidNation.Effect.TeleportComponent)GetComponent(EffectComponentsLookup.Teleport); } }
+    public bool hasTeleport { get { return HasComponent(EffectComponentsLookup.Teleport); } }
 
     /// <summary>
     /// isTeleported is a field of the component, so changing it needs ReplaceTeleport, not a marker
     /// toggle.
     /// </summary>
     public void AddTeleport(bool newIsTeleported) {
-        var index = 18;
+        var index = EffectComponentsLookup.Teleport;
         var component = CreateComponent<BrataRen.RaidNation.Effect.TeleportComponent>(index);
         component.isTeleported = newIsTeleported;
         AddComponent(index, component);
     }
 
     public void ReplaceTeleport(bool newIsTeleported) {
-        var index = 18;
+        var index = EffectComponentsLookup.Teleport;
         var component = CreateComponent<BrataRen.RaidNation.Effect.TeleportComponent>(index);
         component.isTeleported = newIsTeleported;
         ReplaceComponent(index, component);
     }
 
     public void RemoveTeleport() {
-        RemoveComponent(18);
+        RemoveComponent(EffectComponentsLookup.Teleport);
     }
 
-    public BrataRen.RaidNation.Effect.TempStatModifyComponent tempStatModify { get { return (BrataRen.RaidNation.Effect.TempStatModifyComponent)GetComponent(19); } }
-    public bool hasTempStatModify { get { return HasComponent(19); } }
+    public BrataRen.RaidNation.Effect.TempStatModifyComponent tempStatModify { get { return (BrataRen.RaidNation.Effect.TempStatModifyComponent)GetComponent(EffectComponentsLookup.TempStatModify); } }
+    public bool hasTempStatModify { get { return HasComponent(EffectComponentsLookup.TempStatModify); } }
 
     /// <summary>
     /// Holds one stat type per entity. A second modifier on the same entity must replace this one,
     /// or it needs its own entity.
     /// </summary>
     public void AddTempStatModify(BrataRen.RaidNation.Services.StatAttribute newType, BrataRen.RaidNation.Services.StatModifierData newData) {
-        var index = 19;
+        var index = EffectComponentsLookup.TempStatModify;
         var component = CreateComponent<BrataRen.RaidNation.Effect.TempStatModifyComponent>(index);
         component.type = newType;
         component.data = newData;
@@ -499,7 +499,7 @@ public sealed class EffectEntity: Entity {
     }
 
     public void ReplaceTempStatModify(BrataRen.RaidNation.Services.StatAttribute newType, BrataRen.RaidNation.Services.StatModifierData newData) {
-        var index = 19;
+        var index = EffectComponentsLookup.TempStatModify;
         var component = CreateComponent<BrataRen.RaidNation.Effect.TempStatModifyComponent>(index);
         component.type = newType;
         component.data = newData;
@@ -507,6 +507,6 @@ public sealed class EffectEntity: Entity {
     }
 
     public void RemoveTempStatModify() {
-        RemoveComponent(19);
+        RemoveComponent(EffectComponentsLookup.TempStatModify);
     }
 }
