@@ -7,7 +7,7 @@ namespace BrataRen.RaidNation.Battle
     public class MoveToAreaComponent : IComponent
     {
         /// <summary>
-        /// True when leaving the battle area for camp; false when heading to battle.
+        /// True when heading to battle; false when leaving the battle area for camp.
         /// </summary>
         public bool isFight;
         public float timer;

@@ -44,12 +44,12 @@ namespace BrataRen.RaidNation.Battle
                 else
                 {
                     to = Constants.Game.BATTLE_AREA_ORIGIN;
-                    // Going to battle, the start is the camp camera spot.
+                    // Back to camp, the pan ends at the camp camera spot.
                     from = new Vector3(0, 0, -10);
                     cloudFrom = Constants.Game.CLOUD_CAMP_POS;
                     cloudTo = Constants.Game.CLOUD_FIGHT_POS;
-                    // A smaller rate makes the trip to battle shorter than the way back at the
-                    // same distance.
+                    // A smaller rate makes the way back to camp shorter than the trip to battle at
+                    // the same distance.
                     moveRate = 0.1f;
 
                     GameEntity[] chestEntities = gameContext.GetEntities(GameMatcher.Chest);
@@ -57,14 +57,14 @@ namespace BrataRen.RaidNation.Battle
                     {
                         if (!entity.chest.isDropped)
                         {
-                            // Chests not yet dropped are dropped when leaving camp.
+                            // Chests not yet dropped are dropped on the way back to camp.
                             entity.isDropChest = true;
                         }
                     }
                 }
 
-                // Duration scales with distance. Example: a 100-unit gap takes 70 s back to camp
-                // or 10 s to battle.
+                // Duration scales with distance. Example: a 100-unit gap takes 70 s to battle or
+                // 10 s back to camp.
                 float duration = (from - to).magnitude * moveRate;
                 if (moveToAreaEntity.moveToArea.timer >= duration)
                 {
