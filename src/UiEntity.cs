@@ -2,30 +2,30 @@ using System.Collections.Generic;
 using Game.Features.UI.Components;
 
 /// <summary>
-/// Every component on this entity is addressed by a fixed integer index. The getter, has-check,
+/// Every component on this entity is addressed by its UiComponentsLookup index. The getter, has-check,
 /// Add, Replace and Remove of one component must all use the same index, because a mismatch makes
 /// the cast in the getter fail at run time.
 /// </summary>
 public sealed class UiEntity : Entitas.Entity {
 
-    public Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent autoSelectedToUpgradeUi { get { return (Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent)GetComponent(8); } }
-    public bool hasAutoSelectedToUpgradeUi { get { return HasComponent(8); } }
+    public Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent autoSelectedToUpgradeUi { get { return (Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent)GetComponent(UiComponentsLookup.AutoSelectedToUpgradeUi); } }
+    public bool hasAutoSelectedToUpgradeUi { get { return HasComponent(UiComponentsLookup.AutoSelectedToUpgradeUi); } }
 
     public void AddAutoSelectedToUpgradeUi(string[] newItemKeys) {
-        var index = 8;
+        var index = UiComponentsLookup.AutoSelectedToUpgradeUi;
         // CreateComponent may hand back a pooled instance that still holds values from an earlier
         // use. For that reason every field is assigned before the component is attached.
         var component = CreateComponent<Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent>(index);
         // The array is stored by reference. Changing its elements later changes what listeners
         // read, and no replace event is raised for that change.
         component.itemKeys = newItemKeys;
-        // AddComponent throws if index 8 is already present. Use ReplaceAutoSelectedToUpgradeUi
+        // AddComponent throws if the index is already present. Use ReplaceAutoSelectedToUpgradeUi
         // when the component may already exist.
         AddComponent(index, component);
     }
 
     public void ReplaceAutoSelectedToUpgradeUi(string[] newItemKeys) {
-        var index = 8;
+        var index = UiComponentsLookup.AutoSelectedToUpgradeUi;
         var component = CreateComponent<Game.Features.UI.Components.AutoSelectedToUpgradeUiComponent>(index);
         component.itemKeys = newItemKeys;
         // ReplaceComponent also adds the component when it is absent, so this is the call to use
@@ -34,28 +34,28 @@ public sealed class UiEntity : Entitas.Entity {
     }
 
     public void RemoveAutoSelectedToUpgradeUi() {
-        RemoveComponent(8);
+        RemoveComponent(UiComponentsLookup.AutoSelectedToUpgradeUi);
     }
 
-    public AutoSelectedToUpgradeUiListenerComponent autoSelectedToUpgradeUiListener { get { return (AutoSelectedToUpgradeUiListenerComponent)GetComponent(0); } }
-    public bool hasAutoSelectedToUpgradeUiListener { get { return HasComponent(0); } }
+    public AutoSelectedToUpgradeUiListenerComponent autoSelectedToUpgradeUiListener { get { return (AutoSelectedToUpgradeUiListenerComponent)GetComponent(UiComponentsLookup.AutoSelectedToUpgradeUiListener); } }
+    public bool hasAutoSelectedToUpgradeUiListener { get { return HasComponent(UiComponentsLookup.AutoSelectedToUpgradeUiListener); } }
 
     public void AddAutoSelectedToUpgradeUiListener(System.Collections.Generic.List<IAutoSelectedToUpgradeUiListener> newValue) {
-        var index = 0;
+        var index = UiComponentsLookup.AutoSelectedToUpgradeUiListener;
         var component = CreateComponent<AutoSelectedToUpgradeUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAutoSelectedToUpgradeUiListener(System.Collections.Generic.List<IAutoSelectedToUpgradeUiListener> newValue) {
-        var index = 0;
+        var index = UiComponentsLookup.AutoSelectedToUpgradeUiListener;
         var component = CreateComponent<AutoSelectedToUpgradeUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAutoSelectedToUpgradeUiListener() {
-        RemoveComponent(0);
+        RemoveComponent(UiComponentsLookup.AutoSelectedToUpgradeUiListener);
     }
 
     /// <summary>
@@ -89,15 +89,15 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public BattleCompletedUiComponent battleCompletedUi { get { return (BattleCompletedUiComponent)GetComponent(1); } }
-    public bool hasBattleCompletedUi { get { return HasComponent(1); } }
+    public BattleCompletedUiComponent battleCompletedUi { get { return (BattleCompletedUiComponent)GetComponent(UiComponentsLookup.BattleCompletedUi); } }
+    public bool hasBattleCompletedUi { get { return HasComponent(UiComponentsLookup.BattleCompletedUi); } }
 
     /// <summary>
     /// isWin and rewards always travel together. Add throws if a battle result is already present
     /// on index 1.
     /// </summary>
     public void AddBattleCompletedUi(bool newIsWin, RewardsData newRewards) {
-        var index = 1;
+        var index = UiComponentsLookup.BattleCompletedUi;
         var component = CreateComponent<BattleCompletedUiComponent>(index);
         component.isWin = newIsWin;
         component.rewards = newRewards;
@@ -109,7 +109,7 @@ public sealed class UiEntity : Entitas.Entity {
     /// again.
     /// </summary>
     public void ReplaceBattleCompletedUi(bool newIsWin, RewardsData newRewards) {
-        var index = 1;
+        var index = UiComponentsLookup.BattleCompletedUi;
         var component = CreateComponent<BattleCompletedUiComponent>(index);
         component.isWin = newIsWin;
         component.rewards = newRewards;
@@ -117,28 +117,28 @@ public sealed class UiEntity : Entitas.Entity {
     }
 
     public void RemoveBattleCompletedUi() {
-        RemoveComponent(1);
+        RemoveComponent(UiComponentsLookup.BattleCompletedUi);
     }
 
-    public BattleCompletedUiListenerComponent battleCompletedUiListener { get { return (BattleCompletedUiListenerComponent)GetComponent(2); } }
-    public bool hasBattleCompletedUiListener { get { return HasComponent(2); } }
+    public BattleCompletedUiListenerComponent battleCompletedUiListener { get { return (BattleCompletedUiListenerComponent)GetComponent(UiComponentsLookup.BattleCompletedUiListener); } }
+    public bool hasBattleCompletedUiListener { get { return HasComponent(UiComponentsLookup.BattleCompletedUiListener); } }
 
     public void AddBattleCompletedUiListener(System.Collections.Generic.List<IBattleCompletedUiListener> newValue) {
-        var index = 2;
+        var index = UiComponentsLookup.BattleCompletedUiListener;
         var component = CreateComponent<BattleCompletedUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceBattleCompletedUiListener(System.Collections.Generic.List<IBattleCompletedUiListener> newValue) {
-        var index = 2;
+        var index = UiComponentsLookup.BattleCompletedUiListener;
         var component = CreateComponent<BattleCompletedUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveBattleCompletedUiListener() {
-        RemoveComponent(2);
+        RemoveComponent(UiComponentsLookup.BattleCompletedUiListener);
     }
 
     /// <summary>
@@ -174,14 +174,14 @@ public sealed class UiEntity : Entitas.Entity {
     static readonly DropHereUiComponent dropHereUiComponent = new DropHereUiComponent();
 
     public bool isDropHereUi {
-        get { return HasComponent(3); }
+        get { return HasComponent(UiComponentsLookup.DropHereUi); }
         set {
             // The guard makes setting the flag to its current value do nothing. Without it, a
             // second true would call AddComponent on a component already present, which Entitas
             // rejects with an exception. A second false would try to remove a component that is
             // absent.
             if (value != isDropHereUi) {
-                var index = 3;
+                var index = UiComponentsLookup.DropHereUi;
                 if (value) {
                     // A pooled instance is preferred over the shared one. Because the component
                     // carries no state, either choice gives the same result.
@@ -199,25 +199,25 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public DropHereUiListenerComponent dropHereUiListener { get { return (DropHereUiListenerComponent)GetComponent(4); } }
-    public bool hasDropHereUiListener { get { return HasComponent(4); } }
+    public DropHereUiListenerComponent dropHereUiListener { get { return (DropHereUiListenerComponent)GetComponent(UiComponentsLookup.DropHereUiListener); } }
+    public bool hasDropHereUiListener { get { return HasComponent(UiComponentsLookup.DropHereUiListener); } }
 
     public void AddDropHereUiListener(System.Collections.Generic.List<IDropHereUiListener> newValue) {
-        var index = 4;
+        var index = UiComponentsLookup.DropHereUiListener;
         var component = CreateComponent<DropHereUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceDropHereUiListener(System.Collections.Generic.List<IDropHereUiListener> newValue) {
-        var index = 4;
+        var index = UiComponentsLookup.DropHereUiListener;
         var component = CreateComponent<DropHereUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveDropHereUiListener() {
-        RemoveComponent(4);
+        RemoveComponent(UiComponentsLookup.DropHereUiListener);
     }
 
     /// <summary>
@@ -245,25 +245,25 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public DropHereUiRemovedListenerComponent dropHereUiRemovedListener { get { return (DropHereUiRemovedListenerComponent)GetComponent(5); } }
-    public bool hasDropHereUiRemovedListener { get { return HasComponent(5); } }
+    public DropHereUiRemovedListenerComponent dropHereUiRemovedListener { get { return (DropHereUiRemovedListenerComponent)GetComponent(UiComponentsLookup.DropHereUiRemovedListener); } }
+    public bool hasDropHereUiRemovedListener { get { return HasComponent(UiComponentsLookup.DropHereUiRemovedListener); } }
 
     public void AddDropHereUiRemovedListener(System.Collections.Generic.List<IDropHereUiRemovedListener> newValue) {
-        var index = 5;
+        var index = UiComponentsLookup.DropHereUiRemovedListener;
         var component = CreateComponent<DropHereUiRemovedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceDropHereUiRemovedListener(System.Collections.Generic.List<IDropHereUiRemovedListener> newValue) {
-        var index = 5;
+        var index = UiComponentsLookup.DropHereUiRemovedListener;
         var component = CreateComponent<DropHereUiRemovedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveDropHereUiRemovedListener() {
-        RemoveComponent(5);
+        RemoveComponent(UiComponentsLookup.DropHereUiRemovedListener);
     }
 
     public void AddDropHereUiRemovedListener(IDropHereUiRemovedListener value) {
@@ -292,11 +292,11 @@ public sealed class UiEntity : Entitas.Entity {
     /// The component sits at index 20 while its listeners sit at index 6. Data and listener
     /// components are paired by name, not by adjacent indices.
     /// </summary>
-    public System.Linq.EquipmentSelectUiComponent equipmentSelectUi { get { return (System.Linq.EquipmentSelectUiComponent)GetComponent(20); } }
-    public bool hasEquipmentSelectUi { get { return HasComponent(20); } }
+    public System.Linq.EquipmentSelectUiComponent equipmentSelectUi { get { return (System.Linq.EquipmentSelectUiComponent)GetComponent(UiComponentsLookup.EquipmentSelectUi); } }
+    public bool hasEquipmentSelectUi { get { return HasComponent(UiComponentsLookup.EquipmentSelectUi); } }
 
     public void AddEquipmentSelectUi(string newItemKey, int newItemElement) {
-        var index = 20;
+        var index = UiComponentsLookup.EquipmentSelectUi;
         var component = CreateComponent<System.Linq.EquipmentSelectUiComponent>(index);
         component.itemKey = newItemKey;
         component.itemElement = newItemElement;
@@ -307,7 +307,7 @@ public sealed class UiEntity : Entitas.Entity {
     /// Both itemKey and itemElement are overwritten on every replace.
     /// </summary>
     public void ReplaceEquipmentSelectUi(string newItemKey, int newItemElement) {
-        var index = 20;
+        var index = UiComponentsLookup.EquipmentSelectUi;
         var component = CreateComponent<System.Linq.EquipmentSelectUiComponent>(index);
         component.itemKey = newItemKey;
         component.itemElement = newItemElement;
@@ -315,28 +315,28 @@ public sealed class UiEntity : Entitas.Entity {
     }
 
     public void RemoveEquipmentSelectUi() {
-        RemoveComponent(20);
+        RemoveComponent(UiComponentsLookup.EquipmentSelectUi);
     }
 
-    public EquipmentSelectUiListenerComponent equipmentSelectUiListener { get { return (EquipmentSelectUiListenerComponent)GetComponent(6); } }
-    public bool hasEquipmentSelectUiListener { get { return HasComponent(6); } }
+    public EquipmentSelectUiListenerComponent equipmentSelectUiListener { get { return (EquipmentSelectUiListenerComponent)GetComponent(UiComponentsLookup.EquipmentSelectUiListener); } }
+    public bool hasEquipmentSelectUiListener { get { return HasComponent(UiComponentsLookup.EquipmentSelectUiListener); } }
 
     public void AddEquipmentSelectUiListener(System.Collections.Generic.List<IEquipmentSelectUiListener> newValue) {
-        var index = 6;
+        var index = UiComponentsLookup.EquipmentSelectUiListener;
         var component = CreateComponent<EquipmentSelectUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceEquipmentSelectUiListener(System.Collections.Generic.List<IEquipmentSelectUiListener> newValue) {
-        var index = 6;
+        var index = UiComponentsLookup.EquipmentSelectUiListener;
         var component = CreateComponent<EquipmentSelectUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveEquipmentSelectUiListener() {
-        RemoveComponent(6);
+        RemoveComponent(UiComponentsLookup.EquipmentSelectUiListener);
     }
 
     public void AddEquipmentSelectUiListener(IEquipmentSelectUiListener value) {
@@ -360,25 +360,25 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public EquipmentSelectUiRemovedListenerComponent equipmentSelectUiRemovedListener { get { return (EquipmentSelectUiRemovedListenerComponent)GetComponent(7); } }
-    public bool hasEquipmentSelectUiRemovedListener { get { return HasComponent(7); } }
+    public EquipmentSelectUiRemovedListenerComponent equipmentSelectUiRemovedListener { get { return (EquipmentSelectUiRemovedListenerComponent)GetComponent(UiComponentsLookup.EquipmentSelectUiRemovedListener); } }
+    public bool hasEquipmentSelectUiRemovedListener { get { return HasComponent(UiComponentsLookup.EquipmentSelectUiRemovedListener); } }
 
     public void AddEquipmentSelectUiRemovedListener(System.Collections.Generic.List<IEquipmentSelectUiRemovedListener> newValue) {
-        var index = 7;
+        var index = UiComponentsLookup.EquipmentSelectUiRemovedListener;
         var component = CreateComponent<EquipmentSelectUiRemovedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceEquipmentSelectUiRemovedListener(System.Collections.Generic.List<IEquipmentSelectUiRemovedListener> newValue) {
-        var index = 7;
+        var index = UiComponentsLookup.EquipmentSelectUiRemovedListener;
         var component = CreateComponent<EquipmentSelectUiRemovedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveEquipmentSelectUiRemovedListener() {
-        RemoveComponent(7);
+        RemoveComponent(UiComponentsLookup.EquipmentSelectUiRemovedListener);
     }
 
     public void AddEquipmentSelectUiRemovedListener(IEquipmentSelectUiRemovedListener value) {
@@ -402,15 +402,15 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public GenericPopupComponent genericPopup { get { return (GenericPopupComponent)GetComponent(11); } }
-    public bool hasGenericPopup { get { return HasComponent(11); } }
+    public GenericPopupComponent genericPopup { get { return (GenericPopupComponent)GetComponent(UiComponentsLookup.GenericPopup); } }
+    public bool hasGenericPopup { get { return HasComponent(UiComponentsLookup.GenericPopup); } }
 
     /// <summary>
     /// All four values are set together. onClose is stored as given, and the entity never invokes
     /// it here.
     /// </summary>
     public void AddGenericPopup(string newTitle, string newDescription, string newButtonText, System.Action newOnClose) {
-        var index = 11;
+        var index = UiComponentsLookup.GenericPopup;
         var component = CreateComponent<GenericPopupComponent>(index);
         component.title = newTitle;
         component.description = newDescription;
@@ -424,7 +424,7 @@ public sealed class UiEntity : Entitas.Entity {
     /// pass the current onClose again, or the earlier callback is dropped.
     /// </summary>
     public void ReplaceGenericPopup(string newTitle, string newDescription, string newButtonText, System.Action newOnClose) {
-        var index = 11;
+        var index = UiComponentsLookup.GenericPopup;
         var component = CreateComponent<GenericPopupComponent>(index);
         component.title = newTitle;
         component.description = newDescription;
@@ -434,7 +434,7 @@ public sealed class UiEntity : Entitas.Entity {
     }
 
     public void RemoveGenericPopup() {
-        RemoveComponent(11);
+        RemoveComponent(UiComponentsLookup.GenericPopup);
     }
 
     /// <summary>
@@ -444,12 +444,12 @@ public sealed class UiEntity : Entitas.Entity {
     static readonly HeroPopupUiComponent heroPopupUiComponent = new HeroPopupUiComponent();
 
     public bool isHeroPopupUi {
-        get { return HasComponent(12); }
+        get { return HasComponent(UiComponentsLookup.HeroPopupUi); }
         set {
             // Setting isHeroPopupUi to the value it already has is a no-op. This keeps
             // AddComponent from being called twice on index 12.
             if (value != isHeroPopupUi) {
-                var index = 12;
+                var index = UiComponentsLookup.HeroPopupUi;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = (componentPool.Count > 0)
@@ -464,25 +464,25 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public HeroPopupUiListenerComponent heroPopupUiListener { get { return (HeroPopupUiListenerComponent)GetComponent(13); } }
-    public bool hasHeroPopupUiListener { get { return HasComponent(13); } }
+    public HeroPopupUiListenerComponent heroPopupUiListener { get { return (HeroPopupUiListenerComponent)GetComponent(UiComponentsLookup.HeroPopupUiListener); } }
+    public bool hasHeroPopupUiListener { get { return HasComponent(UiComponentsLookup.HeroPopupUiListener); } }
 
     public void AddHeroPopupUiListener(System.Collections.Generic.List<IHeroPopupUiListener> newValue) {
-        var index = 13;
+        var index = UiComponentsLookup.HeroPopupUiListener;
         var component = CreateComponent<HeroPopupUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceHeroPopupUiListener(System.Collections.Generic.List<IHeroPopupUiListener> newValue) {
-        var index = 13;
+        var index = UiComponentsLookup.HeroPopupUiListener;
         var component = CreateComponent<HeroPopupUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveHeroPopupUiListener() {
-        RemoveComponent(13);
+        RemoveComponent(UiComponentsLookup.HeroPopupUiListener);
     }
 
     public void AddHeroPopupUiListener(IHeroPopupUiListener value) {
@@ -506,15 +506,15 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public LevelUpUiComponent levelUpUi { get { return (LevelUpUiComponent)GetComponent(14); } }
-    public bool hasLevelUpUi { get { return HasComponent(14); } }
+    public LevelUpUiComponent levelUpUi { get { return (LevelUpUiComponent)GetComponent(UiComponentsLookup.LevelUpUi); } }
+    public bool hasLevelUpUi { get { return HasComponent(UiComponentsLookup.LevelUpUi); } }
 
     /// <summary>
     /// gold is a long while meat and token are int. An int gold amount widens implicitly; meat and
     /// token do not accept long values.
     /// </summary>
     public void AddLevelUpUi(long newGold, int newMeat, int newToken) {
-        var index = 14;
+        var index = UiComponentsLookup.LevelUpUi;
         var component = CreateComponent<LevelUpUiComponent>(index);
         component.gold = newGold;
         component.meat = newMeat;
@@ -528,7 +528,7 @@ public sealed class UiEntity : Entitas.Entity {
     /// ReplaceLevelUpUi(150, 5, 2).
     /// </summary>
     public void ReplaceLevelUpUi(long newGold, int newMeat, int newToken) {
-        var index = 14;
+        var index = UiComponentsLookup.LevelUpUi;
         var component = CreateComponent<LevelUpUiComponent>(index);
         component.gold = newGold;
         component.meat = newMeat;
@@ -537,28 +537,28 @@ public sealed class UiEntity : Entitas.Entity {
     }
 
     public void RemoveLevelUpUi() {
-        RemoveComponent(14);
+        RemoveComponent(UiComponentsLookup.LevelUpUi);
     }
 
-    public LevelUpUiListenerComponent levelUpUiListener { get { return (LevelUpUiListenerComponent)GetComponent(15); } }
-    public bool hasLevelUpUiListener { get { return HasComponent(15); } }
+    public LevelUpUiListenerComponent levelUpUiListener { get { return (LevelUpUiListenerComponent)GetComponent(UiComponentsLookup.LevelUpUiListener); } }
+    public bool hasLevelUpUiListener { get { return HasComponent(UiComponentsLookup.LevelUpUiListener); } }
 
     public void AddLevelUpUiListener(System.Collections.Generic.List<ILevelUpUiListener> newValue) {
-        var index = 15;
+        var index = UiComponentsLookup.LevelUpUiListener;
         var component = CreateComponent<LevelUpUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceLevelUpUiListener(System.Collections.Generic.List<ILevelUpUiListener> newValue) {
-        var index = 15;
+        var index = UiComponentsLookup.LevelUpUiListener;
         var component = CreateComponent<LevelUpUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveLevelUpUiListener() {
-        RemoveComponent(15);
+        RemoveComponent(UiComponentsLookup.LevelUpUiListener);
     }
 
     public void AddLevelUpUiListener(ILevelUpUiListener value) {
@@ -582,49 +582,49 @@ public sealed class UiEntity : Entitas.Entity {
         }
     }
 
-    public NewArenaUiComponent newArenaUi { get { return (NewArenaUiComponent)GetComponent(16); } }
-    public bool hasNewArenaUi { get { return HasComponent(16); } }
+    public NewArenaUiComponent newArenaUi { get { return (NewArenaUiComponent)GetComponent(UiComponentsLookup.NewArenaUi); } }
+    public bool hasNewArenaUi { get { return HasComponent(UiComponentsLookup.NewArenaUi); } }
 
     /// <summary>
     /// The arena notice carries only the heart value, stored as passed.
     /// </summary>
     public void AddNewArenaUi(int newHeart) {
-        var index = 16;
+        var index = UiComponentsLookup.NewArenaUi;
         var component = CreateComponent<NewArenaUiComponent>(index);
         component.heart = newHeart;
         AddComponent(index, component);
     }
 
     public void ReplaceNewArenaUi(int newHeart) {
-        var index = 16;
+        var index = UiComponentsLookup.NewArenaUi;
         var component = CreateComponent<NewArenaUiComponent>(index);
         component.heart = newHeart;
         ReplaceComponent(index, component);
     }
 
     public void RemoveNewArenaUi() {
-        RemoveComponent(16);
+        RemoveComponent(UiComponentsLookup.NewArenaUi);
     }
 
-    public NewArenaUiListenerComponent newArenaUiListener { get { return (NewArenaUiListenerComponent)GetComponent(17); } }
-    public bool hasNewArenaUiListener { get { return HasComponent(17); } }
+    public NewArenaUiListenerComponent newArenaUiListener { get { return (NewArenaUiListenerComponent)GetComponent(UiComponentsLookup.NewArenaUiListener); } }
+    public bool hasNewArenaUiListener { get { return HasComponent(UiComponentsLookup.NewArenaUiListener); } }
 
     public void AddNewArenaUiListener(System.Collections.Generic.List<INewArenaUiListener> newValue) {
-        var index = 17;
+        var index = UiComponentsLookup.NewArenaUiListener;
         var component = CreateComponent<NewArenaUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceNewArenaUiListener(System.Collections.Generic.List<INewArenaUiListener> newValue) {
-        var index = 17;
+        var index = UiComponentsLookup.NewArenaUiListener;
         var component = CreateComponent<NewArenaUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveNewArenaUiListener() {
-        RemoveComponent(17);
+        RemoveComponent(UiComponentsLookup.NewArenaUiListener);
     }
 
     public void AddNewArenaUiListener(INewArenaUiListener value) {
@@ -651,11 +651,11 @@ public sealed class UiEntity : Entitas.Entity {
     /// <summary>
     /// This data component is at index 9 and its listeners are at index 18.
     /// </summary>
-    public Game.Features.UI.Components.SelectItemToUpgradeUiComponent selectItemToUpgradeUi { get { return (Game.Features.UI.Components.SelectItemToUpgradeUiComponent)GetComponent(9); } }
-    public bool hasSelectItemToUpgradeUi { get { return HasComponent(9); } }
+    public Game.Features.UI.Components.SelectItemToUpgradeUiComponent selectItemToUpgradeUi { get { return (Game.Features.UI.Components.SelectItemToUpgradeUiComponent)GetComponent(UiComponentsLookup.SelectItemToUpgradeUi); } }
+    public bool hasSelectItemToUpgradeUi { get { return HasComponent(UiComponentsLookup.SelectItemToUpgradeUi); } }
 
     public void AddSelectItemToUpgradeUi(string newItemKey, bool newIsSelected) {
-        var index = 9;
+        var index = UiComponentsLookup.SelectItemToUpgradeUi;
         var component = CreateComponent<Game.Features.UI.Components.SelectItemToUpgradeUiComponent>(index);
         component.itemKey = newItemKey;
         component.isSelected = newIsSelected;
@@ -667,7 +667,7 @@ public sealed class UiEntity : Entitas.Entity {
     /// passed again.
     /// </summary>
     public void ReplaceSelectItemToUpgradeUi(string newItemKey, bool newIsSelected) {
-        var index = 9;
+        var index = UiComponentsLookup.SelectItemToUpgradeUi;
         var component = CreateComponent<Game.Features.UI.Components.SelectItemToUpgradeUiComponent>(index);
         component.itemKey = newItemKey;
         component.isSelected = newIsSelected;
@@ -675,28 +675,28 @@ public sealed class UiEntity : Entitas.Entity {
     }
 
     public void RemoveSelectItemToUpgradeUi() {
-        RemoveComponent(9);
+        RemoveComponent(UiComponentsLookup.SelectItemToUpgradeUi);
     }
 
-    public SelectItemToUpgradeUiListenerComponent selectItemToUpgradeUiListener { get { return (SelectItemToUpgradeUiListenerComponent)GetComponent(18); } }
-    public bool hasSelectItemToUpgradeUiListener { get { return HasComponent(18); } }
+    public SelectItemToUpgradeUiListenerComponent selectItemToUpgradeUiListener { get { return (SelectItemToUpgradeUiListenerComponent)GetComponent(UiComponentsLookup.SelectItemToUpgradeUiListener); } }
+    public bool hasSelectItemToUpgradeUiListener { get { return HasComponent(UiComponentsLookup.SelectItemToUpgradeUiListener); } }
 
     public void AddSelectItemToUpgradeUiListener(System.Collections.Generic.List<ISelectItemToUpgradeUiListener> newValue) {
-        var index = 18;
+        var index = UiComponentsLookup.SelectItemToUpgradeUiListener;
         var component = CreateComponent<SelectItemToUpgradeUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceSelectItemToUpgradeUiListener(System.Collections.Generic.List<ISelectItemToUpgradeUiListener> newValue) {
-        var index = 18;
+        var index = UiComponentsLookup.SelectItemToUpgradeUiListener;
         var component = CreateComponent<SelectItemToUpgradeUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveSelectItemToUpgradeUiListener() {
-        RemoveComponent(18);
+        RemoveComponent(UiComponentsLookup.SelectItemToUpgradeUiListener);
     }
 
     public void AddSelectItemToUpgradeUiListener(ISelectItemToUpgradeUiListener value) {
@@ -723,46 +723,46 @@ public sealed class UiEntity : Entitas.Entity {
     /// <summary>
     /// The component is at index 21 and its listeners are at index 19.
     /// </summary>
-    public System.Linq.SelectItemUiComponent selectItemUi { get { return (System.Linq.SelectItemUiComponent)GetComponent(21); } }
-    public bool hasSelectItemUi { get { return HasComponent(21); } }
+    public System.Linq.SelectItemUiComponent selectItemUi { get { return (System.Linq.SelectItemUiComponent)GetComponent(UiComponentsLookup.SelectItemUi); } }
+    public bool hasSelectItemUi { get { return HasComponent(UiComponentsLookup.SelectItemUi); } }
 
     public void AddSelectItemUi(string newItemKey) {
-        var index = 21;
+        var index = UiComponentsLookup.SelectItemUi;
         var component = CreateComponent<System.Linq.SelectItemUiComponent>(index);
         component.itemKey = newItemKey;
         AddComponent(index, component);
     }
 
     public void ReplaceSelectItemUi(string newItemKey) {
-        var index = 21;
+        var index = UiComponentsLookup.SelectItemUi;
         var component = CreateComponent<System.Linq.SelectItemUiComponent>(index);
         component.itemKey = newItemKey;
         ReplaceComponent(index, component);
     }
 
     public void RemoveSelectItemUi() {
-        RemoveComponent(21);
+        RemoveComponent(UiComponentsLookup.SelectItemUi);
     }
 
-    public SelectItemUiListenerComponent selectItemUiListener { get { return (SelectItemUiListenerComponent)GetComponent(19); } }
-    public bool hasSelectItemUiListener { get { return HasComponent(19); } }
+    public SelectItemUiListenerComponent selectItemUiListener { get { return (SelectItemUiListenerComponent)GetComponent(UiComponentsLookup.SelectItemUiListener); } }
+    public bool hasSelectItemUiListener { get { return HasComponent(UiComponentsLookup.SelectItemUiListener); } }
 
     public void AddSelectItemUiListener(System.Collections.Generic.List<ISelectItemUiListener> newValue) {
-        var index = 19;
+        var index = UiComponentsLookup.SelectItemUiListener;
         var component = CreateComponent<SelectItemUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceSelectItemUiListener(System.Collections.Generic.List<ISelectItemUiListener> newValue) {
-        var index = 19;
+        var index = UiComponentsLookup.SelectItemUiListener;
         var component = CreateComponent<SelectItemUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveSelectItemUiListener() {
-        RemoveComponent(19);
+        RemoveComponent(UiComponentsLookup.SelectItemUiListener);
     }
 
     public void AddSelectItemUiListener(ISelectItemUiListener value) {
@@ -789,46 +789,46 @@ public sealed class UiEntity : Entitas.Entity {
     /// <summary>
     /// The component is at index 10 and its listeners are at index 22.
     /// </summary>
-    public Game.Features.UI.Components.UpgradePopupUiComponent upgradePopupUi { get { return (Game.Features.UI.Components.UpgradePopupUiComponent)GetComponent(10); } }
-    public bool hasUpgradePopupUi { get { return HasComponent(10); } }
+    public Game.Features.UI.Components.UpgradePopupUiComponent upgradePopupUi { get { return (Game.Features.UI.Components.UpgradePopupUiComponent)GetComponent(UiComponentsLookup.UpgradePopupUi); } }
+    public bool hasUpgradePopupUi { get { return HasComponent(UiComponentsLookup.UpgradePopupUi); } }
 
     public void AddUpgradePopupUi(string newUnitType) {
-        var index = 10;
+        var index = UiComponentsLookup.UpgradePopupUi;
         var component = CreateComponent<Game.Features.UI.Components.UpgradePopupUiComponent>(index);
         component.unitType = newUnitType;
         AddComponent(index, component);
     }
 
     public void ReplaceUpgradePopupUi(string newUnitType) {
-        var index = 10;
+        var index = UiComponentsLookup.UpgradePopupUi;
         var component = CreateComponent<Game.Features.UI.Components.UpgradePopupUiComponent>(index);
         component.unitType = newUnitType;
         ReplaceComponent(index, component);
     }
 
     public void RemoveUpgradePopupUi() {
-        RemoveComponent(10);
+        RemoveComponent(UiComponentsLookup.UpgradePopupUi);
     }
 
-    public UpgradePopupUiListenerComponent upgradePopupUiListener { get { return (UpgradePopupUiListenerComponent)GetComponent(22); } }
-    public bool hasUpgradePopupUiListener { get { return HasComponent(22); } }
+    public UpgradePopupUiListenerComponent upgradePopupUiListener { get { return (UpgradePopupUiListenerComponent)GetComponent(UiComponentsLookup.UpgradePopupUiListener); } }
+    public bool hasUpgradePopupUiListener { get { return HasComponent(UiComponentsLookup.UpgradePopupUiListener); } }
 
     public void AddUpgradePopupUiListener(System.Collections.Generic.List<IUpgradePopupUiListener> newValue) {
-        var index = 22;
+        var index = UiComponentsLookup.UpgradePopupUiListener;
         var component = CreateComponent<UpgradePopupUiListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceUpgradePopupUiListener(System.Collections.Generic.List<IUpgradePopupUiListener> newValue) {
-        var index = 22;
+        var index = UiComponentsLookup.UpgradePopupUiListener;
         var component = CreateComponent<UpgradePopupUiListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveUpgradePopupUiListener() {
-        RemoveComponent(22);
+        RemoveComponent(UiComponentsLookup.UpgradePopupUiListener);
     }
 
     public void AddUpgradePopupUiListener(IUpgradePopupUiListener value) {
