@@ -10,15 +10,15 @@ using UnityEngine;
 
 /// <summary>
 /// Entity for configuration records; each setting lives at a fixed component index, and every
-/// accessor for one setting must use the same number as its Add, Replace and Remove methods.
+/// accessor for one setting must use the same index as its Add, Replace and Remove methods.
 /// </summary>
 public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, IHeroEntity, IIdEntity, IPrefabEntity, IStationaryEntity, ISummonerEntity {
 
     /// <summary>
     /// Reading a setting that is not present fails, so check the matching has flag first.
     /// </summary>
-    public BrataRen.RaidNation.Ability.AbilityConfigComponent abilityConfig { get { return (BrataRen.RaidNation.Ability.AbilityConfigComponent)GetComponent(16); } }
-    public bool hasAbilityConfig { get { return HasComponent(16); } }
+    public BrataRen.RaidNation.Ability.AbilityConfigComponent abilityConfig { get { return (BrataRen.RaidNation.Ability.AbilityConfigComponent)GetComponent(ConfigComponentsLookup.AbilityConfig); } }
+    public bool hasAbilityConfig { get { return HasComponent(ConfigComponentsLookup.AbilityConfig); } }
 
     /// <summary>
     /// All thirteen arrays are stored by reference, not copied, so the caller must not change them
@@ -26,7 +26,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     /// ReplaceAbilityConfig instead.
     /// </summary>
     public void AddAbilityConfig(string[] newTarget, string[] newEffects, System.Collections.Generic.Dictionary<string, string>[] newEffectData, System.Collections.Generic.Dictionary<string, string>[] newLevelModifierParam, System.Collections.Generic.Dictionary<string, float>[] newLevelModifier, System.Collections.Generic.Dictionary<string, string>[] newRarityModifierParam, System.Collections.Generic.Dictionary<string, float>[] newRarityModifier, string[] newAddTrigger, string[] newRemoveTrigger, string[] newAffectorVfx, string[] newAffectedVfx, bool[] newStack, string[] newDescription) {
-        var index = 16;
+        var index = ConfigComponentsLookup.AbilityConfig;
         // The component comes from the entity's pool when one is free, so every field is assigned
         // here and no value from an earlier use is left behind.
         var component = CreateComponent<BrataRen.RaidNation.Ability.AbilityConfigComponent>(index);
@@ -51,7 +51,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     /// replace event for listeners.
     /// </summary>
     public void ReplaceAbilityConfig(string[] newTarget, string[] newEffects, System.Collections.Generic.Dictionary<string, string>[] newEffectData, System.Collections.Generic.Dictionary<string, string>[] newLevelModifierParam, System.Collections.Generic.Dictionary<string, float>[] newLevelModifier, System.Collections.Generic.Dictionary<string, string>[] newRarityModifierParam, System.Collections.Generic.Dictionary<string, float>[] newRarityModifier, string[] newAddTrigger, string[] newRemoveTrigger, string[] newAffectorVfx, string[] newAffectedVfx, bool[] newStack, string[] newDescription) {
-        var index = 16;
+        var index = ConfigComponentsLookup.AbilityConfig;
         var component = CreateComponent<BrataRen.RaidNation.Ability.AbilityConfigComponent>(index);
         component.target = newTarget;
         component.effects = newEffects;
@@ -73,42 +73,42 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     /// Removing a setting that is not present fails; check hasAbilityConfig first when unsure.
     /// </summary>
     public void RemoveAbilityConfig() {
-        RemoveComponent(16);
+        RemoveComponent(ConfigComponentsLookup.AbilityConfig);
     }
 
-    public Game.Data.Export.AcademyLevelDataConfigComponent academyLevelDataConfig { get { return (Game.Data.Export.AcademyLevelDataConfigComponent)GetComponent(9); } }
-    public bool hasAcademyLevelDataConfig { get { return HasComponent(9); } }
+    public Game.Data.Export.AcademyLevelDataConfigComponent academyLevelDataConfig { get { return (Game.Data.Export.AcademyLevelDataConfigComponent)GetComponent(ConfigComponentsLookup.AcademyLevelDataConfig); } }
+    public bool hasAcademyLevelDataConfig { get { return HasComponent(ConfigComponentsLookup.AcademyLevelDataConfig); } }
 
     /// <summary>
     /// The jagged array is kept by reference, including its inner arrays.
     /// </summary>
     public void AddAcademyLevelDataConfig(string[][] newUnitTypes) {
-        var index = 9;
+        var index = ConfigComponentsLookup.AcademyLevelDataConfig;
         var component = CreateComponent<Game.Data.Export.AcademyLevelDataConfigComponent>(index);
         component.unitTypes = newUnitTypes;
         AddComponent(index, component);
     }
 
     public void ReplaceAcademyLevelDataConfig(string[][] newUnitTypes) {
-        var index = 9;
+        var index = ConfigComponentsLookup.AcademyLevelDataConfig;
         var component = CreateComponent<Game.Data.Export.AcademyLevelDataConfigComponent>(index);
         component.unitTypes = newUnitTypes;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAcademyLevelDataConfig() {
-        RemoveComponent(9);
+        RemoveComponent(ConfigComponentsLookup.AcademyLevelDataConfig);
     }
 
-    public ArenaConfigComponent arenaConfig { get { return (ArenaConfigComponent)GetComponent(0); } }
-    public bool hasArenaConfig { get { return HasComponent(0); } }
+    public ArenaConfigComponent arenaConfig { get { return (ArenaConfigComponent)GetComponent(ConfigComponentsLookup.ArenaConfig); } }
+    public bool hasArenaConfig { get { return HasComponent(ConfigComponentsLookup.ArenaConfig); } }
 
     /// <summary>
-    /// Indexes 0 to 15 and 16 to 43 are interleaved across features; keep each number unique on
+    /// Indexes 0 to 15 and 16 to 43 are interleaved across features; keep each index unique on
     /// this entity.
     /// </summary>
     public void AddArenaConfig(int newRequiredTrophies, string newAsset, int newLevel, int newCampSize) {
-        var index = 0;
+        var index = ConfigComponentsLookup.ArenaConfig;
         var component = CreateComponent<ArenaConfigComponent>(index);
         component.requiredTrophies = newRequiredTrophies;
         component.asset = newAsset;
@@ -118,7 +118,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceArenaConfig(int newRequiredTrophies, string newAsset, int newLevel, int newCampSize) {
-        var index = 0;
+        var index = ConfigComponentsLookup.ArenaConfig;
         var component = CreateComponent<ArenaConfigComponent>(index);
         component.requiredTrophies = newRequiredTrophies;
         component.asset = newAsset;
@@ -128,14 +128,14 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveArenaConfig() {
-        RemoveComponent(0);
+        RemoveComponent(ConfigComponentsLookup.ArenaConfig);
     }
 
-    public BrataRen.RaidNation.Data.AttackConfig attackConfig { get { return (BrataRen.RaidNation.Data.AttackConfig)GetComponent(23); } }
-    public bool hasAttackConfig { get { return HasComponent(23); } }
+    public BrataRen.RaidNation.Data.AttackConfig attackConfig { get { return (BrataRen.RaidNation.Data.AttackConfig)GetComponent(ConfigComponentsLookup.AttackConfig); } }
+    public bool hasAttackConfig { get { return HasComponent(ConfigComponentsLookup.AttackConfig); } }
 
     public void AddAttackConfig(double newBaseDamage, double newDamageMultiplier, float newRange, float newTime) {
-        var index = 23;
+        var index = ConfigComponentsLookup.AttackConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.AttackConfig>(index);
         component.baseDamage = newBaseDamage;
         component.damageMultiplier = newDamageMultiplier;
@@ -145,7 +145,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceAttackConfig(double newBaseDamage, double newDamageMultiplier, float newRange, float newTime) {
-        var index = 23;
+        var index = ConfigComponentsLookup.AttackConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.AttackConfig>(index);
         component.baseDamage = newBaseDamage;
         component.damageMultiplier = newDamageMultiplier;
@@ -155,7 +155,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveAttackConfig() {
-        RemoveComponent(23);
+        RemoveComponent(ConfigComponentsLookup.AttackConfig);
     }
 
     /// <summary>
@@ -169,10 +169,10 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     /// nothing and raises no event.
     /// </summary>
     public bool isBarrack {
-        get { return HasComponent(17); }
+        get { return HasComponent(ConfigComponentsLookup.Barrack); }
         set {
             if (value != isBarrack) {
-                var index = 17;
+                var index = ConfigComponentsLookup.Barrack;
                 if (value) {
                     // Pooled instances are reused before the shared one to match how the other
                     // components are recycled.
@@ -189,15 +189,15 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
         }
     }
 
-    public BrataRen.RaidNation.BuildingConfigComponent buildingConfig { get { return (BrataRen.RaidNation.BuildingConfigComponent)GetComponent(21); } }
-    public bool hasBuildingConfig { get { return HasComponent(21); } }
+    public BrataRen.RaidNation.BuildingConfigComponent buildingConfig { get { return (BrataRen.RaidNation.BuildingConfigComponent)GetComponent(ConfigComponentsLookup.BuildingConfig); } }
+    public bool hasBuildingConfig { get { return HasComponent(ConfigComponentsLookup.BuildingConfig); } }
 
     /// <summary>
     /// Both arrays are stored as passed; nothing checks that prefab and upgradeCost have the same
     /// length.
     /// </summary>
     public void AddBuildingConfig(string[] newPrefab, int[] newUpgradeCost) {
-        var index = 21;
+        var index = ConfigComponentsLookup.BuildingConfig;
         var component = CreateComponent<BrataRen.RaidNation.BuildingConfigComponent>(index);
         component.prefab = newPrefab;
         component.upgradeCost = newUpgradeCost;
@@ -205,7 +205,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceBuildingConfig(string[] newPrefab, int[] newUpgradeCost) {
-        var index = 21;
+        var index = ConfigComponentsLookup.BuildingConfig;
         var component = CreateComponent<BrataRen.RaidNation.BuildingConfigComponent>(index);
         component.prefab = newPrefab;
         component.upgradeCost = newUpgradeCost;
@@ -213,17 +213,17 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveBuildingConfig() {
-        RemoveComponent(21);
+        RemoveComponent(ConfigComponentsLookup.BuildingConfig);
     }
 
-    public CampDataConfigComponent campDataConfig { get { return (CampDataConfigComponent)GetComponent(1); } }
-    public bool hasCampDataConfig { get { return HasComponent(1); } }
+    public CampDataConfigComponent campDataConfig { get { return (CampDataConfigComponent)GetComponent(ConfigComponentsLookup.CampDataConfig); } }
+    public bool hasCampDataConfig { get { return HasComponent(ConfigComponentsLookup.CampDataConfig); } }
 
     /// <summary>
     /// Vector3 is a struct and is copied, but the two arrays are shared with the caller.
     /// </summary>
     public void AddCampDataConfig(string[] newImage, UnityEngine.Vector3 newPosition, int[] newUpgradeCost) {
-        var index = 1;
+        var index = ConfigComponentsLookup.CampDataConfig;
         var component = CreateComponent<CampDataConfigComponent>(index);
         component.image = newImage;
         component.position = newPosition;
@@ -232,7 +232,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceCampDataConfig(string[] newImage, UnityEngine.Vector3 newPosition, int[] newUpgradeCost) {
-        var index = 1;
+        var index = ConfigComponentsLookup.CampDataConfig;
         var component = CreateComponent<CampDataConfigComponent>(index);
         component.image = newImage;
         component.position = newPosition;
@@ -241,38 +241,38 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveCampDataConfig() {
-        RemoveComponent(1);
+        RemoveComponent(ConfigComponentsLookup.CampDataConfig);
     }
 
-    public BrataRen.RaidNation.ChestChanceComponent chestChance { get { return (BrataRen.RaidNation.ChestChanceComponent)GetComponent(22); } }
-    public bool hasChestChance { get { return HasComponent(22); } }
+    public BrataRen.RaidNation.ChestChanceComponent chestChance { get { return (BrataRen.RaidNation.ChestChanceComponent)GetComponent(ConfigComponentsLookup.ChestChance); } }
+    public bool hasChestChance { get { return HasComponent(ConfigComponentsLookup.ChestChance); } }
 
     public void AddChestChance(float newWeight) {
-        var index = 22;
+        var index = ConfigComponentsLookup.ChestChance;
         var component = CreateComponent<BrataRen.RaidNation.ChestChanceComponent>(index);
         component.weight = newWeight;
         AddComponent(index, component);
     }
 
     public void ReplaceChestChance(float newWeight) {
-        var index = 22;
+        var index = ConfigComponentsLookup.ChestChance;
         var component = CreateComponent<BrataRen.RaidNation.ChestChanceComponent>(index);
         component.weight = newWeight;
         ReplaceComponent(index, component);
     }
 
     public void RemoveChestChance() {
-        RemoveComponent(22);
+        RemoveComponent(ConfigComponentsLookup.ChestChance);
     }
 
-    public ChestDataConfigComponent chestDataConfig { get { return (ChestDataConfigComponent)GetComponent(2); } }
-    public bool hasChestDataConfig { get { return HasComponent(2); } }
+    public ChestDataConfigComponent chestDataConfig { get { return (ChestDataConfigComponent)GetComponent(ConfigComponentsLookup.ChestDataConfig); } }
+    public bool hasChestDataConfig { get { return HasComponent(ConfigComponentsLookup.ChestDataConfig); } }
 
     /// <summary>
     /// The min and max pairs are stored unchecked, so a min above its max reaches the reader as is.
     /// </summary>
     public void AddChestDataConfig(int newMinAmountOfTypes, int newMaxAmountOfTypes, int newMinAmountOfCoin, int newMaxAmountOfCoin, float[] newMinAmountOfUP, float[] newMaxAmountOfUP, float newUPMultiplier, string newMergeId, string newMergeOutputId, bool newMergeable, string newPrefabPath) {
-        var index = 2;
+        var index = ConfigComponentsLookup.ChestDataConfig;
         var component = CreateComponent<ChestDataConfigComponent>(index);
         component.minAmountOfTypes = newMinAmountOfTypes;
         component.maxAmountOfTypes = newMaxAmountOfTypes;
@@ -289,7 +289,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceChestDataConfig(int newMinAmountOfTypes, int newMaxAmountOfTypes, int newMinAmountOfCoin, int newMaxAmountOfCoin, float[] newMinAmountOfUP, float[] newMaxAmountOfUP, float newUPMultiplier, string newMergeId, string newMergeOutputId, bool newMergeable, string newPrefabPath) {
-        var index = 2;
+        var index = ConfigComponentsLookup.ChestDataConfig;
         var component = CreateComponent<ChestDataConfigComponent>(index);
         component.minAmountOfTypes = newMinAmountOfTypes;
         component.maxAmountOfTypes = newMaxAmountOfTypes;
@@ -306,57 +306,57 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveChestDataConfig() {
-        RemoveComponent(2);
+        RemoveComponent(ConfigComponentsLookup.ChestDataConfig);
     }
 
-    public ConfigComponent config { get { return (ConfigComponent)GetComponent(3); } }
-    public bool hasConfig { get { return HasComponent(3); } }
+    public ConfigComponent config { get { return (ConfigComponent)GetComponent(ConfigComponentsLookup.Config); } }
+    public bool hasConfig { get { return HasComponent(ConfigComponentsLookup.Config); } }
 
     /// <summary>
     /// The dictionary is shared, not copied; entries added to it later are visible through this
     /// component.
     /// </summary>
     public void AddConfig(Dictionary<string, ConfigEntity> newEntities) {
-        var index = 3;
+        var index = ConfigComponentsLookup.Config;
         var component = CreateComponent<ConfigComponent>(index);
         component.entities = newEntities;
         AddComponent(index, component);
     }
 
     public void ReplaceConfig(Dictionary<string, ConfigEntity> newEntities) {
-        var index = 3;
+        var index = ConfigComponentsLookup.Config;
         var component = CreateComponent<ConfigComponent>(index);
         component.entities = newEntities;
         ReplaceComponent(index, component);
     }
 
     public void RemoveConfig() {
-        RemoveComponent(3);
+        RemoveComponent(ConfigComponentsLookup.Config);
     }
 
-    public ConfigStationaryListenerComponent configStationaryListener { get { return (ConfigStationaryListenerComponent)GetComponent(4); } }
-    public bool hasConfigStationaryListener { get { return HasComponent(4); } }
+    public ConfigStationaryListenerComponent configStationaryListener { get { return (ConfigStationaryListenerComponent)GetComponent(ConfigComponentsLookup.ConfigStationaryListener); } }
+    public bool hasConfigStationaryListener { get { return HasComponent(ConfigComponentsLookup.ConfigStationaryListener); } }
 
     /// <summary>
     /// The list instance itself becomes the registry; later single-listener calls change this same
     /// list.
     /// </summary>
     public void AddConfigStationaryListener(List<IConfigStationaryListener> newValue) {
-        var index = 4;
+        var index = ConfigComponentsLookup.ConfigStationaryListener;
         var component = CreateComponent<ConfigStationaryListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceConfigStationaryListener(List<IConfigStationaryListener> newValue) {
-        var index = 4;
+        var index = ConfigComponentsLookup.ConfigStationaryListener;
         var component = CreateComponent<ConfigStationaryListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveConfigStationaryListener() {
-        RemoveComponent(4);
+        RemoveComponent(ConfigComponentsLookup.ConfigStationaryListener);
     }
 
     /// <summary>
@@ -390,25 +390,25 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
         }
     }
 
-    public ConfigStationaryRemovedListenerComponent configStationaryRemovedListener { get { return (ConfigStationaryRemovedListenerComponent)GetComponent(5); } }
-    public bool hasConfigStationaryRemovedListener { get { return HasComponent(5); } }
+    public ConfigStationaryRemovedListenerComponent configStationaryRemovedListener { get { return (ConfigStationaryRemovedListenerComponent)GetComponent(ConfigComponentsLookup.ConfigStationaryRemovedListener); } }
+    public bool hasConfigStationaryRemovedListener { get { return HasComponent(ConfigComponentsLookup.ConfigStationaryRemovedListener); } }
 
     public void AddConfigStationaryRemovedListener(List<IConfigStationaryRemovedListener> newValue) {
-        var index = 5;
+        var index = ConfigComponentsLookup.ConfigStationaryRemovedListener;
         var component = CreateComponent<ConfigStationaryRemovedListenerComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceConfigStationaryRemovedListener(List<IConfigStationaryRemovedListener> newValue) {
-        var index = 5;
+        var index = ConfigComponentsLookup.ConfigStationaryRemovedListener;
         var component = CreateComponent<ConfigStationaryRemovedListenerComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveConfigStationaryRemovedListener() {
-        RemoveComponent(5);
+        RemoveComponent(ConfigComponentsLookup.ConfigStationaryRemovedListener);
     }
 
     /// <summary>
@@ -437,53 +437,53 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
         }
     }
 
-    public CostComponent cost { get { return (CostComponent)GetComponent(6); } }
-    public bool hasCost { get { return HasComponent(6); } }
+    public CostComponent cost { get { return (CostComponent)GetComponent(ConfigComponentsLookup.Cost); } }
+    public bool hasCost { get { return HasComponent(ConfigComponentsLookup.Cost); } }
 
     public void AddCost(int newValue) {
-        var index = 6;
+        var index = ConfigComponentsLookup.Cost;
         var component = CreateComponent<CostComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceCost(int newValue) {
-        var index = 6;
+        var index = ConfigComponentsLookup.Cost;
         var component = CreateComponent<CostComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveCost() {
-        RemoveComponent(6);
+        RemoveComponent(ConfigComponentsLookup.Cost);
     }
 
-    public BrataRen.RaidNation.Battle.DropGoldConfig dropGoldConfig { get { return (BrataRen.RaidNation.Battle.DropGoldConfig)GetComponent(18); } }
-    public bool hasDropGoldConfig { get { return HasComponent(18); } }
+    public BrataRen.RaidNation.Battle.DropGoldConfig dropGoldConfig { get { return (BrataRen.RaidNation.Battle.DropGoldConfig)GetComponent(ConfigComponentsLookup.DropGoldConfig); } }
+    public bool hasDropGoldConfig { get { return HasComponent(ConfigComponentsLookup.DropGoldConfig); } }
 
     public void AddDropGoldConfig(int newAmount) {
-        var index = 18;
+        var index = ConfigComponentsLookup.DropGoldConfig;
         var component = CreateComponent<BrataRen.RaidNation.Battle.DropGoldConfig>(index);
         component.amount = newAmount;
         AddComponent(index, component);
     }
 
     public void ReplaceDropGoldConfig(int newAmount) {
-        var index = 18;
+        var index = ConfigComponentsLookup.DropGoldConfig;
         var component = CreateComponent<BrataRen.RaidNation.Battle.DropGoldConfig>(index);
         component.amount = newAmount;
         ReplaceComponent(index, component);
     }
 
     public void RemoveDropGoldConfig() {
-        RemoveComponent(18);
+        RemoveComponent(ConfigComponentsLookup.DropGoldConfig);
     }
 
-    public Game.Data.Export.ElixirRewardConfig elixirRewardConfig { get { return (Game.Data.Export.ElixirRewardConfig)GetComponent(10); } }
-    public bool hasElixirRewardConfig { get { return HasComponent(10); } }
+    public Game.Data.Export.ElixirRewardConfig elixirRewardConfig { get { return (Game.Data.Export.ElixirRewardConfig)GetComponent(ConfigComponentsLookup.ElixirRewardConfig); } }
+    public bool hasElixirRewardConfig { get { return HasComponent(ConfigComponentsLookup.ElixirRewardConfig); } }
 
     public void AddElixirRewardConfig(int newWin, int newLose) {
-        var index = 10;
+        var index = ConfigComponentsLookup.ElixirRewardConfig;
         var component = CreateComponent<Game.Data.Export.ElixirRewardConfig>(index);
         component.win = newWin;
         component.lose = newLose;
@@ -491,7 +491,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceElixirRewardConfig(int newWin, int newLose) {
-        var index = 10;
+        var index = ConfigComponentsLookup.ElixirRewardConfig;
         var component = CreateComponent<Game.Data.Export.ElixirRewardConfig>(index);
         component.win = newWin;
         component.lose = newLose;
@@ -499,14 +499,14 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveElixirRewardConfig() {
-        RemoveComponent(10);
+        RemoveComponent(ConfigComponentsLookup.ElixirRewardConfig);
     }
 
-    public EnemyDataComponent enemyData { get { return (EnemyDataComponent)GetComponent(7); } }
-    public bool hasEnemyData { get { return HasComponent(7); } }
+    public EnemyDataComponent enemyData { get { return (EnemyDataComponent)GetComponent(ConfigComponentsLookup.EnemyData); } }
+    public bool hasEnemyData { get { return HasComponent(ConfigComponentsLookup.EnemyData); } }
 
     public void AddEnemyData(SpawnWeights newSpawnWeights, int newMergeLevel) {
-        var index = 7;
+        var index = ConfigComponentsLookup.EnemyData;
         var component = CreateComponent<EnemyDataComponent>(index);
         component.SpawnWeights = newSpawnWeights;
         component.MergeLevel = newMergeLevel;
@@ -514,7 +514,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceEnemyData(SpawnWeights newSpawnWeights, int newMergeLevel) {
-        var index = 7;
+        var index = ConfigComponentsLookup.EnemyData;
         var component = CreateComponent<EnemyDataComponent>(index);
         component.SpawnWeights = newSpawnWeights;
         component.MergeLevel = newMergeLevel;
@@ -522,18 +522,18 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveEnemyData() {
-        RemoveComponent(7);
+        RemoveComponent(ConfigComponentsLookup.EnemyData);
     }
 
-    public EnemySpawnCfgComponent enemySpawnCfg { get { return (EnemySpawnCfgComponent)GetComponent(8); } }
-    public bool hasEnemySpawnCfg { get { return HasComponent(8); } }
+    public EnemySpawnCfgComponent enemySpawnCfg { get { return (EnemySpawnCfgComponent)GetComponent(ConfigComponentsLookup.EnemySpawnCfg); } }
+    public bool hasEnemySpawnCfg { get { return HasComponent(ConfigComponentsLookup.EnemySpawnCfg); } }
 
     /// <summary>
     /// level, inherent and weight are separate arrays stored as passed; nothing here checks that
     /// their lengths agree.
     /// </summary>
     public void AddEnemySpawnCfg(float newPowerPercentage, int[] newLevel, float[] newInherent, float[] newWeight, float newPercentAdd) {
-        var index = 8;
+        var index = ConfigComponentsLookup.EnemySpawnCfg;
         var component = CreateComponent<EnemySpawnCfgComponent>(index);
         component.powerPercentage = newPowerPercentage;
         component.level = newLevel;
@@ -544,7 +544,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceEnemySpawnCfg(float newPowerPercentage, int[] newLevel, float[] newInherent, float[] newWeight, float newPercentAdd) {
-        var index = 8;
+        var index = ConfigComponentsLookup.EnemySpawnCfg;
         var component = CreateComponent<EnemySpawnCfgComponent>(index);
         component.powerPercentage = newPowerPercentage;
         component.level = newLevel;
@@ -555,18 +555,18 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveEnemySpawnCfg() {
-        RemoveComponent(8);
+        RemoveComponent(ConfigComponentsLookup.EnemySpawnCfg);
     }
 
-    public BrataRen.RaidNation.FactoryConfig factoryConfig { get { return (BrataRen.RaidNation.FactoryConfig)GetComponent(31); } }
-    public bool hasFactoryConfig { get { return HasComponent(31); } }
+    public BrataRen.RaidNation.FactoryConfig factoryConfig { get { return (BrataRen.RaidNation.FactoryConfig)GetComponent(ConfigComponentsLookup.FactoryConfig); } }
+    public bool hasFactoryConfig { get { return HasComponent(ConfigComponentsLookup.FactoryConfig); } }
 
     /// <summary>
     /// Four parallel arrays are stored unchecked; readers that index them together need equal
     /// lengths.
     /// </summary>
     public void AddFactoryConfig(string[] newResourceId, int[] newAmount, float[] newInterval, int[] newCapacity) {
-        var index = 31;
+        var index = ConfigComponentsLookup.FactoryConfig;
         var component = CreateComponent<BrataRen.RaidNation.FactoryConfig>(index);
         component.resourceId = newResourceId;
         component.amount = newAmount;
@@ -576,7 +576,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceFactoryConfig(string[] newResourceId, int[] newAmount, float[] newInterval, int[] newCapacity) {
-        var index = 31;
+        var index = ConfigComponentsLookup.FactoryConfig;
         var component = CreateComponent<BrataRen.RaidNation.FactoryConfig>(index);
         component.resourceId = newResourceId;
         component.amount = newAmount;
@@ -586,7 +586,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveFactoryConfig() {
-        RemoveComponent(31);
+        RemoveComponent(ConfigComponentsLookup.FactoryConfig);
     }
 
     /// <summary>
@@ -598,10 +598,10 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     /// Toggling to the current value is a no-op, so no add or remove event fires.
     /// </summary>
     public bool isFarm {
-        get { return HasComponent(32); }
+        get { return HasComponent(ConfigComponentsLookup.Farm); }
         set {
             if (value != isFarm) {
-                var index = 32;
+                var index = ConfigComponentsLookup.Farm;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -616,32 +616,32 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
         }
     }
 
-    public BrataRen.RaidNation.FarmTileCostConfigComponent farmTileCostConfig { get { return (BrataRen.RaidNation.FarmTileCostConfigComponent)GetComponent(33); } }
-    public bool hasFarmTileCostConfig { get { return HasComponent(33); } }
+    public BrataRen.RaidNation.FarmTileCostConfigComponent farmTileCostConfig { get { return (BrataRen.RaidNation.FarmTileCostConfigComponent)GetComponent(ConfigComponentsLookup.FarmTileCostConfig); } }
+    public bool hasFarmTileCostConfig { get { return HasComponent(ConfigComponentsLookup.FarmTileCostConfig); } }
 
     public void AddFarmTileCostConfig(int[] newValues) {
-        var index = 33;
+        var index = ConfigComponentsLookup.FarmTileCostConfig;
         var component = CreateComponent<BrataRen.RaidNation.FarmTileCostConfigComponent>(index);
         component.values = newValues;
         AddComponent(index, component);
     }
 
     public void ReplaceFarmTileCostConfig(int[] newValues) {
-        var index = 33;
+        var index = ConfigComponentsLookup.FarmTileCostConfig;
         var component = CreateComponent<BrataRen.RaidNation.FarmTileCostConfigComponent>(index);
         component.values = newValues;
         ReplaceComponent(index, component);
     }
 
     public void RemoveFarmTileCostConfig() {
-        RemoveComponent(33);
+        RemoveComponent(ConfigComponentsLookup.FarmTileCostConfig);
     }
 
-    public GoldRewardConfigComponent goldRewardConfig { get { return (GoldRewardConfigComponent)GetComponent(15); } }
-    public bool hasGoldRewardConfig { get { return HasComponent(15); } }
+    public GoldRewardConfigComponent goldRewardConfig { get { return (GoldRewardConfigComponent)GetComponent(ConfigComponentsLookup.GoldRewardConfig); } }
+    public bool hasGoldRewardConfig { get { return HasComponent(ConfigComponentsLookup.GoldRewardConfig); } }
 
     public void AddGoldRewardConfig(int newOnVictory, int newOnLoss) {
-        var index = 15;
+        var index = ConfigComponentsLookup.GoldRewardConfig;
         var component = CreateComponent<GoldRewardConfigComponent>(index);
         component.onVictory = newOnVictory;
         component.onLoss = newOnLoss;
@@ -649,7 +649,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceGoldRewardConfig(int newOnVictory, int newOnLoss) {
-        var index = 15;
+        var index = ConfigComponentsLookup.GoldRewardConfig;
         var component = CreateComponent<GoldRewardConfigComponent>(index);
         component.onVictory = newOnVictory;
         component.onLoss = newOnLoss;
@@ -657,14 +657,14 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveGoldRewardConfig() {
-        RemoveComponent(15);
+        RemoveComponent(ConfigComponentsLookup.GoldRewardConfig);
     }
 
-    public BrataRen.RaidNation.Data.HealthConfig healthConfig { get { return (BrataRen.RaidNation.Data.HealthConfig)GetComponent(24); } }
-    public bool hasHealthConfig { get { return HasComponent(24); } }
+    public BrataRen.RaidNation.Data.HealthConfig healthConfig { get { return (BrataRen.RaidNation.Data.HealthConfig)GetComponent(ConfigComponentsLookup.HealthConfig); } }
+    public bool hasHealthConfig { get { return HasComponent(ConfigComponentsLookup.HealthConfig); } }
 
     public void AddHealthConfig(float newBaseValue, float newMultiplier) {
-        var index = 24;
+        var index = ConfigComponentsLookup.HealthConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.HealthConfig>(index);
         component.baseValue = newBaseValue;
         component.multiplier = newMultiplier;
@@ -672,7 +672,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceHealthConfig(float newBaseValue, float newMultiplier) {
-        var index = 24;
+        var index = ConfigComponentsLookup.HealthConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.HealthConfig>(index);
         component.baseValue = newBaseValue;
         component.multiplier = newMultiplier;
@@ -680,7 +680,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveHealthConfig() {
-        RemoveComponent(24);
+        RemoveComponent(ConfigComponentsLookup.HealthConfig);
     }
 
     /// <summary>
@@ -692,10 +692,10 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     /// Entity-level hero flag, stored at index 38.
     /// </summary>
     public bool isHero {
-        get { return HasComponent(38); }
+        get { return HasComponent(ConfigComponentsLookup.Hero); }
         set {
             if (value != isHero) {
-                var index = 38;
+                var index = ConfigComponentsLookup.Hero;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -710,11 +710,11 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
         }
     }
 
-    public Game.Data.Export.HeroCurrencyRewardConfigComponent heroCurrencyRewardConfig { get { return (Game.Data.Export.HeroCurrencyRewardConfigComponent)GetComponent(11); } }
-    public bool hasHeroCurrencyRewardConfig { get { return HasComponent(11); } }
+    public Game.Data.Export.HeroCurrencyRewardConfigComponent heroCurrencyRewardConfig { get { return (Game.Data.Export.HeroCurrencyRewardConfigComponent)GetComponent(ConfigComponentsLookup.HeroCurrencyRewardConfig); } }
+    public bool hasHeroCurrencyRewardConfig { get { return HasComponent(ConfigComponentsLookup.HeroCurrencyRewardConfig); } }
 
     public void AddHeroCurrencyRewardConfig(int newWin, int newLose) {
-        var index = 11;
+        var index = ConfigComponentsLookup.HeroCurrencyRewardConfig;
         var component = CreateComponent<Game.Data.Export.HeroCurrencyRewardConfigComponent>(index);
         component.win = newWin;
         component.lose = newLose;
@@ -722,7 +722,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceHeroCurrencyRewardConfig(int newWin, int newLose) {
-        var index = 11;
+        var index = ConfigComponentsLookup.HeroCurrencyRewardConfig;
         var component = CreateComponent<Game.Data.Export.HeroCurrencyRewardConfigComponent>(index);
         component.win = newWin;
         component.lose = newLose;
@@ -730,41 +730,41 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveHeroCurrencyRewardConfig() {
-        RemoveComponent(11);
+        RemoveComponent(ConfigComponentsLookup.HeroCurrencyRewardConfig);
     }
 
     /// <summary>
     /// Reading id when it is absent fails; check hasId first.
     /// </summary>
-    public IdComponent id { get { return (IdComponent)GetComponent(39); } }
-    public bool hasId { get { return HasComponent(39); } }
+    public IdComponent id { get { return (IdComponent)GetComponent(ConfigComponentsLookup.Id); } }
+    public bool hasId { get { return HasComponent(ConfigComponentsLookup.Id); } }
 
     /// <summary>
     /// Adding a second id fails; ReplaceId changes an existing one.
     /// </summary>
     public void AddId(string newValue) {
-        var index = 39;
+        var index = ConfigComponentsLookup.Id;
         var component = CreateComponent<IdComponent>(index);
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceId(string newValue) {
-        var index = 39;
+        var index = ConfigComponentsLookup.Id;
         var component = CreateComponent<IdComponent>(index);
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveId() {
-        RemoveComponent(39);
+        RemoveComponent(ConfigComponentsLookup.Id);
     }
 
-    public BrataRen.RaidNation.Data.InfoComponent info { get { return (BrataRen.RaidNation.Data.InfoComponent)GetComponent(25); } }
-    public bool hasInfo { get { return HasComponent(25); } }
+    public BrataRen.RaidNation.Data.InfoComponent info { get { return (BrataRen.RaidNation.Data.InfoComponent)GetComponent(ConfigComponentsLookup.Info); } }
+    public bool hasInfo { get { return HasComponent(ConfigComponentsLookup.Info); } }
 
     public void AddInfo(string newName, string newDescription, string newImage) {
-        var index = 25;
+        var index = ConfigComponentsLookup.Info;
         var component = CreateComponent<BrataRen.RaidNation.Data.InfoComponent>(index);
         component.name = newName;
         component.description = newDescription;
@@ -773,7 +773,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceInfo(string newName, string newDescription, string newImage) {
-        var index = 25;
+        var index = ConfigComponentsLookup.Info;
         var component = CreateComponent<BrataRen.RaidNation.Data.InfoComponent>(index);
         component.name = newName;
         component.description = newDescription;
@@ -782,17 +782,17 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveInfo() {
-        RemoveComponent(25);
+        RemoveComponent(ConfigComponentsLookup.Info);
     }
 
-    public BrataRen.RaidNation.Features.Item.Components.ItemConfigComponent itemConfig { get { return (BrataRen.RaidNation.Features.Item.Components.ItemConfigComponent)GetComponent(34); } }
-    public bool hasItemConfig { get { return HasComponent(34); } }
+    public BrataRen.RaidNation.Features.Item.Components.ItemConfigComponent itemConfig { get { return (BrataRen.RaidNation.Features.Item.Components.ItemConfigComponent)GetComponent(ConfigComponentsLookup.ItemConfig); } }
+    public bool hasItemConfig { get { return HasComponent(ConfigComponentsLookup.ItemConfig); } }
 
     /// <summary>
     /// The three arrays are stored by reference; maxLevel is not checked against their lengths.
     /// </summary>
     public void AddItemConfig(string newAbilityId, float[] newXpAddition, int[] newUpgradePoint, int newMaxLevel, int newRarity, int newWeight, int[] newGoldValue) {
-        var index = 34;
+        var index = ConfigComponentsLookup.ItemConfig;
         var component = CreateComponent<BrataRen.RaidNation.Features.Item.Components.ItemConfigComponent>(index);
         component.abilityId = newAbilityId;
         component.xpAddition = newXpAddition;
@@ -805,7 +805,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceItemConfig(string newAbilityId, float[] newXpAddition, int[] newUpgradePoint, int newMaxLevel, int newRarity, int newWeight, int[] newGoldValue) {
-        var index = 34;
+        var index = ConfigComponentsLookup.ItemConfig;
         var component = CreateComponent<BrataRen.RaidNation.Features.Item.Components.ItemConfigComponent>(index);
         component.abilityId = newAbilityId;
         component.xpAddition = newXpAddition;
@@ -818,14 +818,14 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveItemConfig() {
-        RemoveComponent(34);
+        RemoveComponent(ConfigComponentsLookup.ItemConfig);
     }
 
-    public Game.Data.Export.ItemRewardConfig itemRewardConfig { get { return (Game.Data.Export.ItemRewardConfig)GetComponent(12); } }
-    public bool hasItemRewardConfig { get { return HasComponent(12); } }
+    public Game.Data.Export.ItemRewardConfig itemRewardConfig { get { return (Game.Data.Export.ItemRewardConfig)GetComponent(ConfigComponentsLookup.ItemRewardConfig); } }
+    public bool hasItemRewardConfig { get { return HasComponent(ConfigComponentsLookup.ItemRewardConfig); } }
 
     public void AddItemRewardConfig(int newWinMin, int newWinMax, int newLoseMin, int newLoseMax) {
-        var index = 12;
+        var index = ConfigComponentsLookup.ItemRewardConfig;
         var component = CreateComponent<Game.Data.Export.ItemRewardConfig>(index);
         component.winMin = newWinMin;
         component.winMax = newWinMax;
@@ -835,7 +835,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceItemRewardConfig(int newWinMin, int newWinMax, int newLoseMin, int newLoseMax) {
-        var index = 12;
+        var index = ConfigComponentsLookup.ItemRewardConfig;
         var component = CreateComponent<Game.Data.Export.ItemRewardConfig>(index);
         component.winMin = newWinMin;
         component.winMax = newWinMax;
@@ -845,18 +845,18 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveItemRewardConfig() {
-        RemoveComponent(12);
+        RemoveComponent(ConfigComponentsLookup.ItemRewardConfig);
     }
 
-    public LevelDataConfigComponent levelDataConfig { get { return (LevelDataConfigComponent)GetComponent(40); } }
-    public bool hasLevelDataConfig { get { return HasComponent(40); } }
+    public LevelDataConfigComponent levelDataConfig { get { return (LevelDataConfigComponent)GetComponent(ConfigComponentsLookup.LevelDataConfig); } }
+    public bool hasLevelDataConfig { get { return HasComponent(ConfigComponentsLookup.LevelDataConfig); } }
 
     /// <summary>
     /// Ten parallel per-level arrays, with gold as long and the rest as int. Lengths are not
     /// checked against each other here.
     /// </summary>
     public void AddLevelDataConfig(int[] newLevel, int[] newXpToPass, int[] newXpOnWin, int[] newXpOnLoss, long[] newMaxGoldRewarded, long[] newMinGoldRewarded, int[] newMaxTokensRewarded, int[] newMinTokensRewarded, int[] newMaxMeatsRewarded, int[] newMinMeatsRewarded) {
-        var index = 40;
+        var index = ConfigComponentsLookup.LevelDataConfig;
         var component = CreateComponent<LevelDataConfigComponent>(index);
         component.level = newLevel;
         component.xpToPass = newXpToPass;
@@ -872,7 +872,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceLevelDataConfig(int[] newLevel, int[] newXpToPass, int[] newXpOnWin, int[] newXpOnLoss, long[] newMaxGoldRewarded, long[] newMinGoldRewarded, int[] newMaxTokensRewarded, int[] newMinTokensRewarded, int[] newMaxMeatsRewarded, int[] newMinMeatsRewarded) {
-        var index = 40;
+        var index = ConfigComponentsLookup.LevelDataConfig;
         var component = CreateComponent<LevelDataConfigComponent>(index);
         component.level = newLevel;
         component.xpToPass = newXpToPass;
@@ -888,98 +888,98 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveLevelDataConfig() {
-        RemoveComponent(40);
+        RemoveComponent(ConfigComponentsLookup.LevelDataConfig);
     }
 
-    public BrataRen.RaidNation.Data.MoveConfig moveConfig { get { return (BrataRen.RaidNation.Data.MoveConfig)GetComponent(26); } }
-    public bool hasMoveConfig { get { return HasComponent(26); } }
+    public BrataRen.RaidNation.Data.MoveConfig moveConfig { get { return (BrataRen.RaidNation.Data.MoveConfig)GetComponent(ConfigComponentsLookup.MoveConfig); } }
+    public bool hasMoveConfig { get { return HasComponent(ConfigComponentsLookup.MoveConfig); } }
 
     public void AddMoveConfig(float newSpeed) {
-        var index = 26;
+        var index = ConfigComponentsLookup.MoveConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.MoveConfig>(index);
         component.speed = newSpeed;
         AddComponent(index, component);
     }
 
     public void ReplaceMoveConfig(float newSpeed) {
-        var index = 26;
+        var index = ConfigComponentsLookup.MoveConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.MoveConfig>(index);
         component.speed = newSpeed;
         ReplaceComponent(index, component);
     }
 
     public void RemoveMoveConfig() {
-        RemoveComponent(26);
+        RemoveComponent(ConfigComponentsLookup.MoveConfig);
     }
 
-    public BrataRen.RaidNation.Data.PhysicConfig physicConfig { get { return (BrataRen.RaidNation.Data.PhysicConfig)GetComponent(27); } }
-    public bool hasPhysicConfig { get { return HasComponent(27); } }
+    public BrataRen.RaidNation.Data.PhysicConfig physicConfig { get { return (BrataRen.RaidNation.Data.PhysicConfig)GetComponent(ConfigComponentsLookup.PhysicConfig); } }
+    public bool hasPhysicConfig { get { return HasComponent(ConfigComponentsLookup.PhysicConfig); } }
 
     public void AddPhysicConfig(float newMass) {
-        var index = 27;
+        var index = ConfigComponentsLookup.PhysicConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.PhysicConfig>(index);
         component.mass = newMass;
         AddComponent(index, component);
     }
 
     public void ReplacePhysicConfig(float newMass) {
-        var index = 27;
+        var index = ConfigComponentsLookup.PhysicConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.PhysicConfig>(index);
         component.mass = newMass;
         ReplaceComponent(index, component);
     }
 
     public void RemovePhysicConfig() {
-        RemoveComponent(27);
+        RemoveComponent(ConfigComponentsLookup.PhysicConfig);
     }
 
-    public PrefabComponent prefab { get { return (PrefabComponent)GetComponent(41); } }
-    public bool hasPrefab { get { return HasComponent(41); } }
+    public PrefabComponent prefab { get { return (PrefabComponent)GetComponent(ConfigComponentsLookup.Prefab); } }
+    public bool hasPrefab { get { return HasComponent(ConfigComponentsLookup.Prefab); } }
 
     public void AddPrefab(string newName) {
-        var index = 41;
+        var index = ConfigComponentsLookup.Prefab;
         var component = CreateComponent<PrefabComponent>(index);
         component.name = newName;
         AddComponent(index, component);
     }
 
     public void ReplacePrefab(string newName) {
-        var index = 41;
+        var index = ConfigComponentsLookup.Prefab;
         var component = CreateComponent<PrefabComponent>(index);
         component.name = newName;
         ReplaceComponent(index, component);
     }
 
     public void RemovePrefab() {
-        RemoveComponent(41);
+        RemoveComponent(ConfigComponentsLookup.Prefab);
     }
 
-    public Game.Data.Export.ProfileImageDataConfigComponent profileImageDataConfig { get { return (Game.Data.Export.ProfileImageDataConfigComponent)GetComponent(13); } }
-    public bool hasProfileImageDataConfig { get { return HasComponent(13); } }
+    public Game.Data.Export.ProfileImageDataConfigComponent profileImageDataConfig { get { return (Game.Data.Export.ProfileImageDataConfigComponent)GetComponent(ConfigComponentsLookup.ProfileImageDataConfig); } }
+    public bool hasProfileImageDataConfig { get { return HasComponent(ConfigComponentsLookup.ProfileImageDataConfig); } }
 
     public void AddProfileImageDataConfig(string[] newImages) {
-        var index = 13;
+        var index = ConfigComponentsLookup.ProfileImageDataConfig;
         var component = CreateComponent<Game.Data.Export.ProfileImageDataConfigComponent>(index);
         component.images = newImages;
         AddComponent(index, component);
     }
 
     public void ReplaceProfileImageDataConfig(string[] newImages) {
-        var index = 13;
+        var index = ConfigComponentsLookup.ProfileImageDataConfig;
         var component = CreateComponent<Game.Data.Export.ProfileImageDataConfigComponent>(index);
         component.images = newImages;
         ReplaceComponent(index, component);
     }
 
     public void RemoveProfileImageDataConfig() {
-        RemoveComponent(13);
+        RemoveComponent(ConfigComponentsLookup.ProfileImageDataConfig);
     }
 
-    public Game.Data.Export.QuestConfigComponent questConfig { get { return (Game.Data.Export.QuestConfigComponent)GetComponent(14); } }
-    public bool hasQuestConfig { get { return HasComponent(14); } }
+    public Game.Data.Export.QuestConfigComponent questConfig { get { return (Game.Data.Export.QuestConfigComponent)GetComponent(ConfigComponentsLookup.QuestConfig); } }
+    public bool hasQuestConfig { get { return HasComponent(ConfigComponentsLookup.QuestConfig); } }
 
     public void AddQuestConfig(string newName, string newDescription, string newQuestType, int newGoalAmount, string newCollectType, int newCollectAmount, string newChain, int newOrderInChain) {
-        var index = 14;
+        var index = ConfigComponentsLookup.QuestConfig;
         var component = CreateComponent<Game.Data.Export.QuestConfigComponent>(index);
         component.name = newName;
         component.description = newDescription;
@@ -993,7 +993,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceQuestConfig(string newName, string newDescription, string newQuestType, int newGoalAmount, string newCollectType, int newCollectAmount, string newChain, int newOrderInChain) {
-        var index = 14;
+        var index = ConfigComponentsLookup.QuestConfig;
         var component = CreateComponent<Game.Data.Export.QuestConfigComponent>(index);
         component.name = newName;
         component.description = newDescription;
@@ -1007,14 +1007,14 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveQuestConfig() {
-        RemoveComponent(14);
+        RemoveComponent(ConfigComponentsLookup.QuestConfig);
     }
 
-    public BrataRen.RaidNation.Battle.RangedAttackConfig rangedAttackConfig { get { return (BrataRen.RaidNation.Battle.RangedAttackConfig)GetComponent(19); } }
-    public bool hasRangedAttackConfig { get { return HasComponent(19); } }
+    public BrataRen.RaidNation.Battle.RangedAttackConfig rangedAttackConfig { get { return (BrataRen.RaidNation.Battle.RangedAttackConfig)GetComponent(ConfigComponentsLookup.RangedAttackConfig); } }
+    public bool hasRangedAttackConfig { get { return HasComponent(ConfigComponentsLookup.RangedAttackConfig); } }
 
     public void AddRangedAttackConfig(string newProjectilePrefab, float newHeightMultiplier, int newProjectileType) {
-        var index = 19;
+        var index = ConfigComponentsLookup.RangedAttackConfig;
         var component = CreateComponent<BrataRen.RaidNation.Battle.RangedAttackConfig>(index);
         component.projectilePrefab = newProjectilePrefab;
         component.heightMultiplier = newHeightMultiplier;
@@ -1023,7 +1023,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceRangedAttackConfig(string newProjectilePrefab, float newHeightMultiplier, int newProjectileType) {
-        var index = 19;
+        var index = ConfigComponentsLookup.RangedAttackConfig;
         var component = CreateComponent<BrataRen.RaidNation.Battle.RangedAttackConfig>(index);
         component.projectilePrefab = newProjectilePrefab;
         component.heightMultiplier = newHeightMultiplier;
@@ -1032,7 +1032,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveRangedAttackConfig() {
-        RemoveComponent(19);
+        RemoveComponent(ConfigComponentsLookup.RangedAttackConfig);
     }
 
     /// <summary>
@@ -1045,10 +1045,10 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     /// components above are separate and are not called from here.
     /// </summary>
     public bool isStationary {
-        get { return HasComponent(20); }
+        get { return HasComponent(ConfigComponentsLookup.Stationary); }
         set {
             if (value != isStationary) {
-                var index = 20;
+                var index = ConfigComponentsLookup.Stationary;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1063,25 +1063,25 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
         }
     }
 
-    public BrataRen.RaidNation.SummonCostConfigComponent summonCostConfig { get { return (BrataRen.RaidNation.SummonCostConfigComponent)GetComponent(35); } }
-    public bool hasSummonCostConfig { get { return HasComponent(35); } }
+    public BrataRen.RaidNation.SummonCostConfigComponent summonCostConfig { get { return (BrataRen.RaidNation.SummonCostConfigComponent)GetComponent(ConfigComponentsLookup.SummonCostConfig); } }
+    public bool hasSummonCostConfig { get { return HasComponent(ConfigComponentsLookup.SummonCostConfig); } }
 
     public void AddSummonCostConfig(int[] newValues) {
-        var index = 35;
+        var index = ConfigComponentsLookup.SummonCostConfig;
         var component = CreateComponent<BrataRen.RaidNation.SummonCostConfigComponent>(index);
         component.values = newValues;
         AddComponent(index, component);
     }
 
     public void ReplaceSummonCostConfig(int[] newValues) {
-        var index = 35;
+        var index = ConfigComponentsLookup.SummonCostConfig;
         var component = CreateComponent<BrataRen.RaidNation.SummonCostConfigComponent>(index);
         component.values = newValues;
         ReplaceComponent(index, component);
     }
 
     public void RemoveSummonCostConfig() {
-        RemoveComponent(35);
+        RemoveComponent(ConfigComponentsLookup.SummonCostConfig);
     }
 
     /// <summary>
@@ -1090,10 +1090,10 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     static readonly BrataRen.RaidNation.SummonerComponent summonerComponent = new BrataRen.RaidNation.SummonerComponent();
 
     public bool isSummoner {
-        get { return HasComponent(36); }
+        get { return HasComponent(ConfigComponentsLookup.Summoner); }
         set {
             if (value != isSummoner) {
-                var index = 36;
+                var index = ConfigComponentsLookup.Summoner;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -1108,15 +1108,15 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
         }
     }
 
-    public TokenRewardConfigComponent tokenRewardConfig { get { return (TokenRewardConfigComponent)GetComponent(42); } }
-    public bool hasTokenRewardConfig { get { return HasComponent(42); } }
+    public TokenRewardConfigComponent tokenRewardConfig { get { return (TokenRewardConfigComponent)GetComponent(ConfigComponentsLookup.TokenRewardConfig); } }
+    public bool hasTokenRewardConfig { get { return HasComponent(ConfigComponentsLookup.TokenRewardConfig); } }
 
     /// <summary>
     /// TokenData values are stored as given; whether they are copied depends on whether TokenData
     /// is a struct.
     /// </summary>
     public void AddTokenRewardConfig(TokenData newOnVictory, TokenData newOnLoss) {
-        var index = 42;
+        var index = ConfigComponentsLookup.TokenRewardConfig;
         var component = CreateComponent<TokenRewardConfigComponent>(index);
         component.onVictory = newOnVictory;
         component.onLoss = newOnLoss;
@@ -1124,7 +1124,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceTokenRewardConfig(TokenData newOnVictory, TokenData newOnLoss) {
-        var index = 42;
+        var index = ConfigComponentsLookup.TokenRewardConfig;
         var component = CreateComponent<TokenRewardConfigComponent>(index);
         component.onVictory = newOnVictory;
         component.onLoss = newOnLoss;
@@ -1132,18 +1132,18 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveTokenRewardConfig() {
-        RemoveComponent(42);
+        RemoveComponent(ConfigComponentsLookup.TokenRewardConfig);
     }
 
-    public BrataRen.RaidNation.TreasureConfigComponent treasureConfig { get { return (BrataRen.RaidNation.TreasureConfigComponent)GetComponent(37); } }
-    public bool hasTreasureConfig { get { return HasComponent(37); } }
+    public BrataRen.RaidNation.TreasureConfigComponent treasureConfig { get { return (BrataRen.RaidNation.TreasureConfigComponent)GetComponent(ConfigComponentsLookup.TreasureConfig); } }
+    public bool hasTreasureConfig { get { return HasComponent(ConfigComponentsLookup.TreasureConfig); } }
 
     /// <summary>
     /// The win and lose min and max values are stored unchecked, and sizeByLevel is shared with the
     /// caller.
     /// </summary>
     public void AddTreasureConfig(int newGoldReward, int newWinMin, int newWinMax, int newLoseMin, int newLoseMax, int newCooldown, int[] newSizeByLevel) {
-        var index = 37;
+        var index = ConfigComponentsLookup.TreasureConfig;
         var component = CreateComponent<BrataRen.RaidNation.TreasureConfigComponent>(index);
         component.goldReward = newGoldReward;
         component.winMin = newWinMin;
@@ -1156,7 +1156,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceTreasureConfig(int newGoldReward, int newWinMin, int newWinMax, int newLoseMin, int newLoseMax, int newCooldown, int[] newSizeByLevel) {
-        var index = 37;
+        var index = ConfigComponentsLookup.TreasureConfig;
         var component = CreateComponent<BrataRen.RaidNation.TreasureConfigComponent>(index);
         component.goldReward = newGoldReward;
         component.winMin = newWinMin;
@@ -1169,14 +1169,14 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveTreasureConfig() {
-        RemoveComponent(37);
+        RemoveComponent(ConfigComponentsLookup.TreasureConfig);
     }
 
-    public TrophyRewardConfig trophyRewardConfig { get { return (TrophyRewardConfig)GetComponent(43); } }
-    public bool hasTrophyRewardConfig { get { return HasComponent(43); } }
+    public TrophyRewardConfig trophyRewardConfig { get { return (TrophyRewardConfig)GetComponent(ConfigComponentsLookup.TrophyRewardConfig); } }
+    public bool hasTrophyRewardConfig { get { return HasComponent(ConfigComponentsLookup.TrophyRewardConfig); } }
 
     public void AddTrophyRewardConfig(int newWin, int newLose) {
-        var index = 43;
+        var index = ConfigComponentsLookup.TrophyRewardConfig;
         var component = CreateComponent<TrophyRewardConfig>(index);
         component.win = newWin;
         component.lose = newLose;
@@ -1184,7 +1184,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceTrophyRewardConfig(int newWin, int newLose) {
-        var index = 43;
+        var index = ConfigComponentsLookup.TrophyRewardConfig;
         var component = CreateComponent<TrophyRewardConfig>(index);
         component.win = newWin;
         component.lose = newLose;
@@ -1192,17 +1192,17 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveTrophyRewardConfig() {
-        RemoveComponent(43);
+        RemoveComponent(ConfigComponentsLookup.TrophyRewardConfig);
     }
 
-    public BrataRen.RaidNation.Data.UnitConfigComponent unitConfig { get { return (BrataRen.RaidNation.Data.UnitConfigComponent)GetComponent(28); } }
-    public bool hasUnitConfig { get { return HasComponent(28); } }
+    public BrataRen.RaidNation.Data.UnitConfigComponent unitConfig { get { return (BrataRen.RaidNation.Data.UnitConfigComponent)GetComponent(ConfigComponentsLookup.UnitConfig); } }
+    public bool hasUnitConfig { get { return HasComponent(ConfigComponentsLookup.UnitConfig); } }
 
     /// <summary>
     /// The abilities array is kept by reference.
     /// </summary>
     public void AddUnitConfig(string[] newAbilities, int newCount) {
-        var index = 28;
+        var index = ConfigComponentsLookup.UnitConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.UnitConfigComponent>(index);
         component.abilities = newAbilities;
         component.count = newCount;
@@ -1210,7 +1210,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceUnitConfig(string[] newAbilities, int newCount) {
-        var index = 28;
+        var index = ConfigComponentsLookup.UnitConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.UnitConfigComponent>(index);
         component.abilities = newAbilities;
         component.count = newCount;
@@ -1218,14 +1218,14 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveUnitConfig() {
-        RemoveComponent(28);
+        RemoveComponent(ConfigComponentsLookup.UnitConfig);
     }
 
-    public BrataRen.RaidNation.Data.UnitVfxConfig unitVfxConfig { get { return (BrataRen.RaidNation.Data.UnitVfxConfig)GetComponent(29); } }
-    public bool hasUnitVfxConfig { get { return HasComponent(29); } }
+    public BrataRen.RaidNation.Data.UnitVfxConfig unitVfxConfig { get { return (BrataRen.RaidNation.Data.UnitVfxConfig)GetComponent(ConfigComponentsLookup.UnitVfxConfig); } }
+    public bool hasUnitVfxConfig { get { return HasComponent(ConfigComponentsLookup.UnitVfxConfig); } }
 
     public void AddUnitVfxConfig(string newDeath, string newAttack) {
-        var index = 29;
+        var index = ConfigComponentsLookup.UnitVfxConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.UnitVfxConfig>(index);
         component.death = newDeath;
         component.attack = newAttack;
@@ -1233,7 +1233,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceUnitVfxConfig(string newDeath, string newAttack) {
-        var index = 29;
+        var index = ConfigComponentsLookup.UnitVfxConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.UnitVfxConfig>(index);
         component.death = newDeath;
         component.attack = newAttack;
@@ -1241,18 +1241,18 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveUnitVfxConfig() {
-        RemoveComponent(29);
+        RemoveComponent(ConfigComponentsLookup.UnitVfxConfig);
     }
 
-    public BrataRen.RaidNation.Data.UpgradeConfig upgradeConfig { get { return (BrataRen.RaidNation.Data.UpgradeConfig)GetComponent(30); } }
-    public bool hasUpgradeConfig { get { return HasComponent(30); } }
+    public BrataRen.RaidNation.Data.UpgradeConfig upgradeConfig { get { return (BrataRen.RaidNation.Data.UpgradeConfig)GetComponent(ConfigComponentsLookup.UpgradeConfig); } }
+    public bool hasUpgradeConfig { get { return HasComponent(ConfigComponentsLookup.UpgradeConfig); } }
 
     /// <summary>
     /// The two arrays are stored by reference; the int multipliers and exponent are stored
     /// unchecked.
     /// </summary>
     public void AddUpgradeConfig(int newBaseMeatCost, int newMeatCostMultiplier, int newMeatCostExp, int newElixirCostBase, int newElixirCostMultiplier, int[] newElixirLevels, int newBaseXpGain, int newXpGainMultiplier, int[] newEquipmentUnlockLevel) {
-        var index = 30;
+        var index = ConfigComponentsLookup.UpgradeConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.UpgradeConfig>(index);
         component.baseMeatCost = newBaseMeatCost;
         component.meatCostMultiplier = newMeatCostMultiplier;
@@ -1267,7 +1267,7 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void ReplaceUpgradeConfig(int newBaseMeatCost, int newMeatCostMultiplier, int newMeatCostExp, int newElixirCostBase, int newElixirCostMultiplier, int[] newElixirLevels, int newBaseXpGain, int newXpGainMultiplier, int[] newEquipmentUnlockLevel) {
-        var index = 30;
+        var index = ConfigComponentsLookup.UpgradeConfig;
         var component = CreateComponent<BrataRen.RaidNation.Data.UpgradeConfig>(index);
         component.baseMeatCost = newBaseMeatCost;
         component.meatCostMultiplier = newMeatCostMultiplier;
@@ -1282,6 +1282,6 @@ public sealed class ConfigEntity : Entitas.Entity, IBarrackEntity, IFarmEntity, 
     }
 
     public void RemoveUpgradeConfig() {
-        RemoveComponent(30);
+        RemoveComponent(ConfigComponentsLookup.UpgradeConfig);
     }
 }
